@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using DravorixSession;
+
+namespace GartaRex
+{
+    public class ConnectEventArgs : EventArgs
+    {
+        private int _thread;
+        private ClsNicoXMLClient _client;
+
+        public int thread { get { return _thread; } }
+        public ClsNicoXMLClient Client { get { return _client; } }
+
+        /// <summary>
+        /// Both values are stored unchecked.
+        /// </summary>
+        public ConnectEventArgs(ClsNicoXMLClient c,int thread)
+        {
+            _client = c;
+            _thread = thread;
+        }
+    }
+}

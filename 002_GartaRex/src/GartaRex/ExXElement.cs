@@ -1,0 +1,13 @@
+namespace GartaRex
+{
+	/// <summary>
+	/// ExXElement の概要の説明です。
+	/// </summary>
+	class ExXElement
+	{
+		public ExXElement()
+		{
+		}
+
+	}
+}

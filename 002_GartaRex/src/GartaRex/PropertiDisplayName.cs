@@ -1,0 +1,62 @@
+using System;
+using System.ComponentModel;
+
+namespace GartaRex
+{
+    /// <summary>
+    /// Carries a display name for one property, read back through PropertyDisplayName.
+    /// </summary>
+    [AttributeUsage (AttributeTargets.Property)]
+    class PropertyDisplayNameAttribute:Attribute
+    {
+
+        string myPropertyDisplayName;
+
+        public PropertyDisplayNameAttribute (string name)
+        {
+            myPropertyDisplayName = name;
+        }
+
+        public string PropertyDisplayName {
+            get { return myPropertyDisplayName; }
+        }
+    }
+
+
+    /// <summary>
+    /// アノテーションで指定された表示名をプロパティに使う
+    /// </summary>
+    public class PropertyDisplayConverter : TypeConverter
+    {
+
+        public PropertyDisplayConverter ()
+        {
+        }
+
+        /// <summary>
+        /// Wraps each property descriptor of the instance in PropertyDisplayPropertyDescriptor.
+        /// Passing true skips the instance's custom type descriptor.
+        /// </summary>
+        public override PropertyDescriptorCollection GetProperties (ITypeDescriptorContext context, object instance, Attribute[] filters)
+        {
+
+            PropertyDescriptorCollection pdc = new PropertyDescriptorCollection (null);
+            PropertyDescriptorCollection orgpdc = TypeDescriptor.GetProperties (instance, filters, true);
+
+            foreach (PropertyDescriptor pd in orgpdc) {
+
+                pdc.Add (new PropertyDisplayPropertyDescriptor (pd));
+            }
+
+            return pdc;
+        }
+
+        /// <summary>
+        /// Returning true makes property grids call GetProperties to list the child properties.
+        /// </summary>
+        public override bool GetPropertiesSupported (ITypeDescriptorContext context)
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,467 @@
+using Microsoft.CSharp.RuntimeBinder;
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Collections.Specialized;
+using System.Net;
+using System.Web;
+using System.IO;
+using System.Runtime.Serialization.Json;
+using System.Runtime.Serialization;
+using System.Timers;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using System.Xml.XPath;
+using System.ComponentModel;
+using System.Linq;
+using System.Data.SQLite;
+using System.Data;
+
+namespace nicoView2
+{
+    #region settingMessage
+    public class MessageSetting
+    {
+        [Description("ギフト"), DefaultValue("×{0}がプレゼントされました")]
+        public string message_gift
+        {
+            get { return _message_gift; }
+            set { _message_gift = value; }
+        }
+        string _message_gift = null;
+
+        [Description("起動メッセージ"), DefaultValue("しょころ（仮）を起動しました")]
+        public string message_start
+        {
+            get { return _message_start; }
+            set { _message_start = value; }
+        }
+        string _message_start = null;
+
+        #region messages
+        public MessageSetting def
+        {
+            get { return new MessageSetting(); }
+        }
+
+        [Browsable(false)]
+        public MessageSetting()
+        {
+            // Every property with a DefaultValue starts at that default, so a new instance never
+            // holds the null field initialisers for those properties.
+            LoadXElement(null);
+        }
+        #endregion
+
+        /// <summary>
+        /// リフレクションをしようしてname＝Description　value=プロパティ値を格納したnamevalueCollectionを取得する
+        /// </summary>
+        public NameValueCollection getNameValues()
+        {
+            var items = new NameValueCollection();
+            var type = typeof(MessageSetting);
+            var members = type.GetMembers(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+            foreach (var m in members)
+            {
+                // GetMembers also returns the get_/set_ accessor methods, so only properties pass
+                // here. The private backing fields are never returned.
+                if (m.MemberType.ToString() == "Property")
+                {
+
+                    //プロパティ情報を取得
+                    var info = type.GetProperty(m.Name);
+                    //プロパティに付けられたDescriptionAttributeの情報を取得
+                    var javaMethodInfoAttributes
+                      = Attribute.GetCustomAttribute(info,typeof(DescriptionAttribute));
+                    // def carries neither attribute, so all three loops skip it. Giving it
+                    // DefaultValue would make LoadXElement call SetValue on a getter-only
+                    // property.
+                    if (javaMethodInfoAttributes != null)
+                    {
+                        var key = (javaMethodInfoAttributes as DescriptionAttribute).Description;
+                        var value = info.GetValue(this, null);
+                        // Entries are keyed by property name, not by Description.
+                        items.Add(m.Name, value.ToString());
+                    }
+                }
+            }
+            return items;
+        }
+        /// <summary>
+        /// リフレクションをしようしてloadする
+        /// </summary>
+        public void LoadXElement(XElement xml)
+        {
+            var items = new NameValueCollection();
+            var type = typeof(MessageSetting);
+            var members = type.GetMembers(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+            foreach (var m in members)
+            {
+                if (m.MemberType.ToString() == "Property")
+                {
+                    var defv = "";
+                    var v = "";
+                    //プロパティ情報を取得
+                    var info = type.GetProperty(m.Name);
+                    //プロパティに付けられたDefaultValueAttributeの情報を取得
+                    var javaMethodInfoAttributes
+                      = Attribute.GetCustomAttribute(info, typeof(DefaultValueAttribute));
+                    if (javaMethodInfoAttributes != null)
+                    {
+                        defv = (javaMethodInfoAttributes as DefaultValueAttribute).Value.ToString();
+                        if (xml != null)
+                        {
+                            // xml.Element returns null when the element is absent, and defv goes
+                            // along with it as the fallback.
+                            v = GartaRex.Utility.getLinqStr(xml.Element(m.Name), defv);
+                        }
+                        else
+                        {
+                            v = defv;
+                        }
+                           
+                        info.SetValue(this,v, null);
+                    }
+                }
+            }
+            return;
+        }
+
+        public void SaveRows(DataGridViewRowCollection rows, string fname)
+        {
+            var xml = new XElement("message");
+            for (var cnt=0;cnt< rows.Count;cnt++)
+            {
+                // Tag holds the property name that LoadRows stored, and Cells[1] is the value
+                // column, so the rows must come from LoadRows. The element name is a property
+                // name, which is always a valid XML name.
+                xml.Add(new XElement(rows[cnt].Tag.ToString(), rows[cnt].Cells[1].Value));
+            }
+            // This instance is reloaded from the grid before the file is written. Any property
+            // with no matching row falls back to its default.
+            LoadXElement(xml);
+            xml.Save(fname);
+        }
+
+        public void LoadRows(DataGridViewRowCollection rows)
+        {
+            var type = typeof(MessageSetting);
+            var members = type.GetMembers(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+            // The grid is cleared first so that repeated loads do not duplicate rows.
+            rows.Clear();
+            foreach (var m in members)
+            {
+                if (m.MemberType.ToString() == "Property")
+                {
+                    var key = "";
+                    //プロパティ情報を取得
+                    var info = type.GetProperty(m.Name);
+                    //プロパティに付けられたDescriptionAttributeの情報を取得
+                    var javaMethodInfoAttributes
+                      = Attribute.GetCustomAttribute(info, typeof(DescriptionAttribute));
+                    if (javaMethodInfoAttributes != null)
+                    {
+                        key = (javaMethodInfoAttributes as DescriptionAttribute).Description;
+                        var value = info.GetValue(this, null);
+                        // Column order (description, value) must match the Cells[1] read in
+                        // SaveRows.
+                        int idx=rows.Add(new object[] {key,value});
+                        rows[idx].Tag=m.Name;
+                    }
+                }
+            }
+        }
+
+    }
+    #endregion
+}
+
+#region accountManage
+namespace GartaRex
+{
+    public class AccountManage:IDisposable
+    {
+        /// <summary>
+        /// ユーザ情報
+        /// </summary>
+        [DataContract]
+        public class AccountList
+        {
+            /// <summary>
+            /// ユーザ情報リスト
+            /// </summary>
+            [DataMember]
+            public List<AccountList_user> users { get; set; }
+            /// <summary>
+            /// デフォルトアカウント
+            /// </summary>
+            [DataMember]
+            public string default_user { get; set; }
+            public AccountList()
+            {
+            }
+        }
+        /// <summary>
+        /// ユーザ情報
+        /// </summary>
+        [DataContract]
+        public class AccountList_user
+        {
+            #region members
+            /// <summary>
+            /// ユーザid
+            /// </summary>
+            [DataMember]
+            public string userid { get; set; }
+            /// <summary>
+            /// 接続更新する為のワンタイムパスワード
+            /// </summary>
+            [DataMember]
+            public string refresh_token { get; set; }
+            /// <summary>
+            /// アクセスＴ
+            /// </summary>
+            [DataMember]
+            public string access_token { get; set; }
+            /// <summary>
+            /// 現在のユーザ名
+            /// </summary>
+            [DataMember]
+            public string name { get; set; }
+            /// <summary>
+            /// 各種権限
+            /// </summary>
+            [DataMember]
+            public string scope { get; set; }
+
+            /// <summary>
+            /// JSONに保存しない。クッキー情報をActionを使って所得するようにした
+            /// </summary>
+            [IgnoreDataMember]
+            public CookieContainer session { get; set; }
+
+
+            [DataMember]
+            public string backcolor { get; set; }
+
+            /// <summary>
+            /// cookie情報
+            /// </summary>
+            [DataMember]
+            public CookieSourceInfo cookieSourceInfo { get; set; }
+            #endregion
+            public AccountList_user()
+            {
+            }
+        }
+
+        [DataContract]
+        public class CookieSourceInfo
+        {
+            public CookieSourceInfo() { }
+            public CookieSourceInfo(string browserName, string profileName, string profileId, string cookiePath, string engineId, bool isCustomized, string nyannyann)
+            {
+                this.browserName = browserName; this.profileName = profileName; this.profileId = profileId; this.cookiePath = cookiePath; this.engineId = engineId; this.isCustomized = isCustomized; this.nyannyann = nyannyann;
+            }
+
+            [DataMember]
+            public string browserName { get; set; }
+
+            /// <summary>
+            /// プロファイルの表示名
+            /// </summary>
+            [DataMember]
+            public string profileName { get; set; }
+
+            /// <summary>
+            /// プロファイルのフォルダ名
+            /// </summary>
+            [DataMember]
+            public string profileId { get; set; }
+
+            /// <summary>
+            /// cookieファイルのフルパス
+            /// </summary>
+            [DataMember]
+            public string cookiePath { get; set; }
+
+            [DataMember]
+            public string engineId { get; set; }
+
+           [DataMember]
+            public bool isCustomized { get; set; } 
+
+            /// <summary>
+            ///  意味なし
+            /// </summary>
+            [DataMember]
+            public string nyannyann { get; set; }
+        }
+
+
+        /// <summary>
+        /// ユーザーリスト
+        /// </summary>
+        public AccountList accountList;
+
+        string settingpath = "";
+
+      
+
+        public AccountManage(string fname)
+        {
+            settingpath = fname;
+            LoadSetting();
+        }
+        /// <summary>
+        /// アカウントの選択メニューを表示
+        /// </summary>
+        public void SelectAccount(Form forms,string liveid, Action<string,AccountList_user> action)
+        {
+            AccountList_user rc = null;
+            if (accountList.users.Count == 0)
+            {
+                MessageBox.Show(forms, "アカウントが１つも設定されていません。[接続]-[ログイン]で最低１つ設定してください", "エラー");
+                return ;
+            }
+            var menu = new ContextMenu();
+            // The header item has no Click handler, so picking it does nothing.
+            menu.MenuItems.Add(new MenuItem($"アカウントを選んでください"));
+
+            foreach (var user in accountList.users)
+            {
+                var a = new MenuItem(String.Format("{0}({1})", user.name, user.userid));
+                #region List
+                a.Tag = user;
+                // Each item carries its own user in Tag. The action runs only when a user item is
+                // clicked, never when the menu is dismissed.
+                a.Click += (sender, e) =>
+                {
+                    var art = (MenuItem)sender;
+                    rc = (AccountList_user)art.Tag;
+                    action.Invoke(liveid, rc);
+                    return;    //ここでshow入れるとバグる
+                };
+                menu.MenuItems.Add(a);
+                #endregion
+            }
+            // new Point() places the menu at the form's client origin (0,0).
+            menu.Show(forms, new Point());
+        }
+
+        /// <summary>
+        /// 指定した指定したIDのユーザ情報を返す
+        /// </summary>
+        public AccountList_user GetAccount(string userid = "")
+        {
+            // A null or empty userid means the default user. A whitespace-only id such as "  " is
+            // kept as sid and then returns null below.
+            string sid = string.IsNullOrEmpty(userid) ? accountList.default_user : userid;
+            if (string.IsNullOrWhiteSpace(sid)) return null;
+            foreach (var user in accountList.users)
+            {
+                if (user.userid == sid)
+                {
+                    return user;
+                }
+            }
+            return null;
+        }
+
+        public string GetDisplayString(AccountList_user user)
+        {
+            // For example, name "taro", browser "Chrome" and profile "Default" give
+            // "taro-Chrome(Default)". Customized sources show the hash code of cookiePath in place
+            // of the profile name.
+            return $"{user.name}" +
+            $"-{user.cookieSourceInfo.browserName}" +
+            $"({(user.cookieSourceInfo.isCustomized ? user.cookieSourceInfo.cookiePath.GetHashCode().ToString() : user.cookieSourceInfo.profileName)})";
+        }
+        public string GetAccountString(string userid = "")
+        {
+            AccountList_user user = GetAccount(userid);
+            return GetDisplayString(user);
+        }
+
+        public AccountList_user GetAccountSelected(string selectstring)
+        {
+            foreach (var user in accountList.users)
+            {
+                // The match is on the full display string, so this format must equal whatever text
+                // the caller offers. When two users share a string, the first one in the list
+                // wins.
+                if (GetDisplayString(user) == selectstring) return user;
+            }
+            return null;
+        }
+
+        #region json
+        public void LoadSetting()
+        {
+            // A missing file gives an empty, non-null user list.
+            if (!File.Exists(settingpath))
+            {
+                accountList=new AccountList();
+                accountList.users = new List<AccountList_user>();
+                return;
+            }
+            string jsonText;
+            using (var sr = new StreamReader(settingpath))
+            {
+                jsonText = sr.ReadToEnd();
+                sr.Close();
+            }
+            DataContractJsonSerializer deserializer = new DataContractJsonSerializer(typeof(AccountList));
+            try {
+                using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(jsonText), false))
+                {
+                    accountList = deserializer.ReadObject(ms) as AccountList;
+                }
+            }
+           catch {
+                accountList = new AccountList();
+                accountList.users = new List<AccountList_user>();
+            }
+        }
+        public void SaveSetting()
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                var serializer = new DataContractJsonSerializer(typeof(AccountList));
+                serializer.WriteObject(ms, accountList);
+                // Encoding.UTF8 makes StreamWriter write a BOM. The StreamReader in LoadSetting
+                // detects and drops it, so the parser never sees it. The whole file is replaced
+                // each time.
+                using (StreamWriter sr = new StreamWriter(settingpath, false, Encoding.UTF8))
+                {
+                    var a = ms.ToArray();
+                    sr.WriteLine(Encoding.UTF8.GetString(a, 0, a.Length));
+                }
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// エスケープ
+        /// </summary>
+        private string StripQuotes(string s)
+        {
+            // The quotes are removed only when both ends have one, for example "\"abc\"" becomes
+            // "abc".
+            if (s.EndsWith("\"") && s.StartsWith("\""))
+            {
+                return s.Substring(1, s.Length - 2);
+            }
+            return s;
+        }
+
+        /// <summary>
+        /// Nothing is held that needs releasing.
+        /// </summary>
+        void IDisposable.Dispose()
+        {
+        }
+    }
+}
+#endregion

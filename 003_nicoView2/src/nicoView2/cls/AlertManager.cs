@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Text;
+using System.Web;
+using System.Threading.Tasks;
+
+namespace nicoView2.cls
+{
+    /// <summary>
+    /// Keeps the followed-room list and a per-genre cache of live rooms. getAlertList adds to that
+    /// cache and prunes it on every poll.
+    /// </summary>
+    public class AlertManager
+    {
+        public GartaRex.followInfo[] followerlist = null;
+        public List<categoryInfo> rooms = null;
+        public AlertManager()
+        {
+            Refresh();
+        }
+        /// <summary>
+        /// Replaces followerlist and empties the genre cache. Returns false when the fetch yields
+        /// null, and followerlist is then null.
+        /// </summary>
+        public async Task<bool> Refresh()
+        {
+            followerlist = await GartaRex.Utility.getFollowroomsAsync(GartaRex.Utility.pubcookieContainer);
+            rooms = new List<categoryInfo>();
+            if (followerlist == null)
+            {
+                return false;
+            }
+            return true;
+        }
+        public async Task<followInfo[]> getFollowList(bool onlive)
+        {
+            await Refresh();
+            List<followInfo> _cast = new List<followInfo>();
+            if (followerlist != null)
+            {
+                foreach (var _f in followerlist)
+                {
+                    if (!_f.islive)
+                    {
+                        // Only rooms not already flagged live are queried. A room is marked live
+                        // when live_status is 2, and that flag is set on the shared followerlist
+                        // entry.
+                        var s = await GartaRex.Utility.getRoomStatusAsync(_f.room_url, GartaRex.Utility.pubcookieContainer);
+                        if (s != null && s.live_status == 2)
+                        {
+                            _f.islive = true;
+                        }
+                    }
+                    // When onlive is false no entry is ever added, so the result is an empty
+                    // array.
+                    if (onlive && _f.islive)
+                    {
+                        // The copy carries newitem = true without changing followerlist. Its
+                        // lastcheck is left at the default.
+                        _cast.Add(new followInfo()
+                        {
+                            room_id = _f.room_id,
+                            room_url = _f.room_url,
+                            room_image = _f.room_image,
+                            room_info = _f.room_info,
+                            room_memo = _f.room_memo,
+                            follow = _f.follow,
+                            alert = _f.alert,
+                            islive = _f.islive,
+                            nextlive = _f.nextlive,
+                            started_at = _f.started_at,
+                            visited = _f.visited,
+                            view_num = _f.view_num,
+                            newitem = true
+                        });
+                        GartaRex.Utility.printDebug("配信中 {0} {1}", _f.room_url, _f.room_info);
+                    }
+                }
+                GartaRex.Utility.printDebug("配信中 {0}中 {1}件", followerlist.Count(), _cast.Count());
+            }
+            return _cast.ToArray();
+
+        }
+        /// <summary>
+        /// Polls the onlives feed, files each room under its genre in rooms, and returns the live
+        /// rooms. When fav is true it returns only followed rooms. Any exception ends the scan and
+        /// returns what was gathered so far.
+        /// </summary>
+        public followInfo[] getAlertList(bool fav)
+        {
+            // One timestamp covers the whole pass. Every room seen gets lastcheck = _now, and the
+            // sweep below drops entries with any other value.
+            var _now = DateTime.Now;
+            Refresh();
+            List<followInfo> _rooms = new List<followInfo>();
+            try
+            {
+                // The _ parameter is the current Unix time, so each request URL differs.
+                var onlines = GartaRex.Utility.GetResponseText2(string.Format("https://www.showroom-live.com/api/live/onlives?_={0}", GartaRex.Utility.DateTimeToUnixTime(DateTime.Now)));
+                var jsonSerializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(GartaRex.AlertOnlives));
+                GartaRex.AlertOnlives json_alertonlives;
+                using (var ms = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(onlines), false))
+                {
+                    json_alertonlives = jsonSerializer.ReadObject(ms) as GartaRex.AlertOnlives;
+                }
+                foreach (var _o in json_alertonlives.onlives)
+                {
+                    categoryInfo items = null;
+                    // Genre 0 is skipped with all of its lives.
+                    if (_o.genre_id != 0)
+                    {
+                        // categoryInfo.Equals compares genre_id only, so the empty name in this
+                        // probe does not matter.
+                        var k = rooms.IndexOf(new categoryInfo(_o.genre_id.ToString(), ""));
+                        if (k > -1)
+                        {
+                            items = rooms[k];
+                        }
+                        else
+                        {
+                            // A genre keeps the name from its first poll; later polls never update
+                            // it.
+                            items = new categoryInfo(_o.genre_id.ToString(), _o.genre_name);
+                            rooms.Add(items);
+                        }
+                        foreach (var _l in _o.lives)
+                        {
+
+                            // Only cell_type 100 and above passes, because that bound already
+                            // excludes 0 and 7.
+                            if (_l.cell_type != 0 && _l.cell_type != 7 && _l.cell_type >= 100)
+                            {
+                                var i = items.roomlist.IndexOf(new followInfo(_l.room_id.ToString()));
+                                followInfo _info;
+                                if (i > -1)
+                                {
+                                    //反映しない
+                                    _info = items.roomlist[i];
+                                    // For a known room only lastcheck and newitem change. Image,
+                                    // name and view count stay as they were first seen.
+                                    _info.lastcheck = _now;
+                                    _info.newitem = false;
+                                    if (!fav || _info.follow)
+                                    {
+                                        _rooms.Add(_info);
+                                    }
+                                }
+                                else
+                                {
+                                    _info = new followInfo();
+                                    _info.room_id = _l.room_id.ToString();
+                                    _info.room_image = _l.image;
+                                    _info.room_url = _l.room_url_key;
+                                    _info.room_info = _l.main_name;
+                                    // follow is true when this room id appears in the followed
+                                    // list.
+                                    _info.follow = followerlist.Any(o => o.room_id == _info.room_id);
+                                    _info.islive = true;
+                                    _info.started_at = _l.started_at;
+                                    _info.view_num = _l.view_num;
+                                    _info.newitem = true;
+                                    _info.room_memo = _l.telop;
+                                    _info.lastcheck = _now;
+                                    if (!fav || _info.follow)
+                                    {
+                                        _rooms.Add(_info);
+                                    }
+                                    items.roomlist.Add(_info);
+
+                                }
+
+                            }
+                        }
+                        // Iterates over a copy because Remove changes roomlist. Only genres
+                        // present in this poll are pruned.
+                        foreach (var _item in items.roomlist.ToArray())
+                        {
+                            if (_item.lastcheck != _now)
+                            {
+                                items.roomlist.Remove(_item);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                GartaRex.Utility.printDebug(ex.Message);
+            }
+            return _rooms.ToArray();
+        }
+    }
+    /// <summary>
+    /// Equality and hash use genre_id only, so IndexOf and Remove match a genre whatever its name.
+    /// reset sets genre_id to "", never null.
+    /// </summary>
+    public class categoryInfo
+    {
+        public string genre_name { get; set; }
+        public string genre_id { get; set; }
+        public List<followInfo> roomlist = null;
+        public override int GetHashCode()
+        {
+            return this.genre_id.GetHashCode();
+        }
+        public override bool Equals(object obj)
+        {
+            categoryInfo _obj = (categoryInfo)obj;
+            return this.genre_id.Equals(_obj.genre_id);
+        }
+        public categoryInfo()
+        {
+            reset();
+        }
+        public categoryInfo(string id, string name)
+        {
+            reset();
+            this.genre_name = name;
+            this.genre_id = id;
+        }
+        public void reset()
+        {
+            genre_name = "";
+            genre_id = "";
+            roomlist = new List<followInfo>();
+        }
+    }
+    /// <summary>
+    /// Identity is room_id alone, via Equals and GetHashCode.
+    /// </summary>
+    public class followInfo
+    {
+        public string room_id { get; set; }
+        public string room_url { get; set; }
+        public string room_image { get; set; }
+        public string room_info { get; set; }
+        public string room_memo { get; set; }
+        public bool follow { get; set; }
+        public bool alert { get; set; }
+        public bool islive { get; set; }
+        public string nextlive { get; set; }
+        public int started_at;
+        public bool visited = false;
+        public int view_num;
+
+        public bool newitem = false;
+        /// <summary>
+        /// Stamp of the last getAlertList pass that saw this room; it is the pruning key.
+        /// </summary>
+        public DateTime lastcheck;
+        public override bool Equals(object obj)
+        {
+            followInfo _obj = (followInfo)obj;
+            return this.room_id.Equals(_obj.room_id);
+        }
+        public override int GetHashCode()
+        {
+            return this.room_id.GetHashCode();
+        }
+        public followInfo()
+        {
+            reset();
+        }
+        public followInfo(string roomid)
+        {
+            reset();
+            this.room_id = roomid;
+        }
+        /// <summary>
+        /// Clears the strings and follow only. islive, alert, visited, newitem, lastcheck and the
+        /// numbers keep their values.
+        /// </summary>
+        public void reset()
+        {
+            room_url = "";
+            room_image = "";
+            room_info = "";
+            room_memo = "";
+            room_id = "";
+            nextlive = "";
+            follow = false;
+        }
+    }
+}
