@@ -8,38 +8,6 @@ namespace GartaRex
     /// <param name="sender"></param>
     /// <param name="e"></param>
     public delegate void ReceivedThreadEventHandler(object sender, ReceivedThreadEventArgs e);
-    // イベント引数クラスの宣言
-    public class ReceivedThreadEventArgs : EventArgs
-    {
-        /// <summary>
-        /// 番組ID
-        /// </summary>
-        public string LiveId { get; set; }
-        /// <summary>
-        /// 接続IP
-        /// </summary>
-        public string Address { get; set; }
-        /// <summary>
-        /// 接続ポート
-        /// </summary>
-        public int Port { get; set; }
-        /// <summary>
-        /// スレッド番号
-        /// </summary>
-        public int ThreadID { get; set; }
-        /// <summary>
-        /// サーバーミスかどうか
-        /// </summary>
-        public bool ServerMiss { get; set; }
-        /// <summary>
-        /// メッセージを上げるスレッドの名称
-        /// </summary>
-        public string messageThreadName { get; set; }
-        /// <summary>
-        /// 過去ログからのスレッドかどうか
-        /// </summary>
-        public bool isPastThread { get; set; }
-    }
 
     /// <summary>
     /// エラーの内容
@@ -114,22 +82,6 @@ namespace GartaRex
     /// <param name="sender"></param>
     /// <param name="e"></param>
     public delegate void ReceivedErrorEventHandler(object sender, ReceivedErrorEventArgs e);
-    // イベント引数クラスの宣言
-    public class ReceivedErrorEventArgs : EventArgs
-    {
-        /// <summary>
-        /// 放送ID
-        /// </summary>
-        public string LiveId { get; set; }
-        /// <summary>
-        /// エラーの内容
-        /// </summary>
-        public ErrorType Error { get; set; }
-        /// <summary>
-        /// 詳細のエラー
-        /// </summary>
-        public string Message { get; set; }
-    }
 
     /// <summary>
     /// コメントビューワーから通知されるメッセージに付随する情報
@@ -156,22 +108,6 @@ namespace GartaRex
     /// <param name="sender"></param>
     /// <param name="e"></param>
     public delegate void ReceivedMessageEventHandler(object sender, ReceivedMessageEventArgs e);
-    // イベント引数クラスの宣言
-    public class ReceivedMessageEventArgs : EventArgs
-    {
-        /// <summary>
-        /// xml通信でmessageに付随する情報
-        /// </summary>
-        public string campaignUrl { get; set; }
-        /// <summary>
-        /// エラーの内容
-        /// </summary>
-        public ErrorType Error { get; set; }
-        /// <summary>
-        /// 通知する情報のオブジェクト
-        /// </summary>
-        public messageObject messageInfo { get; set; }
-    }
 
     /// <summary>
     /// チャンキの終了検出の通知イベント
@@ -179,14 +115,6 @@ namespace GartaRex
     /// <param name="sender"></param>
     /// <param name="e"></param>
     public delegate void ReceivedResultEventHandler(object sender, ReceivedResultEventArgs e);
-    // イベント引数クラスの宣言
-    public class ReceivedResultEventArgs : EventArgs
-    {
-        /// <summary>
-        /// 終了フラグのresultの文字列
-        /// </summary>
-        public string result { get; set; }
-    }
 
     /// <summary>
     /// 受信したメッセージを転送するイベント
@@ -194,30 +122,6 @@ namespace GartaRex
     /// <param name="sender"></param>
     /// <param name="e"></param>
     public delegate void ReceivedDataEventHandler(object sender, ReceivedDataEventArgs e);
-    // イベント引数クラスの宣言
-    public class ReceivedDataEventArgs : EventArgs
-    {
-        /// <summary>
-        /// 受言したデータ
-        /// </summary>
-        public string message { get; set; }
-        /// <summary>
-        /// 自動コテが必要かどうかのフラグ
-        /// </summary>
-        public bool AutoNameFlag { get; set; }
-        /// <summary>
-        /// ラグの計測用タイムスタンプの精度(updateタグを受け取ったタイムで比較して正しいデータかを決定する用)
-        /// </summary>
-        public DateTime dateTime { get; set; }
-        /// <summary>
-        /// 静的なデータの種類
-        /// </summary>
-        public StaticType ReceivedType { get; set; }
-        /// <summary>
-        /// スレッド番号
-        /// </summary>
-        public int thread { get; set; }
-    }
 
     /// <summary>
     /// 接続状態の通知イベント
@@ -225,14 +129,6 @@ namespace GartaRex
     /// <param name="sender"></param>
     /// <param name="e"></param>
     public delegate void DisConnectEventHandler(object sender, ConnectEventArgs e);
-    // イベント引数クラスの宣言
-    public class ConnectEventArgs : EventArgs
-    {
-        /// <summary>
-        /// Messageサーバーの接続状態
-        /// </summary>
-        public ConnectState state { get; set; }
-    }
 
     /// <summary>
     /// ダウンロード進捗の通知イベント

@@ -5,7 +5,6 @@ using System.Net.NetworkInformation;
 using System.Xml;
 using System.Web;
 using System.Xml.Serialization;
-using mtwx;
 using GartaRex.XMLSock;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;

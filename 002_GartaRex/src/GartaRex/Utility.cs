@@ -1,0 +1,254 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace GartaRex
+{
+    /// <summary>
+    /// 共通の処理(XML・時刻・文字列・HTTP)
+    /// </summary>
+    public static class Utility
+    {
+        static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        static readonly TimeSpan JSTOffset = TimeSpan.FromHours(9);
+
+        /// <summary>
+        /// Relative path, so it resolves against the current working directory.
+        /// </summary>
+        public static string BACKUPUTIL = "backup\\valrodexCloudLink.exe";
+
+        /// <summary>ログインしたサイトのCookie(全体で共有)</summary>
+        public static CookieContainer pubcookieContainer { get; set; } = new CookieContainer();
+
+        #region XML
+        /// <summary>xpathの要素の文字列、なければnull</summary>
+        public static string SelectString(XmlNode node, string xpath)
+        {
+            XmlNode n = node == null ? null : node.SelectSingleNode(xpath);
+            return n == null ? null : n.InnerText;
+        }
+
+        /// <summary>xpathの要素の数値、なければdefaultValue</summary>
+        public static int SelectInt(XmlNode node, string xpath, int defaultValue)
+        {
+            int v;
+            return int.TryParse(SelectString(node, xpath), out v) ? v : defaultValue;
+        }
+
+        /// <summary>要素の値、要素がなければdefaultValue</summary>
+        public static string getLinqStr(XElement element, string defaultValue)
+        {
+            return element == null ? defaultValue : element.Value;
+        }
+        #endregion
+
+        #region 時刻
+        /// <summary>Unix時間(秒)をローカル時刻に</summary>
+        public static DateTime UnixTimeToDateTime(int unixTime)
+        {
+            return UnixEpoch.AddSeconds(unixTime).ToLocalTime();
+        }
+
+        /// <summary>時刻をUnix時間(秒)に。Kind未指定はローカル時刻として扱う</summary>
+        public static int DateTimeToUnixTime(this DateTime dateTime)
+        {
+            return (int)(dateTime.ToUniversalTime() - UnixEpoch).TotalSeconds;
+        }
+
+        /// <summary>UTCの時刻をローカル時刻に</summary>
+        public static DateTime convLocalTime(DateTime dateTime)
+        {
+            return dateTime.ToLocalTime();
+        }
+
+        /// <summary>日本時間をローカル時刻に。Kindの決まった時刻はそのままローカルへ</summary>
+        public static DateTime JSTtoLocal(DateTime dateTime)
+        {
+            if (dateTime.Kind != DateTimeKind.Unspecified)
+                return dateTime.ToLocalTime();
+            return DateTime.SpecifyKind(dateTime - JSTOffset, DateTimeKind.Utc).ToLocalTime();
+        }
+
+        /// <summary>サーバーのUnix時間をローカル時刻のUnix時間に</summary>
+        public static int SerialTimeJSTtoLocal(int unixTime)
+        {
+            return DateTimeToUnixTime(JSTtoLocal(UnixTimeToDateTime(unixTime)));
+        }
+
+        /// <summary>サーバーに渡す日時(Unix時間の文字列)</summary>
+        public static string DateToServerDateString(DateTime dateTime)
+        {
+            return DateTimeToUnixTime(dateTime).ToString();
+        }
+
+        /// <summary>サーバーの日時(Unix時間の文字列)を時刻に</summary>
+        public static DateTime ParseServerDate(string text)
+        {
+            return UnixTimeToDateTime(int.Parse(text));
+        }
+
+        public static string GetNowTime()
+        {
+            return DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
+        }
+        #endregion
+
+        #region 文字列
+        /// <summary>コメントをXMLに書ける形にエスケープ</summary>
+        public static string Sanitizing(string text)
+        {
+            return SecurityElement.Escape(text);
+        }
+
+        /// <summary>エスケープされた文字を戻す</summary>
+        public static string Unsanitizing(string text)
+        {
+            return HttpUtility.HtmlDecode(text);
+        }
+
+        /// <summary>全角ひらがなか</summary>
+        public static bool IsZenkakuJapanese(char c)
+        {
+            return c >= '\u3041' && c <= '\u3096';
+        }
+
+        /// <summary>ひらがなをカタカナに</summary>
+        public static char ToKatakana(char c)
+        {
+            return IsZenkakuJapanese(c) ? (char)(c + 0x60) : c;
+        }
+
+        public static string Str2MD5(string text)
+        {
+            using (var md5 = MD5.Create())
+            {
+                var sb = new StringBuilder();
+                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(text)))
+                    sb.Append(b.ToString("x2"));
+                return sb.ToString();
+            }
+        }
+
+        /// <summary>URLなどから動画ID(sm12345等)を取り出す</summary>
+        public static string GetVideoId(string text)
+        {
+            Match m = Regex.Match(text ?? "", @"[a-z]{2}\d+");
+            return m.Success ? m.Value : text;
+        }
+        #endregion
+
+        #region HTTP
+        /// <summary>GETして本文を返す、失敗時はnull。refererは次のリクエストのためにurlになる</summary>
+        public static string GetResponseText(string url, CookieContainer cookies, int timeoutMs, ref string referer)
+        {
+            try
+            {
+                var req = (HttpWebRequest)WebRequest.Create(url);
+                req.CookieContainer = cookies;
+                req.Timeout = timeoutMs;
+                if (!string.IsNullOrEmpty(referer)) req.Referer = referer;
+                using (var res = req.GetResponse())
+                using (var reader = new StreamReader(res.GetResponseStream(), Encoding.UTF8))
+                {
+                    referer = url;
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (Exception ex)
+            {
+                printDebug("GetResponseText {0} {1}", url, ex.Message);
+                return null;
+            }
+        }
+
+        /// <summary>POSTして本文を返す、失敗時はnull</summary>
+        public static string PostData(string url, string data, Encoding enc, CookieContainer cookies, string referer)
+        {
+            try
+            {
+                byte[] body = enc.GetBytes(data);
+                var req = (HttpWebRequest)WebRequest.Create(url);
+                req.Method = "POST";
+                req.ContentType = "application/x-www-form-urlencoded";
+                req.ContentLength = body.Length;
+                req.CookieContainer = cookies;
+                req.Referer = referer;
+                using (var s = req.GetRequestStream())
+                    s.Write(body, 0, body.Length);
+                using (var res = req.GetResponse())
+                using (var reader = new StreamReader(res.GetResponseStream(), enc))
+                    return reader.ReadToEnd();
+            }
+            catch (Exception ex)
+            {
+                printDebug("PostData {0} {1}", url, ex.Message);
+                return null;
+            }
+        }
+        #endregion
+
+        #region 画面・ログ
+        public static void printDebug(string format, params object[] args)
+        {
+            Console.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff ") + (args.Length == 0 ? format : string.Format(format, args)));
+        }
+
+        /// <summary>溜まったウィンドウメッセージを処理する</summary>
+        public static void ProcessMessage()
+        {
+            Application.DoEvents();
+        }
+
+        /// <summary>targetのスレッドでactionを実行する</summary>
+        public static void DoInvoke(MethodInvoker action, Control target)
+        {
+            if (target.InvokeRequired)
+                target.Invoke(action);
+            else
+                action();
+        }
+
+        public static void LoadSettingError(Control owner, string typeName, string fileName)
+        {
+            MessageBox.Show(owner, string.Format("{0} の設定ファイルを読み込めませんでした。\r\n{1}", typeName, fileName), typeName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public static string MakeEnvironmentReport() {
+            var asm = Assembly.GetEntryAssembly();
+            var path = asm.Location;
+            var ver = asm.GetName().Version.ToString();
+            // Stays empty without a product attribute, so the report line starts with a bare
+            // colon.
+            var appName = "";
+            var attrs = asm.GetCustomAttributes(typeof(AssemblyProductAttribute), false);
+            if (attrs.Length > 0) {
+                appName = ((AssemblyProductAttribute)attrs[0]).Product;
+            }
+
+            return $"User:{Environment.UserName}\r\nPath:{path}\r\nTime:{GartaRex.Utility.GetNowTime()}\r\nOS:{Environment.OSVersion.ToString()}\r\n{appName}:{ver}\r\n.net framework:{Environment.Version.ToString()}";
+        }
+        public static string MakeExceptionReport(Exception ex) {
+            var sb = new System.Text.StringBuilder();
+
+            // Walks the InnerException chain from outermost inward. A null exception yields an
+            // empty string.
+            while (ex != null) {
+                sb.AppendFormat("Name:{0}\r\nMessage:{1}\r\nStackTrace:{2}\r\n", ex.GetType().Name, ex.Message, ex.StackTrace);
+                ex = ex.InnerException;
+            }
+
+            return sb.ToString();
+        }
+        #endregion
+    }
+}
