@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using Konnyaku3;
+using GartaRex;
 
 namespace nicoView2 {
     /// <summary>

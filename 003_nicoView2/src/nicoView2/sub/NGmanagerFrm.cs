@@ -121,9 +121,9 @@ namespace nicoView2.sub
                 NGClient.TYPE typ = NGClient.TYPE.ID;
                 NGClient.OPTION opt = NGClient.OPTION.None;
                 // Checkbox cells the user never touched hold null, not false.
-                if (dr.Cells[2].Value != null && (bool)dr.Cells[2].Value) { opt |= NGClient.OPTION.READ_ONLY; }
-                if (dr.Cells[3].Value != null && (bool)dr.Cells[3].Value) { opt |= NGClient.OPTION.REGEX; }
-                if (dr.Cells[4].Value != null && (bool)dr.Cells[4].Value) { opt |= NGClient.OPTION.USE_CASE_UNIFY; }
+                if (dr.Cells[2].Value != null && (bool)dr.Cells[2].Value) { opt |= NGClient.OPTION.Readonly; }
+                if (dr.Cells[3].Value != null && (bool)dr.Cells[3].Value) { opt |= NGClient.OPTION.IsRegex; }
+                if (dr.Cells[4].Value != null && (bool)dr.Cells[4].Value) { opt |= NGClient.OPTION.UseCaseUnify; }
                 // A type that is null or not listed keeps the ID default.
                 switch ((string)dr.Cells[1].Value)
                 {

@@ -59,7 +59,7 @@ namespace nicoView2.sub {
             this.TextBox1 = new System.Windows.Forms.TextBox();
             this.Label1 = new System.Windows.Forms.Label();
             this.Button2 = new System.Windows.Forms.Button();
-            this.wikiLinkLabel9 = new nicoView2.WikiLinkLabel();
+            this.wikiLinkLabel9 = new nicoView2.sub.WikiLinkLabel();
             this.GroupBox1.SuspendLayout();
             this.GroupBox2.SuspendLayout();
             this.SuspendLayout();
