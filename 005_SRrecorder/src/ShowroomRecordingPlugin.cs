@@ -393,7 +393,7 @@ namespace SRrecorder
                     handler.CookieContainer = cookie;
                     client.DefaultRequestHeaders.Add("User-Agent", "syokoro");
                     var url =
-                    $"https://www.showroom-live.com/api/live/streaming_url?room_id={room_id}";
+                    $"{Const.showroomliveUrl}api/live/streaming_url?room_id={room_id}";
                     var res = await client.GetAsync(url);
 
                     if (res.StatusCode == System.Net.HttpStatusCode.OK)

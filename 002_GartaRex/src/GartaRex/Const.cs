@@ -25,7 +25,7 @@ namespace GartaRex
 		/// <summary>
 		/// ホームページドメイン(httpsを含む)
 		/// </summary>
-		public static string showroomliveUrl = @"https://"+liveNico+"/";
+		public static string showroomliveUrl = System.Configuration.ConfigurationManager.AppSettings["showroomliveUrl"] ?? @"https://"+liveNico+"/";
 
 		/// <summary>
 		/// 画像URL

@@ -976,7 +976,7 @@ namespace nicoView2 {
                         client.DefaultRequestHeaders.Add("Accept-Language", "ja");
 
                         // サーバーからデータを取得し表示
-                        var url = String.Format("https://www.showroom-live.com/api/live/onlives?_={0}", Utility.DateTimeToUnixTime(DateTime.Now));
+                        var url = String.Format(Const.showroomliveUrl + "api/live/onlives?_={0}", Utility.DateTimeToUnixTime(DateTime.Now));
                         var res = await client.GetAsync(url);
                         if (res.StatusCode == System.Net.HttpStatusCode.OK) {
 

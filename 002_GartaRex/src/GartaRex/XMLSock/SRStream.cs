@@ -399,10 +399,10 @@ namespace GartaRex.XMLSock
 
                     byte[] sendBytes1 = Encoding.UTF8.GetBytes(postData1);
 
-                    HttpWebRequest webRequest1 = (HttpWebRequest)WebRequest.Create("https://www.showroom-live.com/api/live/post_live_comment");
+                    HttpWebRequest webRequest1 = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
 
                     webRequest1.Method = "POST";
-                    webRequest1.Referer = "https://www.showroom-live.com/" + _liveInfo.CommunityName;
+                    webRequest1.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
                     webRequest1.ContentType = "application/x-www-form-urlencoded";
                     webRequest1.UserAgent = "rennomex ";
                     webRequest1.Headers.Add("X-Requested-With", "XMLHttpRequest");
@@ -478,10 +478,10 @@ namespace GartaRex.XMLSock
 
                     byte[] sendBytes1 = Encoding.UTF8.GetBytes(postData1);
 
-                    HttpWebRequest webRequest1 = (HttpWebRequest)WebRequest.Create("https://www.showroom-live.com/api/live/post_live_comment");
+                    HttpWebRequest webRequest1 = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
 
                     webRequest1.Method = "POST";
-                    webRequest1.Referer = "https://www.showroom-live.com/" + _liveInfo.CommunityName;
+                    webRequest1.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
                     webRequest1.ContentType = "application/x-www-form-urlencoded";
                     webRequest1.UserAgent = "rennomex ";
                     webRequest1.Headers.Add("X-Requested-With", "XMLHttpRequest");

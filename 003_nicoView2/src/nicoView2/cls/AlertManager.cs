@@ -98,7 +98,7 @@ namespace nicoView2.cls
             try
             {
                 // The _ parameter is the current Unix time, so each request URL differs.
-                var onlines = GartaRex.Utility.GetResponseText2(string.Format("https://www.showroom-live.com/api/live/onlives?_={0}", GartaRex.Utility.DateTimeToUnixTime(DateTime.Now)));
+                var onlines = GartaRex.Utility.GetResponseText2(string.Format(GartaRex.Const.showroomliveUrl + "api/live/onlives?_={0}", GartaRex.Utility.DateTimeToUnixTime(DateTime.Now)));
                 var jsonSerializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(GartaRex.AlertOnlives));
                 GartaRex.AlertOnlives json_alertonlives;
                 using (var ms = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(onlines), false))
