@@ -1,12 +1,15 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Reflection;
+using System.Runtime.Serialization.Json;
 using System.Security;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 using System.Xml;
@@ -248,6 +251,139 @@ namespace GartaRex
             }
 
             return sb.ToString();
+        }
+        #endregion
+
+        #region SHOWROOM
+        /// <summary>"https://…/key?autoscan"、"/key"、"key" のどれからもroom_url_keyを取り出す</summary>
+        static string RoomUrlKey(string id)
+        {
+            id = id.Split('?')[0].TrimEnd('/');
+            return id.Substring(id.LastIndexOf('/') + 1);
+        }
+
+        /// <summary>Const.showroomliveUrlからの相対パスをGETしてJSONを読む、失敗時はnull。ccがnullなら共有Cookie</summary>
+        static T GetApi<T>(string path, CookieContainer cc) where T : class
+        {
+            string referer = null;
+            string json = GetResponseText(Const.showroomliveUrl + path, cc ?? pubcookieContainer, 30000, ref referer);
+            if (json == null) return null;
+            try
+            {
+                using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(json), false))
+                    return new DataContractJsonSerializer(typeof(T)).ReadObject(ms) as T;
+            }
+            catch (Exception ex)
+            {
+                printDebug("GetApi {0} {1}", path, ex.Message);
+                return null;
+            }
+        }
+
+        /// <summary>部屋(room_url_keyか部屋のURL)の放送情報、取得できなければnull。bは使わない</summary>
+        public static broadcast GetPlayerStatus(string id, bool b)
+        {
+            return GetPlayerStatus(id, null, b);
+        }
+
+        /// <summary>アカウントのsessionがあればそのCookieで取得する</summary>
+        public static broadcast GetPlayerStatus(string id, AccountManage.AccountList_user user, bool b)
+        {
+            CookieContainer cc = user == null ? null : user.session;
+            try
+            {
+                APIRoomStatus s = GetApi<APIRoomStatus>("api/room/status?room_url_key=" + HttpUtility.UrlEncode(RoomUrlKey(id)), cc);
+                if (s == null) return null;
+                APICsrfToken token = getCsrf_Token(cc);
+                APILiveGiftGroups gifts = GetApi<APILiveGiftGroups>("api/live/gift_list?room_id=" + s.room_id, cc);
+                APILiveCurrentUser cu = GetApi<APILiveCurrentUser>("api/live/current_user?room_id=" + s.room_id, cc);
+                if (token == null || gifts == null || cu == null) return null;
+                return new broadcast(s, token, gifts, cu, s.room_url_key) { accountList_User = user };
+            }
+            catch (Exception ex)
+            {
+                printDebug("GetPlayerStatus {0} {1}", id, ex.Message);
+                return null;
+            }
+        }
+
+        public static string GetPlayerStatusInfoMsg(string status)
+        {
+            switch (status)
+            {
+                case "closed": return "現在配信していません";
+                default: return "不明なエラー(" + status + ")";
+            }
+        }
+
+        /// <summary>live_statusが2なら配信中。失敗時はnull</summary>
+        public static Task<APIRoomStatus> getRoomStatusAsync(string roomUrlKey, CookieContainer cc)
+        {
+            return Task.Run(() => GetApi<APIRoomStatus>("api/room/status?room_url_key=" + HttpUtility.UrlEncode(RoomUrlKey(roomUrlKey)), cc));
+        }
+
+        public static ApiRoomNextLive getRoomNextLive(int roomId, CookieContainer cc)
+        {
+            return GetApi<ApiRoomNextLive>("api/room/next_live?room_id=" + roomId, cc);
+        }
+
+        public static APICsrfToken getCsrf_Token(CookieContainer cc)
+        {
+            return GetApi<APICsrfToken>("api/csrf_token", cc);
+        }
+
+        /// <summary>フォロー中の部屋を全ページ分、失敗時はnull</summary>
+        public static Task<followInfo[]> getFollowroomsAsync(CookieContainer cc)
+        {
+            return Task.Run(() =>
+            {
+                var list = new System.Collections.Generic.List<followInfo>();
+                for (int? page = 1; page != null; )
+                {
+                    APIFollowroom f = GetApi<APIFollowroom>("api/follow/rooms?page=" + page, cc);
+                    if (f == null) return null;
+                    foreach (var r in f.rooms)
+                        list.Add(new followInfo
+                        {
+                            room_id = r.room_id,
+                            room_url = r.room_url_key,
+                            room_image = r.image_m,
+                            room_info = r.room_name,
+                            room_memo = r.room_description,
+                            follow = true,
+                            islive = r.is_online == 1,
+                            nextlive = r.next_live
+                        });
+                    page = f.next_page;
+                }
+                return list.ToArray();
+            });
+        }
+
+        /// <summary>follow 1でフォロー、0で解除。送信できたらtrue</summary>
+        public static bool ChangeFollowStatus(string roomId, int follow, string csrfToken)
+        {
+            return PostData(Const.showroomliveUrl + "api/room/follow", string.Format("room_id={0}&flag={1}&csrf_token={2}", roomId, follow, csrfToken),
+                Encoding.UTF8, pubcookieContainer, Const.showroomliveUrl) != null;
+        }
+
+        /// <summary>共有CookieでGETした本文、失敗時はnull</summary>
+        public static string GetResponseText2(string url)
+        {
+            string referer = null;
+            return GetResponseText(url, pubcookieContainer, 30000, ref referer);
+        }
+
+        public static async Task<Bitmap> LoadImageAsync(string url)
+        {
+            using (var wc = new WebClient())
+                return new Bitmap(new MemoryStream(await wc.DownloadDataTaskAsync(url)));
+        }
+
+        /// <summary>184(匿名)のユーザーIDか。数字だけ(SHOWROOMは"sr"+数字)のIDが通常のユーザー</summary>
+        public static bool Check184(string userId)
+        {
+            return !Regex.IsMatch(userId ?? "", @"^(sr)?\d+$");
         }
         #endregion
     }
