@@ -52,7 +52,7 @@ namespace ShowroomStub
 
         public StubServer(string roomsFile = null)
         {
-            _dir = Path.GetDirectoryName(typeof(StubServer).Assembly.Location);
+            _dir = AppDomain.CurrentDomain.BaseDirectory; // not Assembly.Location: test runners shadow-copy the DLL without its data files
             _rooms = Room.Load(roomsFile ?? Path.Combine(_dir, "rooms.json"));
             foreach (var r in _rooms)
             {
