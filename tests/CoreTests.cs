@@ -1,5 +1,13 @@
 using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization.Json;
+using System.Text;
+using System.Threading;
 using GartaRex;
+using GartaRex.XMLSock;
+using nicoView2;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -8,12 +16,30 @@ namespace Tests
 {
     public class CoreTests
     {
+        static T Json<T>(string json)
+        {
+            using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(json)))
+                return (T)new DataContractJsonSerializer(typeof(T)).ReadObject(ms);
+        }
+
+        static broadcast RoomStatus(string startedAt, string key)
+        {
+            return new broadcast(
+                Json<APIRoomStatus>("{\"live_id\":777,\"room_id\":42,\"room_name\":\"r\",\"started_at\":" + startedAt + ",\"broadcast_host\":\"127.0.0.1\",\"broadcast_port\":8080,\"broadcast_key\":\"" + key + "\",\"is_fav\":true}"),
+                Json<APICsrfToken>("{\"csrf_token\":\"tok\"}"),
+                Json<APILiveGiftGroups>("{\"gift_groups\":[{\"gift_list\":[{\"gift_id\":1,\"gift_name\":\"星(赤)\",\"free\":true},{\"gift_id\":2,\"gift_name\":\"種(虹)\",\"free\":true,\"is_hidden\":true},{\"gift_id\":3,\"gift_name\":\"ハート\",\"free\":false}]}]}"),
+                Json<APILiveCurrentUser>("{\"gift_list\":{\"normal\":[{\"gift_id\":1,\"free_num\":99}]}}"),
+                "owner");
+        }
+
         [Fact]
         public void UnixTimeRoundTripsThroughLocalTime()
         {
             DateTime t = Utility.UnixTimeToDateTime(1700000000);
             Assert.Equal(1700000000, t.DateTimeToUnixTime());
             Assert.Equal(1700000000 + 1800, Utility.DateTimeToUnixTime(t.AddMinutes(30)));
+            Assert.Equal(1700000000, Utility.convLocalTime(t.ToUniversalTime()).DateTimeToUnixTime());
+            Assert.Equal(1700000000, Utility.DateTimeToUnixTime(Utility.JSTtoLocal(new DateTime(2023, 11, 15, 7, 13, 20))));
         }
 
         [Fact]
@@ -21,6 +47,143 @@ namespace Tests
         {
             using (var r = new running("t", "m", ProgressPosition.middleCenter))
                 Assert.NotNull(r.BackgroundImage);
+        }
+
+        [Fact]
+        public void BroadcastFromRoomStatusKeepsFreeGiftsAndThread()
+        {
+            broadcast live = RoomStatus("1700000000", "1a2b:abcdef");
+            Assert.Equal("ok", live.status);
+            Assert.Equal(0x1a2b, live.ms_thread);
+            Assert.Equal("tok", live.PressPostKey);
+            var gift = Assert.Single(live.giftinfo_list);
+            Assert.Equal(99, gift.free_num);
+
+            broadcast closed = RoomStatus("null", "0000abcd99:x");
+            Assert.Equal("closed", closed.status);
+            Assert.Equal(0xabcd, closed.ms_thread);
+        }
+
+        [Fact]
+        public void SRStreamRaisesCommentsAndGiftsFromMsgLines()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 8080);
+            listener.Start();
+            var chats = new System.Collections.Concurrent.BlockingCollection<chat>();
+            var stream = new SRStream();
+            stream.ReceiveChat += (s, e) => chats.Add(e.chat);
+            try
+            {
+                Assert.True(stream.ReceiveChatAsync(RoomStatus("1700000000", "1a2b:abcdef")));
+                using (var server = listener.AcceptTcpClient())
+                {
+                    var reader = new StreamReader(server.GetStream());
+                    string line;
+                    while (!(line = reader.ReadLine()).StartsWith("SUB")) { }
+                    Assert.Equal("SUB\t1a2b:abcdef", line);
+                    byte[] msg = Encoding.UTF8.GetBytes(
+                        "MSG\t1a2b:abcdef\t{\"u\":\"12345\",\"ac\":\"taro\",\"cm\":\"hello\",\"t\":1,\"av\":7,\"created_at\":1700000000}\n" +
+                        "MSG\t1a2b:abcdef\t{\"u\":\"9\",\"ac\":\"hana\",\"t\":5,\"g\":1001,\"n\":10,\"created_at\":1700000001}\n");
+                    server.GetStream().Write(msg, 0, msg.Length);
+
+                    chat c;
+                    Assert.True(chats.TryTake(out c, 5000));
+                    Assert.Equal("sr12345", c.UserId);
+                    Assert.Equal("taro", c.Name);
+                    Assert.Equal("hello", c.Message);
+                    Assert.Equal(0x1a2b, c.Thread);
+                    Assert.Equal(1700000000, c.Date.DateTimeToUnixTime());
+                    Assert.True(chats.TryTake(out c, 5000));
+                    Assert.Equal(1001, c.giftid);
+                    Assert.Equal(10, c.giftcount);
+                }
+            }
+            finally
+            {
+                stream.StopStream();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void NgManagerHidesWordsUsersAndCommandsAndFollowsNgCommands()
+        {
+            var ng = new NgManager();
+            ng.addNg(NGClient.TYPE.WORD, "spam");
+            ng.addNg(NGClient.TYPE.ID, "sr1");
+            ng.addNg(NGClient.TYPE.COMMAND, "red");
+            Func<string, string, string, Filteringtype> check = (user, mail, text) =>
+            {
+                var c = new chat(false, 0, DateTime.Now, mail, text, 1, 1, user, 0);
+                ng.Filtering(c);
+                return c.FilteredReason;
+            };
+            Assert.Equal(Filteringtype.Word, check("sr2", "", "buy spam now"));
+            Assert.Equal(Filteringtype.Id, check("sr1", "", "hi"));
+            Assert.Equal(Filteringtype.Command, check("sr2", "big red", "hi"));
+            Assert.Equal(Filteringtype.None, check("sr2", "184", "hi"));
+
+            ng.OperateNgCommand(new chat(false, 0, DateTime.Now, "", "/ngadd WORD \"egg\"", 2, 1, "sr9", 0));
+            Assert.Equal(Filteringtype.Word, check("sr2", "", "an egg"));
+            ng.OperateNgCommand(new chat(false, 0, DateTime.Now, "", "/ngdel ID \"sr1\"", 3, 1, "sr9", 0));
+            Assert.Equal(Filteringtype.None, check("sr1", "", "hi"));
+
+            string file = Path.GetTempFileName();
+            ng.SaveSetting(file);
+            var loaded = new NgManager();
+            loaded.LoadSetting(file);
+            Assert.Equal(ng.NgClients.Length, loaded.NgClients.Length);
+        }
+
+        [Fact]
+        public void AccountManageSavesLoadsAndFindsTheDefaultUser()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            var am = new AccountManage(file);
+            Assert.Empty(am.accountList.users);
+            am.accountList.users.Add(new AccountManage.AccountList_user { userid = "1000", name = "viewer" });
+            am.accountList.users.Add(new AccountManage.AccountList_user { userid = "2000", name = "other" });
+            am.accountList.default_user = "2000";
+            am.SaveSetting();
+
+            var again = new AccountManage(file);
+            Assert.Equal("other", again.GetAccount().name);
+            Assert.Equal("viewer", again.GetAccount("1000").name);
+            Assert.Null(again.GetAccount("3000"));
+
+            File.WriteAllText(file, "{broken");
+            Assert.Empty(new AccountManage(file).accountList.users);
+        }
+
+        [Fact]
+        public void NicoXmlClientSendsThreadAndSplitsPacketsOnNul()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var got = new System.Collections.Concurrent.BlockingCollection<ReceivedMessageEventArgs>();
+            var client = new ClsNicoXMLClient();
+            client.ReceivedMessage += (s, e) => got.Add(e);
+            try
+            {
+                client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 55, "lv1", 1, 0, 0);
+                using (var server = listener.AcceptTcpClient())
+                {
+                    var buf = new byte[256];
+                    int n = server.GetStream().Read(buf, 0, buf.Length);
+                    string request = Encoding.UTF8.GetString(buf, 0, n);
+                    Assert.StartsWith("<thread thread=\"55\"", request);
+                    Assert.EndsWith("\0", request);
+                    byte[] packet = Encoding.UTF8.GetBytes("<chat thread=\"55\" no=\"3\" user_id=\"u1\" date=\"1700000000\" vpos=\"100\">hello</chat>\0");
+                    server.GetStream().Write(packet, 0, packet.Length);
+                    ReceivedMessageEventArgs e;
+                    Assert.True(got.TryTake(out e, 5000));
+                    Assert.Equal("lv1", e.liveid);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
     }
 }
