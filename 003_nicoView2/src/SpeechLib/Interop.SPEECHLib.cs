@@ -25,6 +25,16 @@ namespace SpeechLib
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
         string GetAttribute([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string AttributeName);
     }
+
+    /// <summary>
+    /// The SpObjectToken coclass seen through its default interface ISpeechObjectToken, whose GUID it shares.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImport()]
+    [global::System.Runtime.InteropServices.Guid("C74A3ADC-B727-4500-A84A-B526721C8B8C")]
+    [global::System.Runtime.InteropServices.TypeIdentifier()]
+    public interface SpObjectToken : ISpeechObjectToken
+    {
+    }
     /// <summary>
     /// DefaultMember("Item") together with DispId 0 makes Item the default indexed member when the
     /// object is reached through late binding.
