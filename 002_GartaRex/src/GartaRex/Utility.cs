@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Reflection;
@@ -19,6 +20,17 @@ namespace GartaRex
     /// </summary>
     public static class Utility
     {
+        #region castviewer
+        /// <summary>アイコンキャッシュにあるルーム(coid)の画像、なければnull。kindによらず同じ画像</summary>
+        public static Bitmap GetLocalThumbnail(string iconCachePath, string coid, int kind)
+        {
+            var file = Path.Combine(iconCachePath, coid + ".png");
+            if (!File.Exists(file)) return null;
+            using (var src = new Bitmap(file))
+                return new Bitmap(src);
+        }
+        #endregion
+
         static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         static readonly TimeSpan JSTOffset = TimeSpan.FromHours(9);
 

@@ -12,10 +12,9 @@ using System.Runtime.Remoting.Messaging;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using GartaRex;
-using GartaRex.AccountManage;
-using GartaRex.MyList;
+using static GartaRex.AccountManage;
+using XMLSock = GartaRex.XMLSock;
 using nicoView2.data;
-using nicoView2.Forms;
 using System.Windows.Forms.Design;
 
 namespace nicoView2
@@ -524,7 +523,7 @@ namespace nicoView2
 
                     if (cast != null && cast.showroomStream != null)
                     {
-                        if (cast.showroomStream.State == XMLSock.AsyncState.Connected)
+                        if (cast.showroomStream.State == XMLSock.AsyncState.Running)
                         {
                             if (cast.CommunityLevel < 0 && cast.CommunityName.Contains("取得中"))
                             {
@@ -570,7 +569,7 @@ namespace nicoView2
                                     // may still be reconnected below.
                                     if (!cast.provider_type.Equals(Const.provider_type_official))
                                     {
-                                        if (cast.showroomStream.State.Equals(XMLSock.AsyncState.Connected))
+                                        if (cast.showroomStream.State.Equals(XMLSock.AsyncState.Running))
                                         {
                                             // A keepalive is not sent while history is being
                                             // fetched on the same stream.
@@ -591,7 +590,7 @@ namespace nicoView2
                                         }
                                     }
 
-                                    if (cast.showroomStream.State == XMLSock.AsyncState.Disconnected)
+                                    if (cast.showroomStream.State == XMLSock.AsyncState.Idle)
                                     {
                                         Utility.printDebug("切断状態なので再接続を試みます {0} {1}",
                                             cast.ms_thread,cast.lastno);                                    
@@ -670,7 +669,7 @@ namespace nicoView2
                     broadcast cast = (broadcast)_list.Items[i];
                     if (cast != null && cast.showroomStream != null)
                     {
-                        if (cast.showroomStream.State == XMLSock.AsyncState.Connected)
+                        if (cast.showroomStream.State == XMLSock.AsyncState.Running)
                         {
                             OnDetectEnd(new DetectEndEventArgs(cast));
                             Utility.printDebug("{0}:{1} {2}を切断します", cast.ms_addr, cast.ms_port, cast.ms_thread);
@@ -1283,7 +1282,7 @@ namespace nicoView2
             if (cast.showroomStream != null)
             {
                 //XMLSocket中は切断ボタン
-                if (cast.showroomStream != null && cast.showroomStream.State == XMLSock.AsyncState.Connected)
+                if (cast.showroomStream != null && cast.showroomStream.State == XMLSock.AsyncState.Running)
                 {
                     //リストから削除フラグのセット
                     cast.SetDisconnect = true;

@@ -1,19 +1,12 @@
 using GartaRex;
-using Microsoft.Win32.TaskScheduler;
-using nicoView2.cls;
-using nicoView2.sub;
-using SpeechLib;
 using System;
-using System.DirectoryServices;
 using System.Drawing.Imaging;
 using System.IO.Compression;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Runtime.Remoting;
-using System.Speech.Synthesis;
 using System.Web;
 using System.Windows.Forms;
-using Trinet.Core.IO.Ntfs;
 
 namespace nicoView2 {
   /// <summary>

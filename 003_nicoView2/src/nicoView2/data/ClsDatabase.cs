@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using GartaRex;
-using GartaRex.logs;
 using System.Text.RegularExpressions;
 using System.Drawing;
 

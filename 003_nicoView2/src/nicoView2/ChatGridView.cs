@@ -1,0 +1,64 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using GartaRex;
+
+namespace nicoView2
+{
+    /// <summary>
+    /// ルームのコメント一覧(番号・名前・コメント・ギフト)。各行のTagにchatを持つ
+    /// </summary>
+    public class ChatGridView : DataGridView
+    {
+        readonly AppSetting _setting;
+
+        public ChatGridView(AppSetting setting)
+        {
+            _setting = setting;
+            AllowUserToAddRows = false;
+            ReadOnly = true;
+            RowHeadersVisible = false;
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            CellBorderStyle = setting.cvCellBorderStyle;
+            Columns.Add("no", "No");
+            Columns.Add("name", "名前");
+            Columns.Add("comment", "コメント");
+            Columns.Add("gift", "ギフト");
+            Columns["comment"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            changeWrap();
+        }
+
+        /// <summary>折り返しの設定を反映する</summary>
+        public void changeWrap()
+        {
+            DefaultCellStyle.WrapMode = _setting.fitMaximumHeight ? DataGridViewTriState.False : DataGridViewTriState.True;
+            DefaultCellStyle.Padding = new Padding(0, _setting.wrapLineSpace, 0, _setting.wrapLineSpace);
+            AutoSizeRowsMode = _setting.fitMaximumHeight ? DataGridViewAutoSizeRowsMode.None : DataGridViewAutoSizeRowsMode.AllCells;
+        }
+
+        public chat[] Chats
+        {
+            get { return Rows.Cast<DataGridViewRow>().Select(r => (chat)r.Tag).ToArray(); }
+        }
+
+        /// <summary>NG判定済みのコメントを追加する。「行自体表示しない」NGは隠れた行になる</summary>
+        public void AddChat(chat c)
+        {
+            string gift = "";
+            if (c.giftid != 0)
+            {
+                var g = c.cast?.giftinfo_list?.FirstOrDefault(x => x.gift_id == c.giftid);
+                gift = (g != null ? g.gift_name : c.giftid.ToString()) + " ×" + c.giftcount;
+            }
+            bool ng = c.FilteredReason != Filteringtype.None;
+            int i = Rows.Add(c.No, c.Name, ng && _setting.ngAction == NgAction.DispNG ? "*NG*" : c.Message, gift);
+            Rows[i].Tag = c;
+            if (ng)
+            {
+                Rows[i].DefaultCellStyle.ForeColor = _setting.color_NG == Color.Empty ? Color.DeepPink : _setting.color_NG;
+                Rows[i].Visible = _setting.ngAction != NgAction.NoDispNG;
+            }
+            if (Rows[i].Visible) FirstDisplayedScrollingRowIndex = i;
+        }
+    }
+}

@@ -1,0 +1,453 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Threading;
+using System.Windows.Forms;
+using GartaRex;
+using nicoView2.data;
+using valrodexPlugin2;
+using static GartaRex.AccountManage;
+
+namespace nicoView2
+{
+    /// <summary>
+    /// メインウィンドウ。ルームへの接続・コメント表示・投稿を行い、プラグインのホストになる。
+    /// 他の画面は menuStrip1 の「ツール」(ツールToolStripMenuItem)に項目を足して開く
+    /// </summary>
+    public partial class Form1 : Form, IPluginHost
+    {
+        readonly string settingFile = Path.Combine(Program.ConfigPath, "setting.xml");
+        public AppSetting _setting;
+        public UserDAO userDAO;
+        public AccountManage accountManage;
+        internal clsConnectionManager _connection;
+        /// <summary>起動オプション /cat のジャンル(フォロー画面の最初のタブ)</summary>
+        internal string starttab_cat;
+
+        public Form1(string starttab_cat = "")
+        {
+            InitializeComponent();
+            this.starttab_cat = starttab_cat;
+            _setting = AppSetting.Load(settingFile);
+            Directory.CreateDirectory(Path.Combine(Program.ConfigPath, "NGtable"));
+            Directory.CreateDirectory(_setting.AppDataPath);
+            Directory.CreateDirectory(_setting.IconCachePath);
+            clsDatabase.setting = _setting;
+            clsDatabase.Initialize();
+            userDAO = new UserDAO(_setting.DataPath);
+            accountManage = new AccountManage(Path.Combine(Program.ConfigPath, "account.json"));
+            setSession();
+
+            _connection = new clsConnectionManager(roomBox, this, userDAO, tabControl1);
+            _connection._setting = _setting;
+            _connection.ReceivedMessage += _connection_ReceivedMessage;
+            _connection.AddCast += _connection_AddCast;
+            _connection.DeleteCast += _connection_DeleteCast;
+            _connection.DetectEnd += _connection_DetectEnd;
+            _connection.ReceivedError += (s, e) => ShowFaitalMessage(e.ErrorMessage);
+            _connection.ReceivedResult += (s, e) => ChatResultReceived?.Invoke(this, e);
+            _connection.changeChatStatus += (s, e) => ReceiveContentStatus?.Invoke(this, e);
+            _connection.setIsNetworkAvailable(IsNetworkAvailable);
+            _connection.Size = new System.Drawing.Size(0, 0);
+            Controls.Add(_connection);
+        }
+
+        private void Form1_Shown(object sender, EventArgs e)
+        {
+            checkTimer.Start();
+            Initialized?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            checkTimer.Stop();
+            CloseAllCasts();
+            _setting.Save(settingFile);
+            PluginDispose?.Invoke(this, EventArgs.Empty);
+            clsDatabase._Finalize();
+            userDAO._Finalize();
+        }
+
+        #region 接続・切断
+        /// <summary>URL(…/room_url_key?opt)からroom_url_keyを取り出す</summary>
+        static string RoomKey(string id)
+        {
+            var key = id.Trim().Split('?')[0].TrimEnd('/');
+            return key.Substring(key.LastIndexOf('/') + 1);
+        }
+
+        /// <summary>接続できたらストリームを開始させる</summary>
+        bool Started(broadcast cast)
+        {
+            if (cast == null) return false;
+            _connection.checkConnection(false);
+            return true;
+        }
+
+        private void checkTimer_Tick(object sender, EventArgs e)
+        {
+            _connection.checkConnection(false);
+        }
+
+        private void connectButton_Click(object sender, EventArgs e)
+        {
+            ConnectLivestream(roomBox.Text);
+        }
+
+        private void disconnectButton_Click(object sender, EventArgs e)
+        {
+            _connection.DeleteCurrentCast();
+        }
+
+        /// <summary>切断して、ライブ・コメントを保存してから閉じる</summary>
+        void CloseAllCasts()
+        {
+            foreach (var cast in _connection.getLiveList(null))
+            {
+                _connection.Deletecast(cast);
+                _connection.Deletecast(cast);
+            }
+        }
+
+        private void 全て閉じるToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            CloseAllCasts();
+        }
+
+        private void 終了ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        public bool ConnectLivestream(string id)
+        {
+            return Started(_connection.connectLive(RoomKey(id)));
+        }
+
+        /// <summary>
+        /// "AUTOSCANEND"は自動巡回の終わり(巡回で開いた放送を閉じる)、"?autoscan"付きは巡回の接続
+        /// </summary>
+        public bool ConnectLivestream(string id, AccountList_user user, bool pageopen)
+        {
+            if (id == "AUTOSCANEND")
+            {
+                _connection.DeleteAllCast(true, true);
+                return true;
+            }
+            var key = RoomKey(id);
+            var cast = _connection.connectLive(key, user, id.Contains("?autoscan") ? "auto" : "normal");
+            if (cast != null && pageopen) OpenLink(Const.showroomliveUrl + key, _setting.openBrowser_waku);
+            return Started(cast);
+        }
+
+        public bool ConnectLivestream(string server, int port, int thread, string arena, bool pageopen)
+        {
+            return false;
+        }
+
+        public void Disconnect(int thread)
+        {
+            var cast = _connection.getLiveList(null).FirstOrDefault(c => c.ms_thread == thread);
+            if (cast != null) _connection.Deletecast(cast);
+        }
+        #endregion
+
+        #region clsConnectionManagerのイベント
+        ChatGridView Grid(broadcast cast)
+        {
+            return cast?.MessageFrm?.Controls["chatGridView1"] as ChatGridView;
+        }
+
+        void DoUI(Action action)
+        {
+            if (InvokeRequired) BeginInvoke(action);
+            else action();
+        }
+
+        private void _connection_AddCast(object sender, ReceiveContentStatusEventArgs e)
+        {
+            DoUI(async () =>
+            {
+                var cast = e.Status;
+                var page = tabControl1.TabPages.Cast<TabPage>().First(p => p.Tag == (object)cast);
+                cast.MessageFrm = new Form { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
+                cast.MessageFrm.Controls.Add(new ChatGridView(_setting) { Name = "chatGridView1", Dock = DockStyle.Fill, ContextMenuStrip = chatMenu });
+                page.Controls.Add(cast.MessageFrm);
+                cast.MessageFrm.Show();
+                ConnectedServer?.Invoke(this, e);
+
+                var icon = Path.Combine(_setting.IconCachePath, cast.Coid + ".png");
+                if (File.Exists(icon) || string.IsNullOrEmpty(cast.IconUrl)) return;
+                var bm = await Utility.LoadImageAsync(cast.IconUrl);
+                bm?.Save(icon, System.Drawing.Imaging.ImageFormat.Png);
+                tabControl1.Invalidate();
+            });
+        }
+
+        private void _connection_ReceivedMessage(object sender, ReceivedMessageEventArgs e)
+        {
+            DoUI(() =>
+            {
+                var cast = _connection.getLiveList(e.liveid)?.FirstOrDefault(c => c.ms_thread == e.Thread);
+                if (cast == null) return;
+                var c = new chat(e, cast.start_time, cast.giftinfo_list) { cast = cast };
+                if (c.No == 0) c.setNo(++cast.lastno);
+                AddChat(c);
+                ReceiveChat?.Invoke(this, new ReceiveChatEventArgs(c));
+            });
+        }
+
+        /// <summary>閉じる放送のコメントとユーザーを保存する(ライブはclsConnectionManagerが保存)</summary>
+        private void _connection_DeleteCast(object sender, DeleteCastEventArgs e)
+        {
+            var grid = Grid(_connection.getLiveList(e.liveid)?.FirstOrDefault(c => c.ms_thread == e.ms_thread));
+            if (grid != null && e.notSavedLog)
+            {
+                var chats = grid.Chats;
+                if (!_setting.NoLogSave)
+                    clsDatabase.SaveChats(chats, e.liveid, e.default_community, e.ms_thread);
+                if (!_setting.NoUserInfoSave)
+                    userDAO.SaveUser(chats.Where(c => !string.IsNullOrEmpty(c.UserId)).GroupBy(c => c.UserId)
+                        .Select(g => new UserInfo(g.Last()) { Coid = e.default_community }).ToList());
+            }
+            DisconnectedServer?.Invoke(this, new ConnectStreamEventArgs(null, e.ms_thread));
+        }
+
+        private void _connection_DetectEnd(object sender, DetectEndEventArgs e)
+        {
+            e.cast.ended_time = Utility.DateTimeToUnixTime(DateTime.Now);
+            ShowStatusMessage(string.Format("{0}の配信が終了しました", e.cast.title));
+        }
+        #endregion
+
+        #region コメント投稿
+        private void postButton_Click(object sender, EventArgs e)
+        {
+            PostComment(commentBox.Text, "", commentBox);
+            commentBox.Clear();
+        }
+
+        private void commentBox_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Enter) return;
+            e.SuppressKeyPress = true;
+            postButton.PerformClick();
+        }
+
+        void Post(broadcast cast, string message, TextBox txt)
+        {
+            var stream = cast?.showroomStream;
+            if (stream == null || string.IsNullOrEmpty(message)) return;
+            ThreadPool.QueueUserWorkItem(_ => stream.PostComment(message, txt));
+        }
+
+        public void PostComment(string message, string command)
+        {
+            PostComment(message, command, null);
+        }
+
+        public void PostComment(string message, string command, TextBox txt)
+        {
+            Post(CurrentCast, message, txt);
+        }
+
+        public void PostComment(int thread, string message, string command)
+        {
+            PostComment(thread, message, command, null);
+        }
+
+        public void PostComment(int thread, string message, string command, TextBox txt)
+        {
+            Post(_connection.getLiveList(null).FirstOrDefault(c => c.ms_thread == thread), message, txt);
+        }
+
+        public bool CanPostComment { get { return CurrentCast?.showroomStream != null && CurrentCast.CanPostComment; } }
+        public bool CanPostOwnerComment { get { return false; } }
+        public bool CanPostBspComment { get { return false; } }
+        public bool CanFreeExtend(string id) { return false; }
+        public void PostBspComment(string message, string color, string name) { }
+        public void PostBspComment(string liveid, string message, string color, string name) { }
+        public bool PostOwnerComment(string message, string command, string name) { return false; }
+        public bool PostOwnerComment(string liveid, string message, string command, string name) { return false; }
+        public int CreateLive(string id, string desc) { return 0; }
+        public bool FreeExtend(string id) { return false; }
+        public void PostTwitter(string message) { }
+        public string Translate(string message, string translateTo) { return message; }
+        #endregion
+
+        #region アカウント
+        /// <summary>各アカウントのsessionに sr_id クッキーを入れ、既定のアカウントを共有クッキーにする</summary>
+        void setSession()
+        {
+            foreach (var u in accountManage.accountList.users)
+            {
+                u.session = new CookieContainer();
+                u.session.Add(new Uri(Const.showroomliveUrl), new Cookie("sr_id", u.userid));
+            }
+            var user = accountManage.GetAccount();
+            if (user != null) Utility.pubcookieContainer = user.session;
+        }
+
+        /// <summary>アカウント(ID・名前)を追加して既定にする</summary>
+        internal void SignIn(string userid, string name)
+        {
+            accountManage.accountList.users.RemoveAll(u => u.userid == userid);
+            accountManage.accountList.users.Add(new AccountList_user { userid = userid, name = name });
+            accountManage.accountList.default_user = userid;
+            accountManage.SaveSetting();
+            setSession();
+        }
+
+        private void ログインToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var f = new Form { Text = "ログイン", ClientSize = new System.Drawing.Size(260, 90), FormBorderStyle = FormBorderStyle.FixedDialog })
+            {
+                var id = new TextBox { Left = 70, Top = 8, Width = 180 };
+                var name = new TextBox { Left = 70, Top = 34, Width = 180 };
+                var ok = new Button { Text = "OK", Left = 175, Top = 60, DialogResult = DialogResult.OK };
+                f.Controls.AddRange(new Control[] { new Label { Text = "ユーザID", Left = 8, Top = 11, Width = 60 }, id,
+                    new Label { Text = "名前", Left = 8, Top = 37, Width = 60 }, name, ok });
+                f.AcceptButton = ok;
+                if (f.ShowDialog(this) == DialogResult.OK && id.Text != "") SignIn(id.Text, name.Text);
+            }
+        }
+
+        public CookieContainer CookieContainer { get { return Utility.pubcookieContainer; } }
+        public int selfID { get { int id; int.TryParse(accountManage.GetAccount()?.userid, out id); return id; } }
+        #endregion
+
+        #region 表示
+        public void ShowStatusMessage(string message)
+        {
+            DoUI(() => statusLabel.Text = message);
+        }
+
+        public void ShowFaitalMessage(string message)
+        {
+            DoUI(() => talkLabel.Text = message);
+        }
+
+        /// <summary>選択中の放送のコメント欄に出す。放送がなければステータスバーに</summary>
+        public void AddTalk(string message)
+        {
+            DoUI(() =>
+            {
+                if (Grid(CurrentCast) != null) AddChat(new chat(0, message, CurrentCast));
+                else talkLabel.Text = message;
+            });
+        }
+
+        /// <summary>コメントの放送のコメント欄に、放送のNGで判定して追加する</summary>
+        public void AddChat(chat chat)
+        {
+            if (chat.cast?.NGManager != null) chat.cast.NGManager.Filtering(chat);
+            Grid(chat.cast ?? CurrentCast)?.AddChat(chat);
+        }
+
+        public void AddChats(chat[] chats)
+        {
+            foreach (var c in chats) AddChat(c);
+        }
+
+        public chat[] Chats { get { return Grid(CurrentCast)?.Chats ?? new chat[0]; } }
+
+        public chat GetSelectedChat(object menuItem)
+        {
+            return GetSelectedChat();
+        }
+
+        public chat GetSelectedChat()
+        {
+            return Grid(CurrentCast)?.CurrentRow?.Tag as chat;
+        }
+
+        public bool SelectChat(chat chat)
+        {
+            var row = Grid(chat.cast ?? CurrentCast)?.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == chat);
+            if (row == null) return false;
+            row.DataGridView.CurrentCell = row.Cells[0];
+            return true;
+        }
+
+        private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var c = GetSelectedChat();
+            if (c?.Message != null) Clipboard.SetText(c.Message);
+        }
+
+        public int ActiveUserCount { get { return Chats.Select(c => c.UserId).Distinct().Count(); } }
+        public int ActiveUserCount1min { get { return Chats.Where(c => c.Date > DateTime.Now.AddMinutes(-1)).Select(c => c.UserId).Distinct().Count(); } }
+        public int CommentPer1Min { get { return Chats.Count(c => c.Date > DateTime.Now.AddMinutes(-1) && c.Premium == 1); } }
+
+        public void EditUserProfile(UserInfo userInfo) { }
+        public void DispUserComment(UserInfo userInfo) { }
+        #endregion
+
+        #region 情報
+        public broadcast CurrentCast { get { return _connection.CurrentCast; } }
+        public broadcast[] getLiveList(string liveid) { return _connection.getLiveList(liveid); }
+        public int countCommentMember(string liveid) { return _connection.getCountCommentMember(liveid); }
+
+        public UserInfo[] getCommunityMember(string coid, bool database) { return userDAO.LoadUser(coid, DateTime.Now).ToArray(); }
+        public UserInfo getUserInfo(string userid, string coid) { return userDAO.selectOne(coid, userid, false, false); }
+
+        /// <summary>接続中の放送のページのURL</summary>
+        public string getPlayerStatus(string liveid)
+        {
+            var cast = getLiveList(liveid)?.FirstOrDefault();
+            return cast == null ? null : Const.showroomliveUrl + cast.CommunityName;
+        }
+
+        public string GetHTTPResponse(string url) { return Utility.GetResponseText2(url); }
+
+        public string ApplicationDataFolder { get { return _setting.AppDataPath; } }
+        public string PluginsFolder { get { return _setting.PluginPath; } }
+        public string IconFolder { get { return _setting.IconCachePath; } }
+        public string SkinFolder { get { return _setting.skinPath; } }
+        public int InterfaceVersion { get { return 2; } }
+        public string ApplicationName { get { return Application.ProductName; } }
+        public string ApplicationVersion { get { return Application.ProductVersion; } }
+        public object Win32WindowOwner { get { return this; } }
+        public ToolStripDropDown SetupMenu { get { return ツールToolStripMenuItem.DropDown; } }
+        public ContextMenuStrip ChatMenu { get { return chatMenu; } }
+        public ToolStrip TopToolStrip { get { return toolStrip1; } }
+        public string SelectedBrowser { get { return _setting.openBrowser_default_user; } }
+        public bool IsNetworkAvailable { get { return NetworkInterface.GetIsNetworkAvailable(); } }
+
+        public void OpenLink(string url, BrowserSelect browser)
+        {
+            if (browser == BrowserSelect.Default) Process.Start(url);
+            else if (browser == BrowserSelect.userSelected) Process.Start(_setting.openBrowser_default_user, _setting.openBrowser_default_user_para + " " + url);
+            else if (browser == BrowserSelect.Plugin) OpenBrowser?.Invoke(this, new ReceiveOpenBrowserEventArgs(url));
+        }
+
+        public void OpenLink(string url, string browsername, string profileId)
+        {
+            Process.Start(url);
+        }
+        #endregion
+
+        #region イベント
+        public event EventHandler Initialized;
+        public event EventHandler PluginDispose;
+        public event EventHandler<ReceiveOpenBrowserEventArgs> OpenBrowser;
+        public event EventHandler<ReceiveChatEventArgs> ReceiveChat;
+        public event EventHandler<ReceiveChatEventArgs> ReceiveChat1;
+        public event EventHandler<VoiceTalkEventArgs> VoiceTalk;
+        public event EventHandler<CommuninyInfoEventArgs> AlertConfig;
+        public event EventHandler<ReceiveContentStatusEventArgs> ConnectedServer;
+        public event EventHandler<ReceiveContentStatusEventArgs> SuccessExtend;
+        public event EventHandler<ReceiveContentStatusEventArgs> Extended;
+        public event EventHandler<ReceiveContentStatusEventArgs> Passed30Min;
+        public event EventHandler<ReceiveContentStatusEventArgs> Passed1Min;
+        public event EventHandler<ConnectStreamEventArgs> DisconnectedServer;
+        public event EventHandler<ReceiveContentStatusEventArgs> ReceiveContentStatus;
+        public event EventHandler<ChatResultReceivedEventArgs> ChatResultReceived;
+        public event EventHandler<VoiceTalkEventArgs> TwitterTalk;
+        public event EventHandler<HeartBeatEventArgs> HeartBeat;
+        #endregion
+    }
+}

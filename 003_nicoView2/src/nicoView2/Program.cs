@@ -1,0 +1,55 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.IO;
+using System.Windows.Forms;
+using GartaRex;
+
+[assembly: InternalsVisibleTo("Tests")]
+
+namespace nicoView2
+{
+    public static class Program
+    {
+        /// <summary>設定ファイルを置くフォルダー</summary>
+        public static string ConfigPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "castviewer");
+
+        // 自動巡回の起動オプション(FrmAutoScanが読んで消す)
+        public static bool AutoScan;
+        public static bool AutoScan_scanall;
+        public static string AutoScan_time = "";
+        public static string AutoScan_releasetime = "";
+        public static string AutoScan_Action = "";
+
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += (s, e) => ErrorLogging(e.Exception);
+            Application.Run(new Form1(ParseArgs(args)));
+        }
+
+        /// <summary>
+        /// /cat&lt;ジャンル&gt; /scanall /releasetime&lt;HHmm&gt; /autoscanopt&lt;n&gt; を読む。ジャンル名を返す
+        /// </summary>
+        public static string ParseArgs(string[] args)
+        {
+            string cat = "";
+            foreach (var a in args)
+            {
+                if (a.StartsWith("/cat")) cat = a.Substring(4);
+                else if (a == "/scanall") AutoScan = AutoScan_scanall = true;
+                else if (a.StartsWith("/releasetime")) { AutoScan = true; AutoScan_releasetime = a.Substring(12); }
+                else if (a.StartsWith("/autoscanopt")) { AutoScan = true; AutoScan_Action = a.Substring(12); }
+            }
+            return cat;
+        }
+
+        public static void ErrorLogging(Exception ex)
+        {
+            Directory.CreateDirectory(ConfigPath);
+            File.AppendAllText(Path.Combine(ConfigPath, "error.log"),
+                Utility.MakeEnvironmentReport() + "\r\n" + Utility.MakeExceptionReport(ex) + "\r\n");
+        }
+    }
+}
