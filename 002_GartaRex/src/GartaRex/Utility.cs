@@ -197,6 +197,23 @@ namespace GartaRex
         }
         #endregion
 
+        #region ウィンドウ位置・再生位置
+        /// <summary>フォームがどれかの画面に掛かっていればtrue</summary>
+        public static bool CheckScreenPosition(Form f)
+        {
+            foreach (Screen s in Screen.AllScreens)
+                if (s.WorkingArea.IntersectsWith(f.Bounds))
+                    return true;
+            return false;
+        }
+
+        /// <summary>vpos(1/100秒)を mm:ss に</summary>
+        public static string VposToTimeString(this int vpos)
+        {
+            return string.Format("{0:00}:{1:00}", vpos / 6000, vpos / 100 % 60);
+        }
+        #endregion
+
         #region 画面・ログ
         public static void printDebug(string format, params object[] args)
         {
