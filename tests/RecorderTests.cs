@@ -58,7 +58,9 @@ namespace Tests
             using (var stub = new StubServer())
             {
                 stub.Start(18081, 18082);
-                Assert.True(new RecMovie(new Setting(host), host).StartRecording(stub.BaseUrl + "media/sample.ts", Cast(DateTime.Now, "777", "x")));
+                Const.showroomliveUrl = stub.BaseUrl;
+                var url = ShowroomRecordingPlugin.GetStreamingUrl("100001", new System.Net.CookieContainer()).Result.streaming_url_list[0].url;
+                Assert.True(new RecMovie(new Setting(host), host).StartRecording(url, Cast(DateTime.Now, "777", "x")));
                 int pid = int.Parse(Regex.Match(File.ReadAllText(Path.Combine(dir, "rec_status")), "\"processid\":(\\d+)").Groups[1].Value);
                 try { System.Diagnostics.Process.GetProcessById(pid).WaitForExit(20000); } catch (ArgumentException) { }
             }
