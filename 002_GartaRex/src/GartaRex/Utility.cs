@@ -284,7 +284,7 @@ namespace GartaRex
 
         #region SHOWROOM
         /// <summary>"https://…/key?autoscan"、"/key"、"key" のどれからもroom_url_keyを取り出す</summary>
-        static string RoomUrlKey(string id)
+        public static string RoomUrlKey(string id)
         {
             id = id.Split('?')[0].TrimEnd('/');
             return id.Substring(id.LastIndexOf('/') + 1);

@@ -417,10 +417,10 @@ namespace GartaRex
 			_score = c.score;
 			giftid = c.gifid;
 			giftcount = c.giftcount;
-			// A premium 2 row with an empty body is a gift; it becomes "name count", for example
+			// A premium 2 row (5: a SHOWROOM gift) with an empty body is a gift; it becomes "name count", for example
 			// gift 1001 with count 5 and no match in the list gives "1001 5". The "nottalk" mail
 			// marks it as not a spoken comment.
-			if (Premium == 2 && string.IsNullOrEmpty(_Message))
+			if ((Premium == 2 || Premium == 5) && string.IsNullOrEmpty(_Message))
 			{
 				string giftname = giftid.ToString();
 				if (giftlist != null)

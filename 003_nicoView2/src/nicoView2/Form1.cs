@@ -72,13 +72,6 @@ namespace nicoView2
         }
 
         #region 接続・切断
-        /// <summary>URL(…/room_url_key?opt)からroom_url_keyを取り出す</summary>
-        static string RoomKey(string id)
-        {
-            var key = id.Trim().Split('?')[0].TrimEnd('/');
-            return key.Substring(key.LastIndexOf('/') + 1);
-        }
-
         /// <summary>接続できたらストリームを開始させる</summary>
         bool Started(broadcast cast)
         {
@@ -124,7 +117,7 @@ namespace nicoView2
 
         public bool ConnectLivestream(string id)
         {
-            return Started(_connection.connectLive(RoomKey(id)));
+            return Started(_connection.connectLive(Utility.RoomUrlKey(id)));
         }
 
         /// <summary>
@@ -137,7 +130,7 @@ namespace nicoView2
                 _connection.DeleteAllCast(true, true);
                 return true;
             }
-            var key = RoomKey(id);
+            var key = Utility.RoomUrlKey(id);
             var cast = _connection.connectLive(key, user, id.Contains("?autoscan") ? "auto" : "normal");
             if (cast != null && pageopen) OpenLink(Const.showroomliveUrl + key, _setting.openBrowser_waku);
             return Started(cast);

@@ -1,0 +1,134 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using GartaRex;
+using nicoView2;
+using nicoView2.data;
+using ShowroomStub;
+using Xunit;
+using Program = nicoView2.Program;
+
+namespace Tests
+{
+    public class ViewerTests : IClassFixture<ShowroomStubFixture>, IDisposable
+    {
+        readonly StubServer server;
+        Form1 form;
+
+        public ViewerTests(ShowroomStubFixture f)
+        {
+            server = f.Server;
+            Program.ConfigPath = Path.Combine(Path.GetTempPath(), "viewer" + Guid.NewGuid().ToString("N"));
+            form = Open();
+        }
+
+        static Form1 Open()
+        {
+            var f = new Form1();
+            f.Show();
+            return f;
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            form.Dispose();
+            Pump(() => server.Subscribers("idol_sakura") == 0);
+            Utility.pubcookieContainer = new System.Net.CookieContainer();
+        }
+
+        static bool Pump(Func<bool> cond)
+        {
+            for (int i = 0; i < 200 && !cond(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return cond();
+        }
+
+        ChatGridView Connect(string key)
+        {
+            form.roomBox.Text = key;
+            form.connectButton.PerformClick();
+            Assert.True(Pump(() => server.Subscribers(key) == 1));
+            return (ChatGridView)form.CurrentCast.MessageFrm.Controls["chatGridView1"];
+        }
+
+        static string[] Row(ChatGridView grid, int i)
+        {
+            return grid.Rows[i].Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()).ToArray();
+        }
+
+        [Fact]
+        public void ConnectingAddsTabAndShowsCommentsAndGifts()
+        {
+            var grid = Connect("idol_sakura");
+            Assert.Equal(2, form.tabControl1.TabPages.Count);
+            server.SendComment("idol_sakura", "7", "taro", "hello");
+            server.SendGift("idol_sakura", "8", "hana", 1001, 5);
+            Assert.True(Pump(() => grid.Rows.Count == 2));
+            Assert.Equal(new[] { "1", "taro", "hello", "" }, Row(grid, 0));
+            Assert.Equal(new[] { "2", "hana", "星(赤) 5", "星(赤) ×5" }, Row(grid, 1));
+        }
+
+        [Fact]
+        public void PostingFromCommentBoxComesBackAsSignedInAccount()
+        {
+            form.SignIn("4321", "me");
+            var grid = Connect("idol_sakura");
+            form.commentBox.Text = "from box";
+            form.postButton.PerformClick();
+            Assert.True(Pump(() => grid.Rows.Count == 1));
+            Assert.Equal(new[] { "1", "user4321", "from box", "" }, Row(grid, 0));
+        }
+
+        [Fact]
+        public void DisconnectingSavesLiveAndComments()
+        {
+            var grid = Connect("idol_sakura");
+            var cast = form.CurrentCast;
+            server.SendComment("idol_sakura", "7", "taro", "one");
+            server.SendGift("idol_sakura", "8", "hana", 1002, 3);
+            server.SendComment("idol_sakura", "7", "taro", "three");
+            Assert.True(Pump(() => grid.Rows.Count == 3));
+            form.disconnectButton.PerformClick();
+            form.disconnectButton.PerformClick();
+            Assert.Single(form.tabControl1.TabPages);
+            Assert.Equal(new[] { "one", "星(黄) 3", "three" }, clsDatabase.LoadChat(cast).Select(c => c.Message));
+            Assert.Equal("さくらの部屋", clsDatabase.GetLiveInfo(cast.liveid, cast.ms_thread).LiveName);
+        }
+
+        [Fact]
+        public void ClosedRoomGivesNextLive()
+        {
+            form.roomBox.Text = "https://www.showroom-live.com/idol_hana";
+            form.connectButton.PerformClick();
+            Assert.StartsWith("現在配信していません。次回配信は" + Utility.UnixTimeToDateTime(1893488400).ToString("M月d日"), form.statusLabel.Text);
+            Assert.Single(form.tabControl1.TabPages);
+        }
+
+        [Fact]
+        public void SettingsSurviveRestart()
+        {
+            var s = form._setting;
+            s.ngAction = NgAction.NoDispNG;
+            s.color_NG = Color.Red;
+            s.info_font = new Font(FontFamily.GenericSansSerif, 12f);
+            s.chat_premium = new[] { "a", "b" };
+            s.wallImageluminance = 0.5f;
+            form.Close();
+            form = Open();
+            var t = form._setting;
+            Assert.Equal(NgAction.NoDispNG, t.ngAction);
+            Assert.Equal(Color.Red.ToArgb(), t.color_NG.ToArgb());
+            Assert.Equal(12f, t.info_font.Size);
+            Assert.Equal(new[] { "a", "b" }, t.chat_premium);
+            Assert.Equal(0.5f, t.wallImageluminance);
+            Assert.Equal(Color.Empty, t.color_master);
+        }
+    }
+}
