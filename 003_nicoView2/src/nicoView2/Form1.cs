@@ -148,6 +148,27 @@ namespace nicoView2
         }
         #endregion
 
+        /// <summary>
+        /// ルームアラート: ルームの配信が(前回見たのと別に)始まっていたら知らせる。
+        /// ra_connect_action 1は接続してブラウザを開く、3は接続だけ。ra_popupでポップアップ
+        /// </summary>
+        internal void _alertTimer_main(followInfo info)
+        {
+            if (!_setting.use_roomalert) return;
+            var room = Utility.getRoomStatusAsync(info.room_url, Utility.pubcookieContainer).Result;
+            if (room == null || room.live_status != 2 || room.started_at == info.started_at) return;
+            info.started_at = room.started_at.Value;
+            info.islive = true;
+            DoUI(() =>
+            {
+                var msg = string.Format("{0}の配信が始まりました", room.room_name);
+                ShowStatusMessage(msg);
+                if (_setting.ra_connect_action == 1 || _setting.ra_connect_action == 3)
+                    ConnectLivestream(Const.showroomliveUrl + info.room_url + "?alert", accountManage.GetAccount(), _setting.ra_connect_action == 1);
+                if (_setting.ra_popup) MessageBox.Show(this, msg, "ルームアラート");
+            });
+        }
+
         #region clsConnectionManagerのイベント
         ChatGridView Grid(broadcast cast)
         {
@@ -206,6 +227,8 @@ namespace nicoView2
                     userDAO.SaveUser(chats.Where(c => !string.IsNullOrEmpty(c.UserId)).GroupBy(c => c.UserId)
                         .Select(g => new UserInfo(g.Last()) { Coid = e.default_community }).ToList());
             }
+            // Mono: removing a tab page that holds the focus throws inside TabPages.RemoveAt
+            if (tabControl1.Contains(ActiveControl)) ActiveControl = commentBox;
             DisconnectedServer?.Invoke(this, new ConnectStreamEventArgs(null, e.ms_thread));
         }
 
