@@ -38,7 +38,16 @@ namespace SleeoNow
                 // this program.
                 castviewer_path = Process.GetProcessesByName("castviewer").First().MainModule.FileName;
             }
-            catch { }
+            catch
+            {
+                // Mono: the viewer's process is mono-sgen, so look for the one that loaded castviewer.exe.
+                try
+                {
+                    if (Process.GetProcessesByName("mono-sgen").Any(p => p.Modules.Cast<ProcessModule>().Any(m => m.ModuleName == "castviewer.exe")))
+                        castviewer_path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"castviewer.exe");
+                }
+                catch { }
+            }
 
             foreach (var arg in args)
             {
@@ -88,7 +97,7 @@ namespace SleeoNow
                 try
                 {
                     var channel = new IpcClientChannel();
-                    ChannelServices.RegisterChannel(channel, true);
+                    ChannelServices.RegisterChannel(channel, false);
                     RemotingConfiguration.RegisterWellKnownClientType(typeof(nicoviewLink.RemoteObject), "ipc://" + productname + "/Program");
                     var obj = new nicoviewLink.RemoteObject();
                     // The viewer is asked to stop by posting `@shutdown` as an owner comment over
