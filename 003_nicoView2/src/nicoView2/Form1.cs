@@ -19,7 +19,7 @@ namespace nicoView2
     /// </summary>
     public partial class Form1 : Form, IPluginHost
     {
-        readonly string settingFile = Path.Combine(Program.ConfigPath, "setting.xml");
+        internal readonly string settingFile = Path.Combine(Program.ConfigPath, "setting.xml");
         public AppSetting _setting;
         public UserDAO userDAO;
         public AccountManage accountManage;

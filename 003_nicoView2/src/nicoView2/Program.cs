@@ -32,7 +32,7 @@ namespace nicoView2
         /// <summary>
         /// /cat&lt;ジャンル&gt; /scanall /releasetime&lt;HHmm&gt; /autoscanopt&lt;n&gt; を読む。ジャンル名を返す
         /// </summary>
-        public static string ParseArgs(string[] args)
+        static string ParseArgs(string[] args)
         {
             string cat = "";
             foreach (var a in args)
