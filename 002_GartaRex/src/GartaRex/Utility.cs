@@ -22,6 +22,17 @@ namespace GartaRex
     /// </summary>
     public static class Utility
     {
+        #region castviewer
+        /// <summary>アイコンキャッシュにあるルーム(coid)の画像、なければnull。kindによらず同じ画像</summary>
+        public static Bitmap GetLocalThumbnail(string iconCachePath, string coid, int kind)
+        {
+            var file = Path.Combine(iconCachePath, coid + ".png");
+            if (!File.Exists(file)) return null;
+            using (var src = new Bitmap(file))
+                return new Bitmap(src);
+        }
+        #endregion
+
         static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         static readonly TimeSpan JSTOffset = TimeSpan.FromHours(9);
 
@@ -200,6 +211,23 @@ namespace GartaRex
         }
         #endregion
 
+        #region ウィンドウ位置・再生位置
+        /// <summary>フォームがどれかの画面に掛かっていればtrue</summary>
+        public static bool CheckScreenPosition(Form f)
+        {
+            foreach (Screen s in Screen.AllScreens)
+                if (s.WorkingArea.IntersectsWith(f.Bounds))
+                    return true;
+            return false;
+        }
+
+        /// <summary>vpos(1/100秒)を mm:ss に</summary>
+        public static string VposToTimeString(this int vpos)
+        {
+            return string.Format("{0:00}:{1:00}", vpos / 6000, vpos / 100 % 60);
+        }
+        #endregion
+
         #region 画面・ログ
         public static void printDebug(string format, params object[] args)
         {
@@ -256,7 +284,7 @@ namespace GartaRex
 
         #region SHOWROOM
         /// <summary>"https://…/key?autoscan"、"/key"、"key" のどれからもroom_url_keyを取り出す</summary>
-        static string RoomUrlKey(string id)
+        public static string RoomUrlKey(string id)
         {
             id = id.Split('?')[0].TrimEnd('/');
             return id.Substring(id.LastIndexOf('/') + 1);
