@@ -7,7 +7,7 @@ namespace GartaRex
     /// Carries a display name for one property, read back through PropertyDisplayName.
     /// </summary>
     [AttributeUsage (AttributeTargets.Property)]
-    class PropertyDisplayNameAttribute:Attribute
+    public class PropertyDisplayNameAttribute:Attribute
     {
 
         string myPropertyDisplayName;

@@ -53,6 +53,7 @@ namespace nicoView2
             _connection.setIsNetworkAvailable(IsNetworkAvailable);
             _connection.Size = new System.Drawing.Size(0, 0);
             Controls.Add(_connection);
+            initScreens();
         }
 
         private void Form1_Shown(object sender, EventArgs e)
@@ -117,7 +118,7 @@ namespace nicoView2
 
         public bool ConnectLivestream(string id)
         {
-            return Started(_connection.connectLive(Utility.RoomUrlKey(id)));
+            return connectWithProgress(() => Started(_connection.connectLive(Utility.RoomUrlKey(id))));
         }
 
         /// <summary>
@@ -163,6 +164,7 @@ namespace nicoView2
             {
                 var msg = string.Format("{0}の配信が始まりました", room.room_name);
                 ShowStatusMessage(msg);
+                infoPanel1.AddNotice(new cls.infoItem { dispTitle = msg, tag = new cls.infoClickEventArgs(Const.showroomliveUrl + info.room_url, null) });
                 if (_setting.ra_connect_action == 1 || _setting.ra_connect_action == 3)
                     ConnectLivestream(Const.showroomliveUrl + info.room_url + "?alert", accountManage.GetAccount(), _setting.ra_connect_action == 1);
                 if (_setting.ra_popup) MessageBox.Show(this, msg, "ルームアラート");

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 
-using SnkLib.App.CookieGetter;
-using SnkLib.App.CookieGetter.Forms;
-
 namespace nicoView2.cls {
   /// <summary>
   /// Raised when an info entry is clicked; the event args carry the details.

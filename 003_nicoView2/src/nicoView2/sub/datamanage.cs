@@ -77,7 +77,10 @@ namespace nicoView2.sub
                 {
                     method = delegate ()
                     {
+                        // Closing writes the WAL back into the file, so the copy holds every row.
+                        userDAO._Finalize();
                         File.Copy(userDAO.DBpath(), odlg.FileName, true);
+                        userDAO.Initialize();
                     };
 
                 }
@@ -728,7 +731,9 @@ namespace nicoView2.sub
                 {
                     method = delegate ()
                     {
+                        clsDatabase._Finalize();
                         File.Copy(clsDatabase.DBpath(), odlg.FileName, true);
+                        clsDatabase.Initialize();
                     };
 
                 }
