@@ -26,7 +26,14 @@ namespace nicoView2
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += (s, e) => ErrorLogging(e.Exception);
-            Application.Run(new Form1(ParseArgs(args)));
+            var form1 = new Form1(ParseArgs(args));
+            // SleepNow (/shutdown) の依頼。@shutdown は自分で閉じるときと同じ道をたどる
+            nicoviewLink.RemoteObject.RegisterServer((command, name, message) => form1.BeginInvoke((Action)(() =>
+            {
+                if (message == "@shutdown") form1.Close();
+                else form1.PostOwnerComment(message, command, name);
+            })));
+            Application.Run(form1);
         }
 
         /// <summary>
