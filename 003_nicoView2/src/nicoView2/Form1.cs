@@ -53,6 +53,7 @@ namespace nicoView2
             _connection.setIsNetworkAvailable(IsNetworkAvailable);
             _connection.Size = new System.Drawing.Size(0, 0);
             Controls.Add(_connection);
+            LoadPlugins();
         }
 
         private void Form1_Shown(object sender, EventArgs e)

@@ -1,5 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using GartaRex;
-using nicoView2.cls;
 
 
 namespace nicoView2 {
@@ -12,9 +15,32 @@ namespace nicoView2 {
     string ClassName { get; }
     string Location { get; }
   }
+
+  public class PluginInfo : IPluginInfo {
+    public string ClassName { get; private set; }
+    public string Location { get; private set; }
+
+    public valrodexPlugin2.IPlugin CreateInstance(valrodexPlugin2.IPluginHost host) {
+      var plugin = (valrodexPlugin2.IPlugin)Assembly.LoadFrom(Location).CreateInstance(ClassName);
+      plugin.host = host;
+      return plugin;
+    }
+
+    /// <summary>フォルダーの*.dllにあるIPluginの型</summary>
+    public static IPluginInfo[] FindPlugins(string folder) {
+      if (!Directory.Exists(folder)) return new IPluginInfo[0];
+      return Directory.GetFiles(folder, "*.dll")
+        .SelectMany(dll => Assembly.LoadFrom(dll).GetExportedTypes()
+          .Where(t => t.IsClass && !t.IsAbstract && typeof(valrodexPlugin2.IPlugin).IsAssignableFrom(t))
+          .Select(t => new PluginInfo { ClassName = t.FullName, Location = dll }))
+        .ToArray();
+    }
+  }
 }
 
 namespace nicoView2.sub {
+  public class ToggleSwitchEventArgs : EventArgs { public bool newValue; }
+  public class NotifyMessageEventArgs : EventArgs { }
   public delegate void ToggleChangeEventHandler(object sender, ToggleSwitchEventArgs e);
   public delegate void SendRegistHandleEventHandler(object sender, NotifyMessageEventArgs e);
   /// <summary>
