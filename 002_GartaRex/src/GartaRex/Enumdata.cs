@@ -109,7 +109,8 @@ namespace GartaRex
         Tile = 8,
         Center = 9,
         Stretch = 10,
-        Zoom = 11
+        Zoom = 11,
+        NoControl = 12
     }
 
     // フィルタリングの種類

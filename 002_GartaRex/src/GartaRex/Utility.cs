@@ -147,6 +147,74 @@ namespace GartaRex
         }
         #endregion
 
+        #region 色・画像・音
+        /// <summary>自動色の色相の増分(度)とゆらぎ</summary>
+        public static int autocolor_HueInc_const = 120;
+        public static int autocolor_HueInc_r = 50;
+        /// <summary>自動色の彩度・明度(百分率)とゆらぎ</summary>
+        public static int autocolor_Chroma_const = 50;
+        public static int autocolor_Chroma_r = 18;
+        public static int autocolor_Brightness_const = 82;
+        public static int autocolor_Brightness_r = 25;
+        static readonly Random colorRandom = new Random();
+        static double lastHue;
+
+        /// <summary>次のユーザ自動色(前の色から色相を進め、彩度・明度をゆらす)</summary>
+        public static System.Drawing.Color GetNextColor()
+        {
+            lastHue = (lastHue + autocolor_HueInc_const + colorRandom.Next(-autocolor_HueInc_r, autocolor_HueInc_r + 1) + 360) % 360;
+            double s = Math.Max(0, Math.Min(100, autocolor_Chroma_const + colorRandom.Next(-autocolor_Chroma_r, autocolor_Chroma_r + 1))) / 100.0;
+            double v = Math.Max(0, Math.Min(100, autocolor_Brightness_const + colorRandom.Next(-autocolor_Brightness_r, autocolor_Brightness_r + 1))) / 100.0;
+            double c = v * s, x = c * (1 - Math.Abs(lastHue / 60 % 2 - 1)), m = v - c;
+            double[] rgb = lastHue < 60 ? new[] { c, x, 0 } : lastHue < 120 ? new[] { x, c, 0 } : lastHue < 180 ? new[] { 0, c, x }
+                : lastHue < 240 ? new[] { 0, x, c } : lastHue < 300 ? new[] { x, 0, c } : new[] { c, 0, x };
+            return System.Drawing.Color.FromArgb((int)((rgb[0] + m) * 255), (int)((rgb[1] + m) * 255), (int)((rgb[2] + m) * 255));
+        }
+
+        public static System.Drawing.Image CreateThumbnail(System.Drawing.Image src, int width, int height)
+        {
+            var thumb = new System.Drawing.Bitmap(width, height);
+            using (var g = System.Drawing.Graphics.FromImage(thumb))
+                g.DrawImage(src, 0, 0, width, height);
+            return thumb;
+        }
+
+        /// <summary>PictureBoxの画像を差し替え、前の画像を破棄</summary>
+        public static void SwapImage(PictureBox box, System.Drawing.Image newImage)
+        {
+            var old = box.Image;
+            box.Image = newImage;
+            if (old != null) old.Dispose();
+        }
+
+        /// <summary>フォルダを開く(createなら無ければ作る)</summary>
+        public static void openExploler(string path, bool create)
+        {
+            if (create && !string.IsNullOrEmpty(path)) Directory.CreateDirectory(path);
+            bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
+            Process.Start(new ProcessStartInfo(unix ? "gio" : "explorer.exe", (unix ? "open \"" : "\"") + path + "\"") { UseShellExecute = false });
+        }
+
+        static Process soundProcess;
+
+        /// <summary>音声ファイルを再生(volumeは0-1000)。ファイルは消さない</summary>
+        public static void PlaySounds(int volume, string soundfile, IntPtr hwndCallback)
+        {
+            StopSounds();
+            if (string.IsNullOrEmpty(soundfile) || !File.Exists(soundfile)) return;
+            soundProcess = Process.Start(new ProcessStartInfo("ffplay",
+                "-nodisp -autoexit -loglevel quiet -volume " + volume / 10 + " \"" + soundfile + "\"") { UseShellExecute = false });
+        }
+
+        public static void StopSounds()
+        {
+            if (soundProcess == null) return;
+            if (!soundProcess.HasExited) soundProcess.Kill();
+            soundProcess.Dispose();
+            soundProcess = null;
+        }
+        #endregion
+
         #region HTTP
         /// <summary>GETして本文を返す、失敗時はnull。refererは次のリクエストのためにurlになる</summary>
         public static string GetResponseText(string url, CookieContainer cookies, int timeoutMs, ref string referer)

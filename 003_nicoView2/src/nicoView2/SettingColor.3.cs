@@ -312,7 +312,7 @@ namespace nicoView2
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this._host.OpenLink("https://drive.google.com/#my-drive", GartaRex.BrowserSelect.ブラウザから開く);
+            this._host.OpenLink("https://drive.google.com/#my-drive", GartaRex.BrowserSelect.Default);
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -454,15 +454,6 @@ namespace nicoView2
             {
                 NotifyRcvGiftText.Enabled = false;
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
      
     }

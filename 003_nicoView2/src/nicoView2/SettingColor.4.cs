@@ -1,8 +1,3 @@
-using nicoView2.EventData;
-using nicoView2.Extensions;
-using nicoView2.Host;
-using nicoView2.Services;
-using nicoView2.Views;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 

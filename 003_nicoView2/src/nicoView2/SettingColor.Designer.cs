@@ -3943,7 +3943,7 @@ namespace nicoView2
         internal System.Windows.Forms.CheckBox autoshutdown;
         internal System.Windows.Forms.CheckBox autoStart;
         internal System.Windows.Forms.GroupBox groupBox23;
-        private GartaRex.BufferedDataGridView message_setting;
+        internal GartaRex.BufferedDataGridView message_setting;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
         internal System.Windows.Forms.ContextMenuStrip contextMenuStrip2;

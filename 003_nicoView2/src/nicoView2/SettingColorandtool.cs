@@ -480,7 +480,7 @@ namespace nicoView2
                     return progressPosition;
                 }
             }
-            return ProgressPosition.BottomRight;
+            return ProgressPosition.bottomRight;
         }
         private void wallImageluminance_ValueChanged(object sender, EventArgs e)
         {
