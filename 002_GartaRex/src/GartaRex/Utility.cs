@@ -22,6 +22,17 @@ namespace GartaRex
     /// </summary>
     public static class Utility
     {
+        #region castviewer
+        /// <summary>アイコンキャッシュにあるルーム(coid)の画像、なければnull。kindによらず同じ画像</summary>
+        public static Bitmap GetLocalThumbnail(string iconCachePath, string coid, int kind)
+        {
+            var file = Path.Combine(iconCachePath, coid + ".png");
+            if (!File.Exists(file)) return null;
+            using (var src = new Bitmap(file))
+                return new Bitmap(src);
+        }
+        #endregion
+
         static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         static readonly TimeSpan JSTOffset = TimeSpan.FromHours(9);
 
@@ -341,7 +352,7 @@ namespace GartaRex
 
         #region SHOWROOM
         /// <summary>"https://…/key?autoscan"、"/key"、"key" のどれからもroom_url_keyを取り出す</summary>
-        static string RoomUrlKey(string id)
+        public static string RoomUrlKey(string id)
         {
             id = id.Split('?')[0].TrimEnd('/');
             return id.Substring(id.LastIndexOf('/') + 1);
