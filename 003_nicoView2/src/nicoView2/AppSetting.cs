@@ -23,12 +23,12 @@ namespace nicoView2
         public int suspendmode;
         public bool liteMode;
         public bool color_NoUsechatColor;
-        public int autocolor_HueInc_const;
-        public int autocolor_HueInc_r;
-        public int autocolor_Chroma_const;
-        public int autocolor_Chroma_r;
-        public int autocolor_Brightness_const;
-        public int autocolor_Brightness_r;
+        public int autocolor_HueInc_const = 120;
+        public int autocolor_HueInc_r = 50;
+        public int autocolor_Chroma_const = 50;
+        public int autocolor_Chroma_r = 18;
+        public int autocolor_Brightness_const = 82;
+        public int autocolor_Brightness_r = 25;
         public bool autocolor_newlistener;
         public bool Color_NameColor;
         public bool Color_NameColor_only;
@@ -160,6 +160,8 @@ namespace nicoView2
         public string forceNGTemplate;
         public int limitValrodexNG;
         public int limitUneiNG;
+        /// <summary>設定画面で変えたメニューのショートカット("メニュー/項目=Keys")</summary>
+        public string[] shortcutKeys = new string[0];
 
         public DataGridViewCellBorderStyle getDataGridViewCellBorderStyle(string name)
         {

@@ -53,11 +53,13 @@ namespace nicoView2
             _connection.setIsNetworkAvailable(IsNetworkAvailable);
             _connection.Size = new System.Drawing.Size(0, 0);
             Controls.Add(_connection);
+            ツールToolStripMenuItem.DropDownItems.Add("設定...", null, 設定ToolStripMenuItem_Click);
         }
 
         private void Form1_Shown(object sender, EventArgs e)
         {
             checkTimer.Start();
+            ApplyShortcuts();
             Initialized?.Invoke(this, EventArgs.Empty);
         }
 

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using GartaRex;
-using Microsoft.Win32.TaskScheduler;
 
 namespace nicoView2
 {

@@ -11,7 +11,7 @@ namespace nicoView2
         internal CheckBox cb_ctrl = new CheckBox { Text = "Ctrl", Location = new Point(12, 12), AutoSize = true };
         internal CheckBox cb_shift = new CheckBox { Text = "Shift", Location = new Point(72, 12), AutoSize = true };
         internal CheckBox cb_alt = new CheckBox { Text = "Alt", Location = new Point(132, 12), AutoSize = true };
-        internal TextBox text_key = new TextBox { Location = new Point(12, 40), Width = 176, ReadOnly = true };
+        internal TextBox text_key = new TextBox { Location = new Point(12, 40), Width = 206, ReadOnly = true };
 
         public shortcutSetting()
         {
@@ -19,10 +19,10 @@ namespace nicoView2
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(200, 104);
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(12, 72), Width = 56 };
-            var clear = new Button { Text = "解除", DialogResult = DialogResult.Ignore, Location = new Point(72, 72), Width = 56 };
-            var cancel = new Button { Text = "キャンセル", DialogResult = DialogResult.Cancel, Location = new Point(132, 72), Width = 56 };
+            ClientSize = new Size(230, 104);
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(12, 72), Width = 66 };
+            var clear = new Button { Text = "解除", DialogResult = DialogResult.Ignore, Location = new Point(82, 72), Width = 66 };
+            var cancel = new Button { Text = "キャンセル", DialogResult = DialogResult.Cancel, Location = new Point(152, 72), Width = 66 };
             Controls.AddRange(new Control[] { cb_ctrl, cb_shift, cb_alt, text_key, ok, clear, cancel });
             AcceptButton = ok;
             CancelButton = cancel;

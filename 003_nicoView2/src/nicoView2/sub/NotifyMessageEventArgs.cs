@@ -1,0 +1,8 @@
+using System;
+
+namespace nicoView2.sub
+{
+    public class NotifyMessageEventArgs : EventArgs
+    {
+    }
+}
