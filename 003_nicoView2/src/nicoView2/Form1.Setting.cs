@@ -28,7 +28,7 @@ namespace nicoView2
                 {
                     var k = m.ShortcutKeys;
                     f.shortcutlist.Items.Add(new ListViewItem(new[] { m.OwnerItem.Text, m.Text, (k & Keys.Control) != 0 ? "✔" : "",
-                        (k & Keys.Shift) != 0 ? "✔" : "", (k & Keys.Alt) != 0 ? "✔" : "", (k & Keys.KeyCode).ToString(), "False", "" }) { Tag = m });
+                        (k & Keys.Shift) != 0 ? "✔" : "", (k & Keys.Alt) != 0 ? "✔" : "", (k & Keys.KeyCode).ToString(), (m.OwnerItem == プラグインToolStripMenuItem).ToString(), "" }) { Tag = m });
                 }
                 message.LoadRows(f.message_setting.Rows);
                 // 放送情報の項目: このウインドウには放送情報の欄がないので、初めは名前だけの12項目
@@ -57,7 +57,8 @@ namespace nicoView2
 
         static IEnumerable<ToolStripMenuItem> MenuItems(ToolStripItemCollection items)
         {
-            return items.OfType<ToolStripMenuItem>().SelectMany(m => m.HasDropDownItems ? MenuItems(m.DropDownItems) : new[] { m });
+            return items.OfType<ToolStripMenuItem>().SelectMany(m => m.HasDropDownItems ? MenuItems(m.DropDownItems) : new[] { m })
+                .Where(m => m.OwnerItem != null);
         }
 
         static string MenuPath(ToolStripMenuItem m)

@@ -1,8 +1,0 @@
-using System;
-
-namespace nicoView2.sub
-{
-    public class NotifyMessageEventArgs : EventArgs
-    {
-    }
-}
