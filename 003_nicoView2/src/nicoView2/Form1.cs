@@ -53,12 +53,15 @@ namespace nicoView2
             _connection.setIsNetworkAvailable(IsNetworkAvailable);
             _connection.Size = new System.Drawing.Size(0, 0);
             Controls.Add(_connection);
+            LoadPlugins();
+            ツールToolStripMenuItem.DropDownItems.Add("設定...", null, 設定ToolStripMenuItem_Click);
             initScreens();
         }
 
         private void Form1_Shown(object sender, EventArgs e)
         {
             checkTimer.Start();
+            ApplyShortcuts();
             Initialized?.Invoke(this, EventArgs.Empty);
         }
 
