@@ -25,9 +25,29 @@ namespace GartaRex {
         public int view_num;
         public string nextlive { get; set; }
         public string errmsg;
+        public bool newitem = false;
+        /// <summary>
+        /// Stamp of the last getAlertList pass that saw this room; it is the pruning key.
+        /// </summary>
+        public DateTime lastcheck;
+
+        /// <summary>
+        /// Identity is room_id alone, via Equals and GetHashCode.
+        /// </summary>
+        public override bool Equals(object obj) {
+            followInfo _obj = (followInfo)obj;
+            return this.room_id.Equals(_obj.room_id);
+        }
+        public override int GetHashCode() {
+            return this.room_id.GetHashCode();
+        }
 
         public followInfo() {
             reset();
+        }
+        public followInfo(string roomid) {
+            reset();
+            this.room_id = roomid;
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using valrodexPlugin2;
 using GartaRex;
-using GartaRex.AccountManage;
+using static GartaRex.AccountManage;
 using Microsoft.Win32.TaskScheduler;
 using System.Diagnostics;
 using System;
@@ -585,7 +585,7 @@ namespace nicoView2
                     { 
                         //フォロー中ではないか
                         System.Text.StringBuilder url;
-                        url = new StringBuilder("https://www.showroom-live.com");
+                        url = new StringBuilder(Const.showroomliveUrl.TrimEnd('/'));
 
                         if (fi.room_url.StartsWith("/"))
                         {
@@ -1514,6 +1514,14 @@ namespace nicoView2
          
             }
 
+        }
+
+        private void RegisterTask(TaskService ts, DateTime startTime, DateTime triggerTime, string exePath, string arguments, string nameSuffix, int offsetMinutes)
+        {
+            var td = ts.NewTask();
+            td.Triggers.Add(new TimeTrigger(triggerTime.AddMinutes(offsetMinutes)));
+            td.Actions.Add(new ExecAction(exePath, arguments, Path.GetDirectoryName(exePath)));
+            ts.GetFolder(TASKFOLDERNAME).RegisterTaskDefinition(startTime.ToString("yyyyMMddHHmm") + nameSuffix, td);
         }
 
         private void InitializeComponent()

@@ -7,8 +7,9 @@ using System.Threading;
 using System.Windows.Forms;
 using valrodexPlugin2;
 using GartaRex;
-using GartaRex.AccountManage;
+using static GartaRex.AccountManage;
 using nicoView2.data;
+using nicoView2.cls;
 
 namespace nicoView2 {
 
@@ -107,7 +108,7 @@ namespace nicoView2 {
             this.Size = alertInfoList.formsize;
             this.Location = alertInfoList.formpos;
 
-            lvFollow.View = View.Tile;
+            lvFollow.View = System.Windows.Forms.View.Tile;
 
             // 放送中のRoomを取得
             rooms = await getBroadcastingRoomsAsync();
@@ -480,7 +481,7 @@ namespace nicoView2 {
             }
 
             // This joins the base address and room_url with exactly one slash.
-            string s = "https://www.showroom-live.com";
+            string s = Const.showroomliveUrl.TrimEnd('/');
             if (followinfo.room_url.StartsWith("/")) {
                 s += followinfo.room_url;
             }
@@ -976,7 +977,7 @@ namespace nicoView2 {
                         client.DefaultRequestHeaders.Add("Accept-Language", "ja");
 
                         // サーバーからデータを取得し表示
-                        var url = String.Format("https://www.showroom-live.com/api/live/onlives?_={0}", Utility.DateTimeToUnixTime(DateTime.Now));
+                        var url = String.Format(Const.showroomliveUrl + "api/live/onlives?_={0}", Utility.DateTimeToUnixTime(DateTime.Now));
                         var res = await client.GetAsync(url);
                         if (res.StatusCode == System.Net.HttpStatusCode.OK) {
 
@@ -1014,7 +1015,7 @@ namespace nicoView2 {
                                                 d.room_url = c.room_url_key;
 
                                                 d.room_info = c.main_name;
-                                                d.follow = c.is_follow.ToString() == "true";
+                                                d.follow = c.is_follow;
                                                 d.islive = true;
 
                                                 d.started_at = c.started_at;
@@ -1036,7 +1037,7 @@ namespace nicoView2 {
                                         }
                                     }
 
-                                    a.roomlist = res3.ToArray();
+                                    a.roomlist = res3;
                                     res2.Add(a);
                                 }
                             }

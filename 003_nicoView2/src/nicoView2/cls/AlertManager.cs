@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using System.Web;
 using System.Threading.Tasks;
+using GartaRex;
 
 namespace nicoView2.cls
 {
@@ -98,7 +99,7 @@ namespace nicoView2.cls
             try
             {
                 // The _ parameter is the current Unix time, so each request URL differs.
-                var onlines = GartaRex.Utility.GetResponseText2(string.Format("https://www.showroom-live.com/api/live/onlives?_={0}", GartaRex.Utility.DateTimeToUnixTime(DateTime.Now)));
+                var onlines = GartaRex.Utility.GetResponseText2(string.Format(GartaRex.Const.showroomliveUrl + "api/live/onlives?_={0}", GartaRex.Utility.DateTimeToUnixTime(DateTime.Now)));
                 var jsonSerializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(GartaRex.AlertOnlives));
                 GartaRex.AlertOnlives json_alertonlives;
                 using (var ms = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(onlines), false))
@@ -225,62 +226,6 @@ namespace nicoView2.cls
             genre_name = "";
             genre_id = "";
             roomlist = new List<followInfo>();
-        }
-    }
-    /// <summary>
-    /// Identity is room_id alone, via Equals and GetHashCode.
-    /// </summary>
-    public class followInfo
-    {
-        public string room_id { get; set; }
-        public string room_url { get; set; }
-        public string room_image { get; set; }
-        public string room_info { get; set; }
-        public string room_memo { get; set; }
-        public bool follow { get; set; }
-        public bool alert { get; set; }
-        public bool islive { get; set; }
-        public string nextlive { get; set; }
-        public int started_at;
-        public bool visited = false;
-        public int view_num;
-
-        public bool newitem = false;
-        /// <summary>
-        /// Stamp of the last getAlertList pass that saw this room; it is the pruning key.
-        /// </summary>
-        public DateTime lastcheck;
-        public override bool Equals(object obj)
-        {
-            followInfo _obj = (followInfo)obj;
-            return this.room_id.Equals(_obj.room_id);
-        }
-        public override int GetHashCode()
-        {
-            return this.room_id.GetHashCode();
-        }
-        public followInfo()
-        {
-            reset();
-        }
-        public followInfo(string roomid)
-        {
-            reset();
-            this.room_id = roomid;
-        }
-        /// <summary>
-        /// Clears the strings and follow only. islive, alert, visited, newitem, lastcheck and the
-        /// numbers keep their values.
-        /// </summary>
-        public void reset()
-        {
-            room_url = "";
-            room_image = "";
-            room_info = "";
-            room_memo = "";
-            room_id = "";
-            nextlive = "";
-            follow = false;
         }
     }
 }
