@@ -26,6 +26,9 @@ namespace nicoView2
         internal clsConnectionManager _connection;
         /// <summary>起動オプション /cat のジャンル(フォロー画面の最初のタブ)</summary>
         internal string starttab_cat;
+        internal frmFollow follow;
+        readonly System.Windows.Forms.Timer alertTimer = new System.Windows.Forms.Timer();
+        followInfo[] alertRooms = new followInfo[0];
 
         public Form1(string starttab_cat = "")
         {
@@ -53,17 +56,22 @@ namespace nicoView2
             _connection.setIsNetworkAvailable(IsNetworkAvailable);
             _connection.Size = new System.Drawing.Size(0, 0);
             Controls.Add(_connection);
+            ツールToolStripMenuItem.DropDownItems.Add("フォロー管理", null, (s, e) => OpenFollow(""));
+            alertTimer.Tick += alertTimer_Tick;
         }
 
         private void Form1_Shown(object sender, EventArgs e)
         {
             checkTimer.Start();
+            alertTimer.Start();
             Initialized?.Invoke(this, EventArgs.Empty);
+            if (starttab_cat != "" || Program.AutoScan) OpenFollow(starttab_cat);
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             checkTimer.Stop();
+            alertTimer.Stop();
             CloseAllCasts();
             _setting.Save(settingFile);
             PluginDispose?.Invoke(this, EventArgs.Empty);
@@ -167,6 +175,29 @@ namespace nicoView2
                     ConnectLivestream(Const.showroomliveUrl + info.room_url + "?alert", accountManage.GetAccount(), _setting.ra_connect_action == 1);
                 if (_setting.ra_popup) MessageBox.Show(this, msg, "ルームアラート");
             });
+        }
+
+        /// <summary>use_roomalert_time秒ごとに、配信中のフォロールームのうち通知しない(noalert.xml)もの以外を調べる</summary>
+        private async void alertTimer_Tick(object sender, EventArgs e)
+        {
+            alertTimer.Interval = _setting.use_roomalert_time * 1000;
+            if (!_setting.use_roomalert) return;
+            var noalert = follow?.alertInfoList ?? NoAlertList.Load(ApplicationDataFolder);
+            var rooms = await Utility.getFollowroomsAsync(Utility.pubcookieContainer) ?? alertRooms;
+            foreach (var f in rooms.Where(f => f.islive && !noalert.search(f)))
+            {
+                f.started_at = alertRooms.FirstOrDefault(o => o.Equals(f))?.started_at ?? 0;
+                ThreadPool.QueueUserWorkItem(_ => _alertTimer_main(f));
+            }
+            alertRooms = rooms;
+        }
+
+        /// <summary>フォロー管理を開く。cat: 最初に開くジャンルのタブ</summary>
+        void OpenFollow(string cat)
+        {
+            if (follow == null || follow.IsDisposed) follow = new frmFollow(this, _setting, accountManage.GetAccount(), cat);
+            follow.Show(this);
+            follow.Activate();
         }
 
         #region clsConnectionManagerのイベント

@@ -1,5 +1,7 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using GartaRex;
 
 namespace nicoView2 {
@@ -13,6 +15,17 @@ namespace nicoView2 {
         public Point formpos = new Point(100, 100);
         public string[] noalertList = new string[0];
         public string[] oshiList = new string[0];
+
+        public static NoAlertList Load(string folder) {
+            try {
+                using (var fs = File.OpenRead(Path.Combine(folder, "noalert.xml"))) {
+                    return (NoAlertList)new XmlSerializer(typeof(NoAlertList)).Deserialize(fs);
+                }
+            }
+            catch {
+                return new NoAlertList();
+            }
+        }
 
         public bool search(followInfo f) {
             return noalertList.Contains(f.room_id);

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization.Json;
+using System.Threading;
+using System.Windows.Forms;
+using GartaRex;
+using Microsoft.Win32.TaskScheduler;
+using nicoView2;
+using ShowroomStub;
+using valrodexPlugin2;
+using Xunit;
+using Program = nicoView2.Program;
+
+namespace Tests
+{
+    public class FollowTests : IClassFixture<ShowroomStubFixture>, IDisposable
+    {
+        readonly StubServer server;
+        Form1 form;
+
+        public FollowTests(ShowroomStubFixture f)
+        {
+            server = f.Server;
+            Program.ConfigPath = Path.Combine(Path.GetTempPath(), "follow" + Guid.NewGuid().ToString("N"));
+            TaskService.StoreFile = Path.Combine(Program.ConfigPath, "tasks.xml");
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            form.Dispose();
+            Pump(() => new[] { "idol_sakura", "seiyu_mio", "music_kaito" }.All(k => server.Subscribers(k) == 0));
+            Utility.pubcookieContainer = new System.Net.CookieContainer();
+        }
+
+        void Open(string cat)
+        {
+            form = new Form1(cat);
+            form.SignIn("1000", "viewer");
+            form.Show();
+        }
+
+        frmFollow FollowMenu()
+        {
+            form.ツールToolStripMenuItem.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "フォロー管理").PerformClick();
+            Assert.True(Pump(() => Lv(form.follow).Items.Count > 0 && form.follow.Text == "フォロー管理"));
+            return form.follow;
+        }
+
+        static bool Pump(Func<bool> cond)
+        {
+            for (int i = 0; i < 200 && !cond(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return cond();
+        }
+
+        static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        static ListView Lv(frmFollow f) => (ListView)F(f, "lvFollow");
+        static string[] Ids(frmFollow f) => Lv(f).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        static followInfo Info(frmFollow f, int i) => (followInfo)Lv(f).Items[i].Tag;
+
+        // a click x pixels from the left edge of a tile, on its button row
+        static void Click(frmFollow f, int item, int x)
+        {
+            var b = Lv(f).Items[item].Bounds;
+            f.GetType().GetMethod("lvFollow_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(f, new object[] { Lv(f), new MouseEventArgs(MouseButtons.Left, 1, b.Left + x, b.Bottom - 15, 0) });
+        }
+
+        void Notice(string message) =>
+            ((EventHandler<ReceiveChatEventArgs>)F(form, "ReceiveChat"))(form, new ReceiveChatEventArgs(new chat(0, message, form.CurrentCast)));
+
+        static int FollowCount() => Utility.getFollowroomsAsync(Utility.pubcookieContainer).Result.Length;
+
+        [Fact]
+        public void FollowWindowListsFollowedRoomsAndTogglesFollow()
+        {
+            Open("");
+            var f = FollowMenu();
+            Assert.Equal(new[] { "100001", "100002", "100004", "100005" }, Ids(f));
+            Assert.True(Info(f, 0).islive);
+            Assert.Equal("1/1 18:00", Info(f, 1).nextlive);
+            Assert.True(((ImageList)F(f, "imageList1")).Images.ContainsKey("100002"));
+            Click(f, 1, 15);
+            Assert.Equal(3, FollowCount());
+            Click(f, 1, 15);
+            Assert.Equal(4, FollowCount());
+        }
+
+        [Fact]
+        public void AlertAndOshiSurviveReopenAndRoomAlertSkipsRoomsWithAlertOff()
+        {
+            Open("");
+            var f = FollowMenu();
+            Click(f, 0, 45);
+            Click(f, 0, 75);
+            f.Close();
+            f = FollowMenu();
+            Assert.False(Info(f, 0).alert);
+            Assert.True(Info(f, 0).oshi);
+            Assert.True(Info(f, 3).alert);
+            form._setting.use_roomalert = true;
+            form._setting.ra_connect_action = 3;
+            form.GetType().GetMethod("alertTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+            Assert.True(Pump(() => server.Subscribers("music_kaito") == 1));
+            Assert.Equal(0, server.Subscribers("idol_sakura"));
+        }
+
+        // opens the genre tab, then "ほしたべよ？" and its start button
+        FrmAutoScan StartPatrol(frmFollow f, int rooms)
+        {
+            var tabs = (TabControl)F(f, "cat_tabControl");
+            tabs.SelectedTab = tabs.TabPages["声優・アニメ"];
+            Assert.True(Pump(() => Lv(f).Items.Count == rooms && tabs.Enabled));
+            ((ToolStripMenuItem)F(f, "ツールToolStripMenuItem")).PerformClick();
+            var scan = (FrmAutoScan)F(f, "frmScan");
+            scan.自動巡回開始_Click(scan, EventArgs.Empty);
+            Assert.True(Pump(() => server.Subscribers("seiyu_mio") == 1));
+            return scan;
+        }
+
+        [Fact]
+        public void PatrolSkipsFollowedRoomsAndStopsAtEndOfTab()
+        {
+            server.SetLive("seiyu_ren", true);
+            try
+            {
+                Open("");
+                var scan = StartPatrol(FollowMenu(), 2);
+                Notice("番組視聴ボーナス！");
+                Assert.True(Pump(() => !(bool)F(scan, "processing")));
+                Assert.Equal("開始", ((Button)F(scan, "btn開始")).Text);
+                Assert.Equal(0, server.Subscribers("seiyu_ren"));
+            }
+            finally { server.SetLive("seiyu_ren", false); }
+        }
+
+        [Fact]
+        public void FreeGiftLimitStopsPatrolAndLeavesRoom()
+        {
+            Open("声優・アニメ");
+            Assert.True(Pump(() => form.follow != null));
+            var scan = StartPatrol(form.follow, 1);
+            Notice("無料ギフトの獲得は23:59まで制限されています");
+            Assert.True(Pump(() => server.Subscribers("seiyu_mio") == 0));
+            Assert.Equal(DateTime.Today.AddMinutes(23 * 60 + 59).ToString("yyyy/MM/dd HH:mm"), ((Label)F(scan, "freegift_reactive")).Text);
+        }
+
+        [Fact]
+        public void ClosingPatrolRegistersStartTasksFiveMinutesBeforeFutureEvents()
+        {
+            Open("");
+            var start = DateTime.Today.AddDays(2).AddHours(20);
+            var week = new List<bool>(new bool[7]);
+            var s = new EventScheduler { RoundTime = "0:15", EventSchedule = new List<EventScheduler_Schedule> {
+                new EventScheduler_Schedule(start, start.AddMinutes(-45), "0:15", "1回", week, DateTime.MinValue),
+                new EventScheduler_Schedule(DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1), "0:15", "1回", week, DateTime.MinValue) } };
+            using (var fs = File.Create(Path.Combine(form.ApplicationDataFolder, "AutoScanForm.json")))
+                new DataContractJsonSerializer(typeof(EventScheduler)).WriteObject(fs, s);
+            var scan = new FrmAutoScan(form, null, form._setting);
+            scan.Show();
+            scan.Close();
+            var tasks = new TaskService().GetFolder("SRCV").Tasks;
+            Assert.Equal(new[] { start.AddMinutes(-50), start.AddMinutes(-5) }, tasks.Select(t => t.Definition.Triggers[0].StartBoundary));
+            Assert.Equal(start.ToString("yyyyMMddHHmm") + "開始", tasks[1].Name);
+            Assert.Equal("/run /shutdown /p\"/catアイドル /releasetime1915 /scanall /autoscanopt0\"", ((ExecAction)tasks[0].Definition.Actions[0]).Arguments);
+        }
+    }
+}
