@@ -72,6 +72,7 @@ namespace nicoView2
         {
             checkTimer.Stop();
             alertTimer.Stop();
+            if (follow != null && !follow.IsDisposed) follow.Close();
             CloseAllCasts();
             _setting.Save(settingFile);
             PluginDispose?.Invoke(this, EventArgs.Empty);
