@@ -56,6 +56,7 @@ namespace nicoView2
             _connection.setIsNetworkAvailable(IsNetworkAvailable);
             _connection.Size = new System.Drawing.Size(0, 0);
             Controls.Add(_connection);
+            LoadPlugins();
             ツールToolStripMenuItem.DropDownItems.Add("フォロー管理", null, (s, e) => OpenFollow(""));
             alertTimer.Tick += alertTimer_Tick;
         }
