@@ -197,8 +197,11 @@ namespace nicoView2
         /// <summary>フォロー管理を開く。cat: 最初に開くジャンルのタブ</summary>
         void OpenFollow(string cat)
         {
-            if (follow == null || follow.IsDisposed) follow = new frmFollow(this, _setting, accountManage.GetAccount(), cat);
-            follow.Show(this);
+            if (follow == null || follow.IsDisposed)
+            {
+                follow = new frmFollow(this, _setting, accountManage.GetAccount(), cat);
+                follow.Show(this);
+            }
             follow.Activate();
         }
 
