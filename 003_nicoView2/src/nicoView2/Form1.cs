@@ -57,6 +57,7 @@ namespace nicoView2
             _connection.Size = new System.Drawing.Size(0, 0);
             Controls.Add(_connection);
             LoadPlugins();
+            ツールToolStripMenuItem.DropDownItems.Add("設定...", null, 設定ToolStripMenuItem_Click);
             ツールToolStripMenuItem.DropDownItems.Add("フォロー管理", null, (s, e) => OpenFollow(""));
             alertTimer.Tick += alertTimer_Tick;
         }
@@ -64,6 +65,7 @@ namespace nicoView2
         private void Form1_Shown(object sender, EventArgs e)
         {
             checkTimer.Start();
+            ApplyShortcuts();
             alertTimer.Start();
             Initialized?.Invoke(this, EventArgs.Empty);
             if (starttab_cat != "" || Program.AutoScan) OpenFollow(starttab_cat);
@@ -173,6 +175,7 @@ namespace nicoView2
             {
                 var msg = string.Format("{0}の配信が始まりました", room.room_name);
                 ShowStatusMessage(msg);
+                if (_setting.ra_alarm) Utility.PlaySounds(_setting.ra_alarm_volume, _setting.ra_alarm_sound, Handle);
                 if (_setting.ra_connect_action == 1 || _setting.ra_connect_action == 3)
                     ConnectLivestream(Const.showroomliveUrl + info.room_url + "?alert", accountManage.GetAccount(), _setting.ra_connect_action == 1);
                 if (_setting.ra_popup) MessageBox.Show(this, msg, "ルームアラート");
