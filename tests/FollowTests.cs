@@ -13,6 +13,7 @@ using ShowroomStub;
 using valrodexPlugin2;
 using Xunit;
 using Program = nicoView2.Program;
+using static Tests.ViewerTests;
 
 namespace Tests
 {
@@ -50,15 +51,6 @@ namespace Tests
             return form.follow;
         }
 
-        static bool Pump(Func<bool> cond)
-        {
-            for (int i = 0; i < 200 && !cond(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return cond();
-        }
 
         static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         static ListView Lv(frmFollow f) => (ListView)F(f, "lvFollow");

@@ -11,6 +11,7 @@ using nicoView2.sub;
 using ShowroomStub;
 using Xunit;
 using Program = nicoView2.Program;
+using static Tests.ViewerTests;
 
 namespace Tests
 {
@@ -38,15 +39,6 @@ namespace Tests
             Pump(() => server.Subscribers("idol_sakura") == 0);
         }
 
-        static bool Pump(Func<bool> cond)
-        {
-            for (int i = 0; i < 200 && !cond(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return cond();
-        }
 
         static T Find<T>(Control c, string name) where T : Control
         {

@@ -40,7 +40,7 @@ namespace Tests
             Utility.pubcookieContainer = new System.Net.CookieContainer();
         }
 
-        static bool Pump(Func<bool> cond)
+        internal static bool Pump(Func<bool> cond)
         {
             for (int i = 0; i < 200 && !cond(); i++)
             {
