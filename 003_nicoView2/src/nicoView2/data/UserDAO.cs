@@ -1733,6 +1733,142 @@ namespace nicoView2.data
             SQLiteCommand command = new SQLiteCommand(string.Format("PRAGMA user_version={0}", version), _sqliteConnection);
             var result = command.ExecuteNonQuery();
         }
+        /// <summary>
+        /// Picks a comparison for a list column. The methods are 0 for Id, 1 for Value1 and 2 for
+        /// the leading number of Value2. Order 0 is ascending and 1 is descending.
+        /// </summary>
+        internal class ManagingDataSorter
+        {
+            private Comparison<ManagingData>[] _sortComparisons;
+            private int _sortMethod;
+            private int _sortOder;
+            public ManagingDataSorter()
+            {
+                _sortComparisons = new Comparison<ManagingData>[]{
+                    new Comparison<ManagingData>(sortIdAcs),
+                    new Comparison<ManagingData>(sortIdDes),
+                    new Comparison<ManagingData>(sortValueAcs),
+                    new Comparison<ManagingData>(sortValueDes),
+                    new Comparison<ManagingData>(sortAttributeAcs),
+                    new Comparison<ManagingData>(sortAttributeDes)
+
+                }; ;
+            }
+            /// <summary>
+            /// Clicking the same column while ascending switches it to descending. Any other click
+            /// selects that column in ascending order.
+            /// </summary>
+            public void SetSortColumn(int columnIndex)
+            {
+                if (columnIndex == _sortMethod && _sortOder == 0)
+                {
+                    _sortOder = 1;
+
+                }
+                else
+                {
+                    _sortMethod = columnIndex;
+                    _sortOder = 0;
+                }
+
+            }
+            /// <summary>
+            /// Compares the leading digits of Value2 as numbers, so "12人" sorts after "3人". If a
+            /// has no leading number, or parsing fails, the full strings are compared.
+            /// </summary>
+            public int sortAttributeAcs(ManagingData a, ManagingData b)
+            {
+                try
+                {
+                    System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"^\d+", System.Text.RegularExpressions.RegexOptions.Compiled);
+                    var res = reg.Match(a.Value2);
+                    if (res.Success)
+                    {
+                        var seed = int.Parse(res.Value);
+                        var seed2 = int.Parse(reg.Match(b.Value2).Value);
+                        return seed - seed2;
+                    }
+                }
+                catch { }
+                return a.Value2.CompareTo(b.Value2);
+            }
+            public int sortAttributeDes(ManagingData a, ManagingData b)
+            {
+                return this.sortAttributeAcs(b, a);
+            }
+            /// <summary>
+            /// Ids starting with "co" or "lv" are compared by the number after those two
+            /// characters, and plain numeric ids are compared as ints. Anything else is compared as
+            /// a string.
+            /// </summary>
+            public int sortIdAcs(ManagingData a, ManagingData b)
+            {
+                try
+                {
+                    int ida = 0, idb = 0;
+                    if (a.Id.StartsWith("co") || a.Id.StartsWith("lv"))
+                    {
+                        if (int.TryParse(a.Id.Substring(2), out ida) && int.TryParse(b.Id.Substring(2), out idb))
+                        {
+                            return ida - idb;
+
+                        }
+                    }
+                    else if (int.TryParse(a.Id, out ida) && int.TryParse(b.Id, out idb))
+                    {
+                        return ida - idb;
+
+                    }
+                }
+                catch { }
+                return a.Id.CompareTo(b.Id);
+            }
+            public int sortIdDes(ManagingData a, ManagingData b)
+            {
+                return this.sortIdAcs(b, a);
+
+            }
+            public int sortValueAcs(ManagingData a, ManagingData b)
+            {
+                return a.Value1.CompareTo(b.Value1);
+            }
+            public int sortValueDes(ManagingData a, ManagingData b)
+            {
+                return this.sortValueAcs(b, a);
+
+            }
+            public Comparison<ManagingData> Comparison
+            {
+                get
+                {
+                    // The index is method * 2 + order. Column 2 in descending order gives index 5,
+                    // which is sortAttributeDes.
+                    return _sortComparisons[_sortMethod * 2 + _sortOder];
+                }
+            }
+            public int SortMethod
+            {
+                get
+                {
+                    return _sortMethod;
+                }
+                set
+                {
+                    _sortMethod = value;
+                }
+            }
+            public int SortOder
+            {
+                get
+                {
+                    return _sortOder;
+                }
+                set
+                {
+                    _sortOder = value;
+                }
+            }
+        }
     }
 
 }
