@@ -249,6 +249,7 @@ namespace nicoView2
                 var cast = _connection.getLiveList(e.liveid)?.FirstOrDefault(c => c.ms_thread == e.Thread);
                 if (cast == null) return;
                 var c = new chat(e, cast.start_time, cast.giftinfo_list) { cast = cast };
+                c.userinfo = new UserInfo(c);
                 if (c.No == 0) c.setNo(++cast.lastno);
                 AddChat(c);
                 ReceiveChat?.Invoke(this, new ReceiveChatEventArgs(c));
