@@ -76,7 +76,8 @@ namespace nicoView2
         {
             checkTimer.Stop();
             alertTimer.Stop();
-            if (follow != null && !follow.IsDisposed) follow.Close();
+            // Mono doesn't close owned windows first (follow window, plugin windows), so their own saving runs here
+            foreach (var f in OwnedForms) f.Close();
             CloseAllCasts();
             _setting.Save(settingFile);
             PluginDispose?.Invoke(this, EventArgs.Empty);
