@@ -159,6 +159,8 @@ namespace Tests
         [Fact]
         public void ExportedCommentsAndNamesImportBack()
         {
+            // Mono's file dialog opens on the desktop folder and stops with a message box where it is missing
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             Connect();
             Chat("7", "kept", 1);
             form.disconnectButton.PerformClick();
