@@ -96,6 +96,35 @@ namespace Tests
         }
 
         [Fact]
+        public void NgManagerRefusesBadRegex()
+        {
+            using (var f = new NGmanagerFrm())
+            {
+                var g = Find<DataGridView>(f, "bufferedDataGridView1");
+                OnModal(m =>
+                {
+                    g.Rows.Add("x(y", "WORD", false, true);
+                    Find<Button>(m, "button1").PerformClick();
+                    OnModal(still => still.DialogResult = DialogResult.Cancel);
+                });
+                Assert.Equal(DialogResult.Cancel, f.ShowDialog(form));
+                Assert.Equal("正規表現が間違ってます", g.Rows[0].ErrorText);
+            }
+        }
+
+        [Fact]
+        public void EditedUserNamesReadBack()
+        {
+            form.userDAO.SaveUser(new[] { new UserInfo("sr7", "100001") });
+            var user = form.userDAO.selectOne("100001", "sr7", false, false);
+            user.DisplayName = "太郎";
+            user.CharaName = "たろ";
+            form.userDAO.updateUser(user);
+            user = form.userDAO.selectOne("100001", "sr7", false, false);
+            Assert.Equal("太郎 たろ", user.DisplayName + " " + user.CharaName);
+        }
+
+        [Fact]
         public void CommentRulesRoundTripThroughManagerAndFile()
         {
             var rules = new CommentCheck();

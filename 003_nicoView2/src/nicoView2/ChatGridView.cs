@@ -36,6 +36,28 @@ namespace nicoView2
             AutoSizeRowsMode = _setting.fitMaximumHeight ? DataGridViewAutoSizeRowsMode.None : DataGridViewAutoSizeRowsMode.AllCells;
         }
 
+        /// <summary>見出しの右クリックは見出しの画面(ColumnHeaderMouseClick)だけにする。Mono はどのボタンでも並べ替える</summary>
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            var col = Columns[e.ColumnIndex];
+            var mode = col.SortMode;
+            if (e.Button == MouseButtons.Right) col.SortMode = DataGridViewColumnSortMode.Programmatic;
+            base.OnColumnHeaderMouseClick(e);
+            col.SortMode = mode;
+        }
+
+        /// <summary>見出しを右クリックしたときはコメントのメニュー(ContextMenuStrip)を出さない</summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_CONTEXTMENU = 0x7B;
+            if (m.Msg == WM_CONTEXTMENU)
+            {
+                var p = PointToClient(new Point((short)(long)m.LParam, (short)((long)m.LParam >> 16)));
+                if (HitTest(p.X, p.Y).Type == DataGridViewHitTestType.ColumnHeader) return;
+            }
+            base.WndProc(ref m);
+        }
+
         public chat[] Chats
         {
             get { return Rows.Cast<DataGridViewRow>().Select(r => (chat)r.Tag).ToArray(); }

@@ -57,6 +57,12 @@ namespace nicoView2
             {
                 f.setSetting(_setting);
                 f.setListData(cast?.NGManager?.NgClients ?? new NGClient[0], "", NGClient.TYPE.WORD);
+                // NGリストはルームごとなので、ルームにつないでいないときは入力できなくし、そう書く
+                if (cast?.NGManager == null)
+                {
+                    f.bufferedDataGridView1.Enabled = false;
+                    f.bufferedDataGridView1.Parent.Text += "(ルームごと: 接続中のみ編集できます)";
+                }
                 f.setCommentCheckListData(commentCheck);
                 if (f.ShowDialog(this) != DialogResult.OK) return;
                 f.getSetting(_setting);
@@ -128,7 +134,7 @@ namespace nicoView2
             }
         }
 
-        /// <summary>スタイルをプロパティグリッドで編集し、OKなら保存して使う</summary>
+        /// <summary>スタイルをプロパティグリッドで編集し、OKなら使ってみて、使えたら保存する。使えなければ前のスタイルに戻す</summary>
         private void スタイル設定ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var ms = new MemoryStream();
@@ -143,10 +149,18 @@ namespace nicoView2
                 f.AcceptButton = ok;
                 if (f.ShowDialog(this) != DialogResult.OK) return;
             }
+            var old = style;
             style = edit;
             style.enable = true;
+            try { applyStyle(); }
+            catch (ArgumentException ex)
+            {
+                style = old;
+                applyStyle();
+                MessageBox.Show(this, "このスタイルは使えません(前のスタイルのままです)\n" + ex.Message, "スタイル設定");
+                return;
+            }
             using (var fs = File.Create(styleFile)) new BinaryFormatter().Serialize(fs, style);
-            applyStyle();
         }
 
         void applyStyle()

@@ -546,8 +546,8 @@ namespace nicoView2.data
                                 {
                                     cmd.Parameters[0].Value = user.userid;
                                     cmd.Parameters[1].Value = user.backColor.ToArgb();
-                                    cmd.Parameters[2].Value = user.DisplayName;
-                                    cmd.Parameters[3].Value = user.CharaName;
+                                    cmd.Parameters[2].Value = user.CharaName;
+                                    cmd.Parameters[3].Value = user.DisplayName;
                                     cmd.Parameters[4].Value = user.Coid;
                                     cmd.Parameters[5].Value = user.status;
                                     cmd.Parameters[6].Value = user.force;

@@ -11,6 +11,20 @@ namespace nicoView2.sub
         public NGmanagerFrm()
         {
             this.InitializeComponent();
+            // Mono の DataGridView は RowValidating を出さないので、OK で閉じるとき各行を同じ確認にかけ、間違いがあれば閉じない
+            this.FormClosing += (s, e) =>
+            {
+                if (this.DialogResult != DialogResult.OK) { return; }
+                foreach (DataGridViewRow dr in this.bufferedDataGridView1.Rows)
+                {
+                    var v = new DataGridViewCellCancelEventArgs(0, dr.Index);
+                    dr.ErrorText = null;
+                    this.bufferedDataGridView1_RowValidating(this.bufferedDataGridView1, v);
+                    e.Cancel |= v.Cancel;
+                }
+                // Mono は ErrorText を変えても描き直さない
+                this.bufferedDataGridView1.Invalidate();
+            };
         }
         public void setSetting(AppSetting setting)
         {
@@ -197,9 +211,9 @@ namespace nicoView2.sub
         private void bufferedDataGridView1_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
         {
             BufferedDataGridView buffdata = (BufferedDataGridView)sender;
-            // The new-entry row and rows that were not edited are skipped, so only changed rows
-            // are checked.
-            if (e.RowIndex == buffdata.NewRowIndex || !buffdata.IsCurrentRowDirty) { return; }
+            // The new-entry row is skipped. Every other row is checked, not only the current dirty
+            // one: Mono reports IsCurrentRowDirty false once the cell is committed.
+            if (e.RowIndex == buffdata.NewRowIndex) { return; }
             //正規表現指定のとき、正規表現として正しいかチェックしてる
             if (buffdata.Rows[e.RowIndex].Cells["isregx_checkbox"].FormattedValue.ToString() == "True") 
             {
