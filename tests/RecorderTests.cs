@@ -87,6 +87,20 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ALoneFirstCommentInsideTheLagShows()
+        {
+            var cast = Cast(DateTime.Now.AddHours(-1), "1", "t");
+            var chats = new[] { 5, 100 }.Select((s, i) => new chat(false, 0, Utility.UnixTimeToDateTime(cast.start_time + s), "",
+                "c" + s, i, 0, "u" + i, 0, "n") { cast = cast }).ToArray();
+            using (var form = new FrmComment(chats, "/tmp/none.mp4"))
+            {
+                form.Show();
+                Pump();
+                Assert.Equal(1, Find<DataGridView>(form).RowCount);
+            }
+        }
+
         static T Find<T>(Control c) where T : Control =>
             c as T ?? c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(x => x != null);
 

@@ -18,6 +18,7 @@ namespace Tests
             Directory.CreateDirectory(plugins);
             foreach (var f in new[] { "SRrecorder.dll", "libuser32.so" })
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(plugins, f));
+            File.WriteAllText(Path.Combine(plugins, "broken.dll"), "not an assembly");
             Program.ConfigPath = dir;
             new AppSetting { PluginPath = plugins }.Save(Path.Combine(dir, "setting.xml"));
             using (var form = new Form1())

@@ -22,6 +22,13 @@ namespace nicoviewLink
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemoteObject), "Program", WellKnownObjectMode.Singleton);
         }
 
+        // A second castviewer.exe calls the first one (which holds the server) through this.
+        public static void PostToServer(string message)
+        {
+            ChannelServices.RegisterChannel(new IpcClientChannel(), false);
+            ((RemoteObject)Activator.GetObject(typeof(RemoteObject), "ipc://しょころ(仮)/Program")).RemotePostOwnerComment("", "", message);
+        }
+
         public override Object InitializeLifetimeService()
         {
             var lease = (ILease)base.InitializeLifetimeService();

@@ -131,7 +131,13 @@ namespace SleeoNow
                         // of `/p"`.
                         s = cmdline.Substring(p_n + 3, n - p_n - 3);
                     }
-                    else s = "";
+                    else
+                    {
+                        // Mono re-quotes the command line, so `/p"` is not in it; the argument holds the
+                        // switch without its quotes, e.g. `/p/catアイドル /scanall` (or `/run/p…`).
+                        var p = args.FirstOrDefault(a => a.Contains("/p"));
+                        s = p == null ? "" : p.Substring(p.IndexOf("/p") + 2);
+                    }
                     Process.Start(exec, s);
                 }
                 // SetSuspendState's first argument selects sleep (false) or hibernation (true).

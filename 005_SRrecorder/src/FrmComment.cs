@@ -14,7 +14,8 @@ namespace SRrecorder
         private chat[] _chats;
         private string path;
         private double 経過時間;
-        int savindex = 0;
+        // The last chat shown; -1 while none is, so the first chat to qualify is a change too.
+        int savindex = -1;
 
         public FrmComment(chat[] chats, string moviepath)
         {
@@ -96,7 +97,7 @@ namespace SRrecorder
             // Uses the same units as the chat offsets. At 10 s of playback with a delay of 40 this
             // is 5000, which shows chats up to 50 s after the start.
             経過時間 = (axWindowsMediaPlayer1.Ctlcontrols.currentPosition + ラグ調整.Value) * 100;
-            int cunt = 0;
+            int cunt = -1;
             // cunt ends as the last chat before that point, so _chats is taken to be in time
             // order.
             for ( int i = 0; i < _chats.Length;i++)

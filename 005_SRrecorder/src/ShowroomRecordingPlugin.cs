@@ -73,8 +73,6 @@ namespace SRrecorder
 
         private void _host_Initialized(object sender, EventArgs e)
         {
-            // StartRecording reads this shared container, not _cookie.
-            Utility.pubcookieContainer = _host.CookieContainer;
             _cookie = new System.Net.CookieContainer();
             _setting = new Setting(_host);
             recMovie = new RecMovie(_setting, _host);
@@ -157,10 +155,12 @@ namespace SRrecorder
         private void 録画FolderOpen_Click(object sender, EventArgs e)
         {
             var openfolder = _setting.setting.recOUTPATH;
-            // Cuts everything from the first "\(" on, so "D:\rec\(x)\y" opens "D:\rec".
-            Regex rep = new Regex(@"\\\(.*$");
+            // Cuts everything from the first separator followed by "(" on, so "D:\rec\(x)\y" (here
+            // "/rec/(x)/y") opens "D:\rec".
+            Regex rep = new Regex(Regex.Escape(Path.DirectorySeparatorChar + "(") + ".*$");
             openfolder =  rep.Replace(openfolder, "");
-            System.Diagnostics.Process.Start(openfolder);
+            // Mono's Process.Start(folder) finds no handler, so the folder opens as the viewer's own do (explorer/gio).
+            Utility.openExploler(openfolder, false);
         }
 
         private void 録画監視timer_Tick(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -84,11 +85,17 @@ namespace nicoView2
         {
             var info = clsDatabase.GetLiveInfo(e.TargetID, e.TargetThread);
             if (info == null) return;
-            var f = new Form { Text = info.LiveName + " (保存ログ)", ClientSize = new Size(480, 360) };
+            ShowChats(info.LiveName + " (保存ログ)", clsDatabase.LoadChat(new broadcast(info)), (Form)sender);
+        }
+
+        /// <summary>保存したコメントを窓に出す(保存ログ・ユーザーのコメント)</summary>
+        void ShowChats(string title, IEnumerable<chat> chats, Form owner)
+        {
+            var f = new Form { Text = title, ClientSize = new Size(480, 360) };
             var grid = new ChatGridView(_setting) { Name = "chatGridView1", Dock = DockStyle.Fill };
             f.Controls.Add(grid);
-            f.Show((Form)sender);
-            foreach (var c in clsDatabase.LoadChat(new broadcast(info))) grid.AddChat(c);
+            f.Show(owner);
+            foreach (var c in chats) grid.AddChat(c);
         }
         #endregion
 

@@ -374,7 +374,8 @@ namespace nicoView2
             }
         }
 
-        public CookieContainer CookieContainer { get { return Utility.pubcookieContainer; } }
+        /// <summary>ログイン中(既定)のアカウントのsession。ログインしていなければnull</summary>
+        public CookieContainer CookieContainer { get { return accountManage.GetAccount()?.session; } }
         public int selfID { get { int id; int.TryParse(accountManage.GetAccount()?.userid, out id); return id; } }
         #endregion
 
@@ -440,9 +441,6 @@ namespace nicoView2
         public int ActiveUserCount { get { return Chats.Select(c => c.UserId).Distinct().Count(); } }
         public int ActiveUserCount1min { get { return Chats.Where(c => c.Date > DateTime.Now.AddMinutes(-1)).Select(c => c.UserId).Distinct().Count(); } }
         public int CommentPer1Min { get { return Chats.Count(c => c.Date > DateTime.Now.AddMinutes(-1) && c.Premium == 1); } }
-
-        public void EditUserProfile(UserInfo userInfo) { }
-        public void DispUserComment(UserInfo userInfo) { }
         #endregion
 
         #region 情報

@@ -27,12 +27,22 @@ namespace nicoView2
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += (s, e) => ErrorLogging(e.Exception);
             var form1 = new Form1(ParseArgs(args));
-            // SleepNow (/shutdown) の依頼。@shutdown は自分で閉じるときと同じ道をたどる
-            nicoviewLink.RemoteObject.RegisterServer((command, name, message) => form1.BeginInvoke((Action)(() =>
+            try
             {
-                if (message == "@shutdown") form1.Close();
-                else form1.PostOwnerComment(message, command, name);
-            })));
+                // SleepNow (/shutdown) の依頼。@shutdown は自分で閉じるときと同じ道をたどる。@active は2重起動から
+                nicoviewLink.RemoteObject.RegisterServer((command, name, message) => form1.BeginInvoke((Action)(() =>
+                {
+                    if (message == "@shutdown") form1.Close();
+                    else if (message == "@active") form1.Activate();
+                    else form1.PostOwnerComment(message, command, name);
+                })));
+            }
+            catch
+            {
+                // 2重起動(サーバーは先に起動したほうにある): 設定があれば先のほうをアクティブにして終わる
+                if (form1._setting.DuplicateActive) nicoviewLink.RemoteObject.PostToServer("@active");
+                return;
+            }
             Application.Run(form1);
         }
 

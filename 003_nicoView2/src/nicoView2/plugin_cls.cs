@@ -30,10 +30,16 @@ namespace nicoView2 {
     public static IPluginInfo[] FindPlugins(string folder) {
       if (!Directory.Exists(folder)) return new IPluginInfo[0];
       return Directory.GetFiles(folder, "*.dll")
-        .SelectMany(dll => Assembly.LoadFrom(dll).GetExportedTypes()
+        .SelectMany(dll => ExportedTypes(dll)
           .Where(t => t.IsClass && !t.IsAbstract && typeof(valrodexPlugin2.IPlugin).IsAssignableFrom(t))
           .Select(t => new PluginInfo { ClassName = t.FullName, Location = dll }))
         .ToArray();
+    }
+
+    /// <summary>読めないDLL(.NETのアセンブリでないもの)は飛ばす</summary>
+    static Type[] ExportedTypes(string dll) {
+      try { return Assembly.LoadFrom(dll).GetExportedTypes(); }
+      catch (BadImageFormatException) { return new Type[0]; }
     }
   }
 }
