@@ -103,6 +103,32 @@ namespace Tests
         }
 
         [Fact]
+        public void StoredNameShownAndKeptAndSavedCommentsContinueAfterRestart()
+        {
+            var grid = Connect("idol_sakura");
+            server.SendComment("idol_sakura", "7", "taro", "one");
+            Assert.True(Pump(() => grid.Rows.Count == 1));
+            form.Close();
+            form = Open();
+            var user = form.userDAO.selectOne("100001", "sr7", false, false);
+            user.CharaName = "たろう";
+            user.memo1 = "常連";
+            form.userDAO.updateUser(user);
+            Assert.True(Pump(() => server.Subscribers("idol_sakura") == 0));
+            grid = Connect("idol_sakura");
+            var cast = form.CurrentCast;
+            server.SendComment("idol_sakura", "7", "taro", "two");
+            Assert.True(Pump(() => grid.Rows.Count == 2));
+            Assert.Equal(new[] { "1", "たろう", "one", "" }, Row(grid, 0));
+            Assert.Equal(new[] { "2", "たろう", "two", "" }, Row(grid, 1));
+            form.disconnectButton.PerformClick();
+            form.disconnectButton.PerformClick();
+            Assert.Equal(new[] { "one", "two" }, clsDatabase.LoadChat(cast).Select(c => c.Message));
+            user = form.userDAO.selectOne("100001", "sr7", false, false);
+            Assert.Equal(new[] { "たろう", "常連" }, new[] { user.CharaName, user.memo1 });
+        }
+
+        [Fact]
         public void ClosedRoomGivesNextLive()
         {
             form.roomBox.Text = "https://www.showroom-live.com/idol_hana";

@@ -240,8 +240,8 @@ namespace GartaRex
         }
 
         /// <summary>
-        /// Same column mapping as the single-argument Parse except that the name columns are
-        /// swapped and the comment count comes from the argument.
+        /// Same column mapping as the single-argument Parse except that the comment count comes
+        /// from the argument.
         /// </summary>
         private void Parse(System.Data.SQLite.SQLiteDataReader record, int count)
         {
@@ -249,8 +249,8 @@ namespace GartaRex
             {
                 this._userid = record["id"].ToString();
                 this._Coid = record["cid"].ToString();
-                this._DisplayName = record["permhandlename"].ToString();
-                this._CharaName = record["profilename"].ToString();
+                this._DisplayName = record["profilename"].ToString();
+                this._CharaName = record["permhandlename"].ToString();
                 // SQLite integers are read as long and narrowed to int, so colour bits above 32
                 // are lost.
                 this._backColor = Color.FromArgb((int)((long)record["color"]));

@@ -5,7 +5,6 @@ using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Runtime.Serialization.Json;
-using System.Security;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -118,10 +117,10 @@ namespace GartaRex
         #endregion
 
         #region 文字列
-        /// <summary>コメントをXMLに書ける形にエスケープ</summary>
+        /// <summary>コメントから制御文字を除く。ほかは打ったまま(投稿はフォームをURLエンコードするのでエスケープしない)</summary>
         public static string Sanitizing(string text)
         {
-            return SecurityElement.Escape(text);
+            return text == null ? null : Regex.Replace(text, @"\p{Cc}", "");
         }
 
         /// <summary>エスケープされた文字を戻す</summary>

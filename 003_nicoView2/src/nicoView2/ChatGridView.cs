@@ -41,7 +41,20 @@ namespace nicoView2
             get { return Rows.Cast<DataGridViewRow>().Select(r => (chat)r.Tag).ToArray(); }
         }
 
-        /// <summary>NG判定済みのコメントを追加する。「行自体表示しない」NGは隠れた行になる</summary>
+        // Monoはセルの文字の & をニーモニックとして描く(A&B が AB になる)ので、文字はそのまま描く
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (e.Handled || e.RowIndex < 0) return;
+            e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+            var color = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+            var bounds = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 2, e.CellBounds.Height - 2);
+            TextRenderer.DrawText(e.Graphics, e.FormattedValue?.ToString(), e.CellStyle.Font, bounds, color,
+                TextFormatFlags.EndEllipsis | TextFormatFlags.TextBoxControl | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+            e.Handled = true;
+        }
+
+        /// <summary>NG判定済みのコメントを追加する。名前と背景色はユーザー情報(コテハン)から。「行自体表示しない」NGは隠れた行になる</summary>
         public void AddChat(chat c)
         {
             string gift = "";
@@ -51,8 +64,10 @@ namespace nicoView2
                 gift = (g != null ? g.gift_name : c.giftid.ToString()) + " ×" + c.giftcount;
             }
             bool ng = c.FilteredReason != Filteringtype.None;
-            int i = Rows.Add(c.No, c.Name, ng && _setting.ngAction == NgAction.DispNG ? "*NG*" : c.Message, gift);
+            var u = c.userinfo;
+            int i = Rows.Add(c.No, string.IsNullOrEmpty(u?.CharaName) ? c.Name : u.CharaName, ng && _setting.ngAction == NgAction.DispNG ? "*NG*" : c.Message, gift);
             Rows[i].Tag = c;
+            if (u != null && u.backColor.A != 0) Rows[i].DefaultCellStyle.BackColor = u.backColor;
             if (ng)
             {
                 Rows[i].DefaultCellStyle.ForeColor = _setting.color_NG == Color.Empty ? Color.DeepPink : _setting.color_NG;

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
@@ -88,24 +89,49 @@ namespace nicoView2
             var grid = new ChatGridView(_setting) { Name = "chatGridView1", Dock = DockStyle.Fill };
             f.Controls.Add(grid);
             f.Show((Form)sender);
-            foreach (var c in clsDatabase.LoadChat(new broadcast(info))) grid.AddChat(c);
+            foreach (var c in clsDatabase.LoadChat(new broadcast(info)))
+            {
+                c.userinfo = userDAO.selectOne(info.CommunityId, c.UserId, false, false);
+                grid.AddChat(c);
+            }
         }
         #endregion
 
         #region 接続の進み具合・見出し・スタイル
-        /// <summary>接続の間 ConnectProgress を出す。ログイン確認(0)・放送情報取得(1)・コメントサーバ(7)の行に結果を出す</summary>
+        /// <summary>接続中だけある接続の進み具合の窓</summary>
+        View.ConnectProgress progress;
+
+        /// <summary>
+        /// 接続の間 ConnectProgress を出す。行は処理が終わったときに結果を出す: 放送情報取得(1)・過去ログ取得-自席(3)は
+        /// _connection_AddCast、コメントサーバ(7)はStarted。この接続にない処理(ログイン確認など)の行はそのまま
+        /// </summary>
         bool connectWithProgress(Func<bool> connect)
         {
-            using (var p = new View.ConnectProgress { Text = "接続中", StartPosition = FormStartPosition.CenterParent })
+            var p = progress = new View.ConnectProgress { Text = "接続中", StartPosition = FormStartPosition.CenterParent };
+            p.Show(this);
+            // Mono: 窓はメッセージを処理するまで出ない(描けない)
+            Application.DoEvents();
+            try
             {
-                var rows = ((DataGridView)p.Controls["dataGridView1"]).Rows;
-                p.Show(this);
-                p.Refresh();
-                bool connected = connect();
-                rows[0].Cells[1].Value = rows[1].Cells[1].Value = rows[7].Cells[1].Value = connected ? "済" : "失敗";
-                p.Refresh();
-                return connected;
+                return connect();
             }
+            finally
+            {
+                p.Dispose();
+                progress = null;
+            }
+        }
+
+        /// <summary>接続の進み具合の行(ConnectProgressの番号)に、終わった処理の結果を出し、その行を選んで見せる</summary>
+        void Progress(int row, bool done)
+        {
+            if (progress == null) return;
+            var grid = (DataGridView)progress.Controls["dataGridView1"];
+            grid.Rows[row].Cells[1].Value = done ? "済" : "失敗";
+            grid.CurrentCell = grid.Rows[row].Cells[1];
+            grid.Refresh();
+            // Mono(X11)は描いたものを次の描画まで画面に出さないので、ここで出す
+            using (var g = grid.CreateGraphics()) g.Flush(FlushIntention.Sync);
         }
 
         /// <summary>コメント欄の見出しを右クリックで、見出しの文字と見出し・コメントの寄せを変える</summary>

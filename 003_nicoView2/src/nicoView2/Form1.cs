@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -29,6 +30,10 @@ namespace nicoView2
         internal frmFollow follow;
         readonly System.Windows.Forms.Timer alertTimer = new System.Windows.Forms.Timer();
         followInfo[] alertRooms = new followInfo[0];
+        /// <summary>「すべて」タブのコメント一覧(接続中の全ルームのコメントを届いた順に)</summary>
+        readonly ChatGridView allGrid;
+        /// <summary>ルーム(コミュ)ごとの、データベースのユーザー: 接続時に読み(userManage_NoPreLoadでなければ)、ほかはselectOneで見つけたら足す</summary>
+        readonly Dictionary<string, Dictionary<string, UserInfo>> roomUsers = new Dictionary<string, Dictionary<string, UserInfo>>();
 
         public Form1(string starttab_cat = "")
         {
@@ -45,6 +50,7 @@ namespace nicoView2
             setSession();
 
             _connection = new clsConnectionManager(roomBox, this, userDAO, tabControl1);
+            tabControl1.TabPages[0].Controls.Add(allGrid = new ChatGridView(_setting) { Dock = DockStyle.Fill });
             _connection._setting = _setting;
             _connection.ReceivedMessage += _connection_ReceivedMessage;
             _connection.AddCast += _connection_AddCast;
@@ -86,11 +92,15 @@ namespace nicoView2
         }
 
         #region 接続・切断
-        /// <summary>接続できたらストリームを開始させる</summary>
+        /// <summary>接続できたらコメントサーバに接続する(切れたらcheckConnectionがつなぎ直す)</summary>
         bool Started(broadcast cast)
         {
-            if (cast == null) return false;
-            _connection.checkConnection(false);
+            if (cast == null)
+            {
+                Progress(1, false);
+                return false;
+            }
+            Progress(7, cast.showroomStream.ReceiveChatAsync(cast));
             return true;
         }
 
@@ -228,11 +238,21 @@ namespace nicoView2
             DoUI(async () =>
             {
                 var cast = e.Status;
+                Progress(1, true);
                 var page = tabControl1.TabPages.Cast<TabPage>().First(p => p.Tag == (object)cast);
                 cast.MessageFrm = new Form { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
                 cast.MessageFrm.Controls.Add(new ChatGridView(_setting) { Name = "chatGridView1", Dock = DockStyle.Fill, ContextMenuStrip = chatMenu });
                 page.Controls.Add(cast.MessageFrm);
                 cast.MessageFrm.Show();
+                // ルームのユーザーを読み、保存済みのコメントを出して、番号はその続きから振る
+                roomUsers[cast.Coid] = _setting.userManage_NoPreLoad ? new Dictionary<string, UserInfo>() : userDAO.LoadUser(cast.Coid, DateTime.Now).ToDictionary(u => u.userid);
+                foreach (var c in clsDatabase.LoadChat(cast))
+                {
+                    c.userinfo = User(c);
+                    AddChat(c);
+                    cast.lastno = c.No;
+                }
+                Progress(3, true);
                 ConnectedServer?.Invoke(this, e);
 
                 var icon = Path.Combine(_setting.IconCachePath, cast.Coid + ".png");
@@ -250,14 +270,27 @@ namespace nicoView2
                 var cast = _connection.getLiveList(e.liveid)?.FirstOrDefault(c => c.ms_thread == e.Thread);
                 if (cast == null) return;
                 var c = new chat(e, cast.start_time, cast.giftinfo_list) { cast = cast };
-                c.userinfo = new UserInfo(c);
+                c.userinfo = User(c);
                 if (c.No == 0) c.setNo(++cast.lastno);
                 AddChat(c);
                 ReceiveChat?.Invoke(this, new ReceiveChatEventArgs(c));
             });
         }
 
-        /// <summary>閉じる放送のコメントとユーザーを保存する(ライブはclsConnectionManagerが保存)</summary>
+        /// <summary>コメントのユーザー: ルームのユーザー、なければデータベース(selectOne)、どちらにもなければそのコメントから作る</summary>
+        UserInfo User(chat c)
+        {
+            var users = roomUsers[c.cast.Coid];
+            var id = c.UserId ?? "";
+            UserInfo u;
+            if (!users.TryGetValue(id, out u) && (u = userDAO.selectOne(c.cast.Coid, c.UserId, false, false)) != null) users[id] = u;
+            return u ?? new UserInfo(c) { Coid = c.cast.Coid };
+        }
+
+        /// <summary>
+        /// 閉じる放送のコメントとユーザーを保存する(ライブはclsConnectionManagerが保存)。
+        /// データベースにあるユーザーはその内容(名前・メモ・色)のまま、ないユーザーはコメントから足す
+        /// </summary>
         private void _connection_DeleteCast(object sender, DeleteCastEventArgs e)
         {
             var grid = Grid(_connection.getLiveList(e.liveid)?.FirstOrDefault(c => c.ms_thread == e.ms_thread));
@@ -268,7 +301,7 @@ namespace nicoView2
                     clsDatabase.SaveChats(chats, e.liveid, e.default_community, e.ms_thread);
                 if (!_setting.NoUserInfoSave)
                     userDAO.SaveUser(chats.Where(c => !string.IsNullOrEmpty(c.UserId)).GroupBy(c => c.UserId)
-                        .Select(g => new UserInfo(g.Last()) { Coid = e.default_community }).ToList());
+                        .Select(g => userDAO.selectOne(e.default_community, g.Key, false, false) ?? new UserInfo(g.Last()) { Coid = e.default_community }).ToList());
             }
             // Mono: removing a tab page that holds the focus throws inside TabPages.RemoveAt
             if (tabControl1.Contains(ActiveControl)) ActiveControl = commentBox;
@@ -404,6 +437,7 @@ namespace nicoView2
         {
             if (chat.cast?.NGManager != null) chat.cast.NGManager.Filtering(chat);
             Grid(chat.cast ?? CurrentCast)?.AddChat(chat);
+            if (chat.cast != null) allGrid.AddChat(chat);
         }
 
         public void AddChats(chat[] chats)

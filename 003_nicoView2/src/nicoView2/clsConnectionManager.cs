@@ -1542,14 +1542,12 @@ namespace nicoView2
                 }
                 if (!auto)
                 {
-                    // After a full clear, the list and tabs are rebuilt with only "すべて", restoring
-                    // the pairing and start_index.
+                    // After a full clear, the list is rebuilt with only "すべて" and the tabs after the
+                    // "すべて" tab (kept with its comment list) are removed, restoring the pairing and
+                    // start_index.
                     _list.Items.Clear();
                     _list.Items.Add("すべて");
-                    _tab.TabPages.Clear();
-                    _tab.TabPages.Add("すべて");
-                    _tab.TabPages[_tab.TabPages.Count - 1].UseVisualStyleBackColor = false;
-                    _tab.TabPages[_tab.TabPages.Count - 1].Tag = null;
+                    while (_tab.TabPages.Count > 1) _tab.TabPages.RemoveAt(1);
                     start_index = _list.Items.Count;
                     _list.SelectedIndex = 0;
                 }
