@@ -153,5 +153,26 @@ namespace Tests
             Open();
             Assert.Equal("tool A", form.ext_tools.items.Single().title);
         }
+
+        [Fact]
+        public void ExternalToolInCommentMenuRuns()
+        {
+            var done = Path.Combine(Program.ConfigPath, "done");
+            Settings(f =>
+            {
+                var d = (SettingColor)f;
+                Press(d.button8);
+                d.ext_title.Text = "tool B";
+                d.ext_exePath.Text = "/bin/sh";
+                d.ext_ExeParameter.Text = "-c \"echo ok > '" + done + "'\"";
+                d.ext_disp_chatmenu.Checked = true;
+                Press(d.button9);
+                d.DialogResult = DialogResult.OK;
+            });
+            form.chatMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "tool B").PerformClick();
+            Func<bool> ran = () => File.Exists(done) && File.ReadAllText(done) == "ok\n";
+            for (int i = 0; i < 100 && !ran(); i++) System.Threading.Thread.Sleep(100);
+            Assert.True(ran());
+        }
     }
 }

@@ -51,6 +51,7 @@ namespace nicoView2
                 }
                 _setting.Save(settingFile);
                 ext_tools.Save(extToolFile);
+                ApplyExtTools();
                 _connection.ChangeWrap();
             }
         }

@@ -66,6 +66,7 @@ namespace nicoView2
             ツールToolStripMenuItem.DropDownItems.Add("設定...", null, 設定ToolStripMenuItem_Click);
             initScreens();
             ツールToolStripMenuItem.DropDownItems.Add("フォロー管理", null, (s, e) => OpenFollow(""));
+            ApplyExtTools();
             alertTimer.Tick += alertTimer_Tick;
         }
 
@@ -254,6 +255,7 @@ namespace nicoView2
                 }
                 Progress(3, true);
                 ConnectedServer?.Invoke(this, e);
+                RunExtTools(t => t.OnStart);
 
                 var icon = Path.Combine(_setting.IconCachePath, cast.Coid + ".png");
                 if (File.Exists(icon) || string.IsNullOrEmpty(cast.IconUrl)) return;
@@ -274,6 +276,7 @@ namespace nicoView2
                 if (c.No == 0) c.setNo(++cast.lastno);
                 AddChat(c);
                 ReceiveChat?.Invoke(this, new ReceiveChatEventArgs(c));
+                RunExtTools(t => t.OnComment);
             });
         }
 

@@ -538,7 +538,7 @@ namespace nicoView2
             this.ext_OnChange.Checked = ext_tool_item.OnChange;
             this.ext_OnComment.Checked = ext_tool_item.OnComment;
             this.ext_enabled.Checked = ext_tool_item.enabled;
-            Utility.SwapImage(this.ext_icon, this.IconSet(this.ext_IconPath.Text, this.ext_exePath.Text));
+            Utility.SwapImage(this.ext_icon, IconSet(this.ext_IconPath.Text, this.ext_exePath.Text));
             // A tool is treated as a plain executable when neither command flag is set.
             this.exe_radio.Checked = (!ext_tool_item.normCmd && !ext_tool_item.uneiCmd);
             this.uneiCmd.Checked = ext_tool_item.uneiCmd;
@@ -554,7 +554,7 @@ namespace nicoView2
             }
             this.webServiceResponse.Checked = ext_tool_item.webServiceResponse;
         }
-        private Image IconSet(string iconPath, string exePath)
+        internal static Image IconSet(string iconPath, string exePath)
         {
             try
             {
