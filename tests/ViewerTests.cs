@@ -129,6 +129,20 @@ namespace Tests
         }
 
         [Fact]
+        public void CasterCommentTakesMasterColourAndNumbersOnlyCommentIsHidden()
+        {
+            form._setting.color_master = Color.Gold;
+            form._setting.NoDisplayNumComment = true;
+            var grid = Connect("idol_sakura");
+            server.SendComment("idol_sakura", "9", "sakura", "ようこそ", true);
+            server.SendComment("idol_sakura", "7", "taro", "8888");
+            server.SendComment("idol_sakura", "7", "taro", "hello");
+            Assert.True(Pump(() => grid.Rows.Count == 3));
+            Assert.Equal(new[] { Color.Gold, Color.Empty }, new[] { grid.Rows[0].DefaultCellStyle.BackColor, grid.Rows[2].DefaultCellStyle.BackColor });
+            Assert.Equal(new[] { true, false, true }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Visible));
+        }
+
+        [Fact]
         public void ClosedRoomGivesNextLive()
         {
             form.roomBox.Text = "https://www.showroom-live.com/idol_hana";

@@ -106,8 +106,9 @@ namespace ShowroomStub
             return _stream.SubscriberCount(key);
         }
 
-        public void SendComment(string roomUrlKey, string userId, string name, string text) =>
-            Relay(roomUrlKey, Msg(userId, name, 1, ("cm", text)));
+        /// <summary>A caster's comment goes out as type 2 (a comment the viewer reads as the caster's, chat.IsCaster).</summary>
+        public void SendComment(string roomUrlKey, string userId, string name, string text, bool caster = false) =>
+            Relay(roomUrlKey, Msg(userId, name, caster ? 2 : 1, ("cm", text)));
 
         public void SendGift(string roomUrlKey, string userId, string name, int giftId, int count)
         {
@@ -265,7 +266,7 @@ namespace ShowroomStub
                 {
                     var uid = q["user_id"] ?? DefaultUserId;
                     var name = q["name"] ?? DefaultUserName;
-                    if (path == "/stub/comment") SendComment(q["room_url_key"], uid, name, q["text"] ?? "");
+                    if (path == "/stub/comment") SendComment(q["room_url_key"], uid, name, q["text"] ?? "", q["caster"] == "1");
                     else SendGift(q["room_url_key"], uid, name, int.Parse(q["gift_id"] ?? "1001"), int.Parse(q["num"] ?? "1"));
                     return Json(ctx, 200, new { ok = 1, subscribers = Subscribers(q["room_url_key"]) });
                 }

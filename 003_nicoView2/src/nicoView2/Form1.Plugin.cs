@@ -56,6 +56,7 @@ namespace nicoView2
                 if (f.ShowDialog(this) != DialogResult.OK) return;
                 f.GetUserInfo(info);
                 userDAO.updateUser(info);
+                UserChanged(info);
             }
         }
 

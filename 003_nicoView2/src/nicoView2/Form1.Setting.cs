@@ -52,6 +52,7 @@ namespace nicoView2
                 _setting.Save(settingFile);
                 ext_tools.Save(extToolFile);
                 _connection.ChangeWrap();
+                allGrid.changeWrap();
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -40,6 +41,13 @@ namespace nicoView2
             InitializeComponent();
             this.starttab_cat = starttab_cat;
             _setting = AppSetting.Load(settingFile);
+            // 自動で背景色をつけるときの色(設定の画面を開くまでUtilityは既定の値のまま)
+            Utility.autocolor_HueInc_const = _setting.autocolor_HueInc_const;
+            Utility.autocolor_HueInc_r = _setting.autocolor_HueInc_r;
+            Utility.autocolor_Chroma_const = _setting.autocolor_Chroma_const;
+            Utility.autocolor_Chroma_r = _setting.autocolor_Chroma_r;
+            Utility.autocolor_Brightness_const = _setting.autocolor_Brightness_const;
+            Utility.autocolor_Brightness_r = _setting.autocolor_Brightness_r;
             Directory.CreateDirectory(Path.Combine(Program.ConfigPath, "NGtable"));
             Directory.CreateDirectory(_setting.AppDataPath);
             Directory.CreateDirectory(_setting.IconCachePath);
@@ -241,7 +249,9 @@ namespace nicoView2
                 Progress(1, true);
                 var page = tabControl1.TabPages.Cast<TabPage>().First(p => p.Tag == (object)cast);
                 cast.MessageFrm = new Form { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
-                cast.MessageFrm.Controls.Add(new ChatGridView(_setting) { Name = "chatGridView1", Dock = DockStyle.Fill, ContextMenuStrip = chatMenu });
+                var grid = new ChatGridView(_setting) { Name = "chatGridView1", Dock = DockStyle.Fill, ContextMenuStrip = chatMenu };
+                grid.CellDoubleClick += chatGrid_CellDoubleClick;
+                cast.MessageFrm.Controls.Add(grid);
                 page.Controls.Add(cast.MessageFrm);
                 cast.MessageFrm.Show();
                 // ルームのユーザーを読み、保存済みのコメントを出して、番号はその続きから振る
@@ -277,14 +287,50 @@ namespace nicoView2
             });
         }
 
-        /// <summary>コメントのユーザー: ルームのユーザー、なければデータベース(selectOne)、どちらにもなければそのコメントから作る</summary>
+        /// <summary>
+        /// コメントのユーザー: ルームのユーザー、なければデータベース(selectOne)、どちらにもなければそのコメントから作る。
+        /// 作った(初めての)ユーザーは自動で背景色をつけるなら次の色にして、ルームのユーザーに足す
+        /// </summary>
         UserInfo User(chat c)
         {
             var users = roomUsers[c.cast.Coid];
             var id = c.UserId ?? "";
             UserInfo u;
             if (!users.TryGetValue(id, out u) && (u = userDAO.selectOne(c.cast.Coid, c.UserId, false, false)) != null) users[id] = u;
-            return u ?? new UserInfo(c) { Coid = c.cast.Coid };
+            if (u != null) return u;
+            u = new UserInfo(c) { Coid = c.cast.Coid, backColor = _setting.autocolor_newlistener && id != "" ? Utility.GetNextColor() : Color.Empty };
+            if (id != "") users[id] = u;
+            return u;
+        }
+
+        /// <summary>ダブルクリック: ユーザ編集にしていれば編集、でなければ(既定)ユーザーに次の自動色をつけて保存する</summary>
+        private void chatGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            var u = SelectedUser();
+            if (u == null || e.RowIndex < 0) return;
+            var info = GetSelectedChat().userinfo ?? u;
+            if (_setting.dblclickEdit)
+            {
+                EditUserProfile(info);
+                return;
+            }
+            info.backColor = Utility.GetNextColor();
+            userDAO.updateUser(info);
+            UserChanged(info);
+        }
+
+        /// <summary>直したユーザーを、ルームのユーザーと、そのユーザーのコメントの行(ルームと「すべて」)に反映する</summary>
+        internal void UserChanged(UserInfo info)
+        {
+            Dictionary<string, UserInfo> users;
+            if (!roomUsers.TryGetValue(info.Coid ?? "", out users)) return;
+            users[info.userid] = info;
+            foreach (var grid in new[] { allGrid, Grid(getLiveList(null).FirstOrDefault(c => c.Coid == info.Coid)) })
+                foreach (var row in grid?.Rows.Cast<DataGridViewRow>().Where(r => ((chat)r.Tag).UserId == info.userid && ((chat)r.Tag).cast?.Coid == info.Coid) ?? new DataGridViewRow[0])
+                {
+                    ((chat)row.Tag).userinfo = info;
+                    grid.ShowChat(row);
+                }
         }
 
         /// <summary>
@@ -301,7 +347,7 @@ namespace nicoView2
                     clsDatabase.SaveChats(chats, e.liveid, e.default_community, e.ms_thread);
                 if (!_setting.NoUserInfoSave)
                     userDAO.SaveUser(chats.Where(c => !string.IsNullOrEmpty(c.UserId)).GroupBy(c => c.UserId)
-                        .Select(g => userDAO.selectOne(e.default_community, g.Key, false, false) ?? new UserInfo(g.Last()) { Coid = e.default_community }).ToList());
+                        .Select(g => userDAO.selectOne(e.default_community, g.Key, false, false) ?? g.Last().userinfo ?? new UserInfo(g.Last()) { Coid = e.default_community }).ToList());
             }
             // Mono: removing a tab page that holds the focus throws inside TabPages.RemoveAt
             if (tabControl1.Contains(ActiveControl)) ActiveControl = commentBox;
@@ -333,7 +379,12 @@ namespace nicoView2
         {
             var stream = cast?.showroomStream;
             if (stream == null || string.IsNullOrEmpty(message)) return;
-            ThreadPool.QueueUserWorkItem(_ => stream.PostComment(message, txt));
+            // 送れなかったら入力欄を入力エラーの色に(送れたら元の色に)
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                bool ok = stream.PostCommentResult(message);
+                if (txt != null) DoUI(() => { txt.BackColor = ok ? Color.Empty : ChatGridView.Or(_setting.color_chat_b, Color.AntiqueWhite); txt.ForeColor = ok ? Color.Empty : _setting.color_chat_f; });
+            });
         }
 
         public void PostComment(string message, string command)
