@@ -53,6 +53,7 @@ namespace nicoView2
                 ext_tools.Save(extToolFile);
                 ApplyExtTools();
                 _connection.ChangeWrap();
+                allGrid.changeWrap();
             }
         }
 
