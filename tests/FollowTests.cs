@@ -86,7 +86,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AlertAndOshiSurviveReopenAndRoomAlertSkipsRoomsWithAlertOff()
+        public void AlertAndOshiSurviveReopen()
         {
             Open("");
             var f = FollowMenu();
@@ -97,11 +97,45 @@ namespace Tests
             Assert.False(Info(f, 0).alert);
             Assert.True(Info(f, 0).oshi);
             Assert.True(Info(f, 3).alert);
-            form._setting.use_roomalert = true;
-            form._setting.ra_connect_action = 3;
-            form.GetType().GetMethod("alertTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
-            Assert.True(Pump(() => server.Subscribers("music_kaito") == 1));
-            Assert.Equal(0, server.Subscribers("idol_sakura"));
+        }
+
+        void AlertTick() => form.GetType().GetMethod("alertTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+
+        void Leave(string key)
+        {
+            var t = form.getLiveList(null).First(c => c.CommunityName == key).ms_thread;
+            form.Disconnect(t);
+            form.Disconnect(t);
+            Assert.True(Pump(() => server.Subscribers(key) == 0));
+        }
+
+        [Fact]
+        public void RoomAlertConnectsRoomsAlertManagerFindsNewlyLive()
+        {
+            try
+            {
+                Open("");
+                var f = FollowMenu();
+                Click(f, 0, 45); // idol_sakura: alert off (noalert.xml)
+                f.Close();
+                form._setting.use_roomalert = true;
+                form._setting.use_roomalert_followonly = true;
+                form._setting.ra_connect_action = 3;
+                AlertTick();
+                Assert.True(Pump(() => server.Subscribers("music_kaito") == 1));
+                server.SetLive("idol_hana", true);
+                AlertTick();
+                Assert.True(Pump(() => server.Subscribers("idol_hana") == 1));
+                Leave("idol_hana");
+                form._setting.use_roomalert_followonly = false;
+                server.SetLive("music_yui", true);
+                AlertTick();
+                Assert.True(Pump(() => server.Subscribers("music_yui") == 1));
+                Assert.Equal(0, server.Subscribers("idol_hana"));
+                Assert.Equal(0, server.Subscribers("idol_sakura"));
+                Assert.Equal(0, server.Subscribers("seiyu_mio"));
+            }
+            finally { server.SetLive("idol_hana", false); server.SetLive("music_yui", false); }
         }
 
         // opens the genre tab, then "ほしたべよ？" and its start button
@@ -131,6 +165,22 @@ namespace Tests
                 Assert.Equal(0, server.Subscribers("seiyu_ren"));
             }
             finally { server.SetLive("seiyu_ren", false); }
+        }
+
+        [Fact]
+        public void ViewingBonusFromSiteMovesPatrolOn()
+        {
+            server.BonusAfter = 0;
+            server.SetLive("seiyu_mio", false);
+            server.SetLive("seiyu_mio", true);
+            try
+            {
+                Open("");
+                var scan = StartPatrol(FollowMenu(), 1);
+                Assert.True(Pump(() => !(bool)F(scan, "processing")) || Pump(() => !(bool)F(scan, "processing")));
+                Assert.Contains(form.Chats, c => c.Message.StartsWith("番組視聴ボーナス"));
+            }
+            finally { server.BonusAfter = 20; }
         }
 
         [Fact]

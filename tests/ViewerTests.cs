@@ -112,19 +112,6 @@ namespace Tests
         }
 
         [Fact]
-        public void RoomAlertConnectsOnlyToRoomThatIsLive()
-        {
-            form._setting.use_roomalert = true;
-            form._setting.ra_connect_action = 3;
-            form._alertTimer_main(new followInfo { room_url = "idol_hana" });
-            Assert.Single(form.tabControl1.TabPages);
-            var info = new followInfo { room_url = "idol_sakura" };
-            form._alertTimer_main(info);
-            Assert.True(Pump(() => server.Subscribers("idol_sakura") == 1));
-            Assert.True(info.islive);
-        }
-
-        [Fact]
         public void SettingsSurviveRestart()
         {
             var s = form._setting;

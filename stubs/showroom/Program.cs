@@ -1,5 +1,5 @@
 // Stand-in for the SHOWROOM site used for runs and tests; not the real service.
-// Standalone entry point: ShowroomStub.exe [--port 8180] [--stream 8080] [--rooms file]
+// Standalone entry point: ShowroomStub.exe [--port 8180] [--stream 8080] [--rooms file] [--bonus-after 20]
 using System;
 using System.Threading;
 
@@ -9,7 +9,7 @@ namespace ShowroomStub
     {
         public static int Main(string[] args)
         {
-            int port = 8180, stream = 8080;
+            int port = 8180, stream = 8080, bonusAfter = 20;
             string rooms = null;
             for (int i = 0; i < args.Length; i++)
             {
@@ -19,12 +19,13 @@ namespace ShowroomStub
                     case "--port": port = int.Parse(next()); break;
                     case "--stream": stream = int.Parse(next()); break;
                     case "--rooms": rooms = next(); break;
+                    case "--bonus-after": bonusAfter = int.Parse(next()); break;
                     default:
-                        Console.Error.WriteLine("usage: ShowroomStub.exe [--port 8180] [--stream 8080] [--rooms file]");
+                        Console.Error.WriteLine("usage: ShowroomStub.exe [--port 8180] [--stream 8080] [--rooms file] [--bonus-after seconds]");
                         return 2;
                 }
             }
-            var server = new StubServer(rooms) { Log = Console.Out };
+            var server = new StubServer(rooms) { Log = Console.Out, BonusAfter = bonusAfter };
             server.Start(port, stream);
             Console.WriteLine(server.BaseUrl);
             Console.WriteLine($"comment stream: 127.0.0.1:{server.StreamPort}  csrf_token: {server.CsrfToken}");

@@ -1,7 +1,7 @@
 // Stand-in for the SHOWROOM site used for runs and tests; not the real service.
 // HTTP side of the stub (HttpListener) plus the in-memory state: rooms, live state, follows.
 // JSON field names follow the viewer's DataContract classes (GartaRex APIRoomStatus, APICsrfToken,
-// APILiveGiftGroups, APILiveCurrentUser, ApiRoomNextLive, APIFollowroom, AlertOnlives, Chat_Comment,
+// APILiveGiftGroups, APILiveCurrentUser, ApiRoomNextLive, APIFollowroom, AlertOnlives, Polling, Chat_Comment,
 // SRrecorder Streaming_url).
 using System;
 using System.Collections.Generic;
@@ -25,7 +25,9 @@ namespace ShowroomStub
         public const string DefaultUserId = "1000";
         public const string DefaultUserName = "viewer";
 
-        // gift_id, gift_name, free, is_hidden, point, free_num the viewer holds
+        public const int FreeMax = 99, BonusFree = 10, DailyBonuses = 10;
+
+        // gift_id, gift_name, free, is_hidden, point, free_num a viewer holds at first
         static readonly (int id, string name, bool free, bool hidden, int point, int freeNum)[] Gifts =
         {
             (1001, "星(赤)", true, false, 1, 99), (1002, "星(黄)", true, false, 1, 50),
@@ -36,6 +38,10 @@ namespace ShowroomStub
         readonly object _lock = new object();
         readonly List<Room> _rooms;
         readonly HashSet<int> _followed = new HashSet<int>();
+        readonly Dictionary<string, int[]> _freeNums = new Dictionary<string, int[]>(); // viewer -> free_num per Gifts entry
+        readonly Dictionary<string, int> _stays = new Dictionary<string, int>(); // "viewer:live_id" -> first polling
+        readonly HashSet<string> _toasted = new HashSet<string>(); // "viewer:live_id" that got its toast
+        readonly Dictionary<string, int> _bonuses = new Dictionary<string, int>(); // "viewer:yyyyMMdd" -> bonuses
         readonly Dictionary<int, byte[]> _images = new Dictionary<int, byte[]>();
         readonly string _dir;
         readonly Random _rnd = new Random();
@@ -47,6 +53,8 @@ namespace ShowroomStub
         public string BaseUrl { get; private set; }
         public string CsrfToken { get; } = Guid.NewGuid().ToString("N");
         public int StreamPort => _stream.Port;
+        /// <summary>Seconds a signed-in viewer polls a live room before the live's bonus toast.</summary>
+        public int BonusAfter { get; set; } = 20;
         /// <summary>When set, one line per HTTP request is written here.</summary>
         public TextWriter Log { get; set; }
 
@@ -147,6 +155,28 @@ namespace ShowroomStub
             return m;
         }
 
+        int[] FreeNums(string uid) => // under _lock
+            _freeNums.TryGetValue(uid, out var n) ? n : _freeNums[uid] = Gifts.Select(g => g.freeNum).ToArray();
+
+        // The viewer's toast once per live, BonusAfter seconds after its first polling there: past
+        // DailyBonuses bonuses today the limit (until midnight), with a full stock 満タン, else the
+        // bonus, which adds BonusFree (up to FreeMax) to each visible free gift.
+        string Toast(string uid, Room r) // under _lock
+        {
+            var key = uid + ":" + r.LiveId;
+            if (!_stays.TryGetValue(key, out var since)) _stays[key] = since = Now();
+            if (Now() - since < BonusAfter || !_toasted.Add(key)) return null;
+            var day = uid + ":" + DateTime.Today.ToString("yyyyMMdd");
+            _bonuses.TryGetValue(day, out var count);
+            if (count >= DailyBonuses) return "無料ギフトの獲得は0:00まで制限されています";
+            var free = FreeNums(uid);
+            var visible = Enumerable.Range(0, Gifts.Length).Where(i => Gifts[i].free && !Gifts[i].hidden).ToArray();
+            if (visible.All(i => free[i] >= FreeMax)) return "無料ギフトが満タンになりました";
+            _bonuses[day] = count + 1;
+            foreach (var i in visible) free[i] = Math.Min(FreeMax, free[i] + BonusFree);
+            return "番組視聴ボーナス！無料ギフトを獲得しました";
+        }
+
         int Relay(string roomUrlKey, Dictionary<string, object> msg)
         {
             string key;
@@ -219,6 +249,16 @@ namespace ShowroomStub
                         return Json(ctx, 200, new { epoch = r.next_live_epoch, text = r.next_live_text ?? "未定" });
                     }
                     case "/api/follow/rooms": return Json(ctx, 200, FollowRooms(q["page"]));
+                    case "/api/live/polling":
+                    {
+                        var r = RoomById(q["room_id"]);
+                        if (r == null) return Json(ctx, 404, Err("room not found"));
+                        var c = ctx.Request.Cookies["sr_id"];
+                        var body = new Dictionary<string, object> { ["renew_room_data"] = 0, ["is_login"] = c != null && c.Value != "", ["online_user_num"] = r.view_num };
+                        var toast = r.live && c != null && c.Value != "" ? Toast(c.Value, r) : null;
+                        if (toast != null) body["toast"] = new { fontsize = 0, duration = 5, image = "", message = toast };
+                        return Json(ctx, 200, body);
+                    }
                     case "/api/live/onlives": return Json(ctx, 200, Onlives());
                     case "/api/live/streaming_url":
                     {
@@ -317,7 +357,7 @@ namespace ShowroomStub
             return new
             {
                 live_rank = 0, avatar_id = 1, gift_use_flg1 = false, next_level_point = 10, locale = "ja",
-                gift_list = new { enquete = new object[0], normal = Gifts.Where(g => g.free).Select(g => new { gift_id = g.id, free_num = g.freeNum }).ToArray() },
+                gift_list = new { enquete = new object[0], normal = Gifts.Select((g, i) => new { g, n = FreeNums(uid)[i] }).Where(x => x.g.free).Select(x => new { gift_id = x.g.id, free_num = x.n }).ToArray() },
                 next_fan_level = 1, is_confirm_gifting_use_gold = false, add_free_gift = 0, badge_type = 0, gold = 0,
                 is_login = true, badge = 0, fan_level = 0, twitter_auth = false, is_tutorial = false, name,
                 own_room_url_key = (string)null, avatar_url = BaseUrl + "image/0.png", current_level_point = 0,

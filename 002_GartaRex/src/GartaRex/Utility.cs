@@ -423,6 +423,12 @@ namespace GartaRex
             return GetApi<ApiRoomNextLive>("api/room/next_live?room_id=" + roomId, cc);
         }
 
+        /// <summary>視聴中のルームのpolling(番組視聴ボーナスなどのtoast)、失敗時はnull</summary>
+        public static Polling getPolling(string roomId, CookieContainer cc)
+        {
+            return GetApi<Polling>("api/live/polling?room_id=" + roomId, cc);
+        }
+
         public static APICsrfToken getCsrf_Token(CookieContainer cc)
         {
             return GetApi<APICsrfToken>("api/csrf_token", cc);

@@ -28,7 +28,9 @@ namespace nicoView2
         internal string starttab_cat;
         internal frmFollow follow;
         readonly System.Windows.Forms.Timer alertTimer = new System.Windows.Forms.Timer();
-        followInfo[] alertRooms = new followInfo[0];
+        cls.AlertManager alertManager;
+        /// <summary>接続中のルームのpollingの間隔</summary>
+        readonly System.Windows.Forms.Timer pollingTimer = new System.Windows.Forms.Timer { Interval = 10000 };
 
         public Form1(string starttab_cat = "")
         {
@@ -61,6 +63,7 @@ namespace nicoView2
             initScreens();
             ツールToolStripMenuItem.DropDownItems.Add("フォロー管理", null, (s, e) => OpenFollow(""));
             alertTimer.Tick += alertTimer_Tick;
+            pollingTimer.Tick += pollingTimer_Tick;
         }
 
         private void Form1_Shown(object sender, EventArgs e)
@@ -68,6 +71,7 @@ namespace nicoView2
             checkTimer.Start();
             ApplyShortcuts();
             alertTimer.Start();
+            pollingTimer.Start();
             Initialized?.Invoke(this, EventArgs.Empty);
             if (starttab_cat != "" || Program.AutoScan) OpenFollow(starttab_cat);
         }
@@ -76,6 +80,7 @@ namespace nicoView2
         {
             checkTimer.Stop();
             alertTimer.Stop();
+            pollingTimer.Stop();
             // Mono doesn't close owned windows first (follow window, plugin windows), so their own saving runs here
             foreach (var f in OwnedForms) f.Close();
             CloseAllCasts();
@@ -163,41 +168,49 @@ namespace nicoView2
         #endregion
 
         /// <summary>
-        /// ルームアラート: ルームの配信が(前回見たのと別に)始まっていたら知らせる。
-        /// ra_connect_action 1は接続してブラウザを開く、3は接続だけ。ra_popupでポップアップ
+        /// ルームアラート: 配信中のルームを知らせる。
+        /// ra_connect_action 1は接続してブラウザを開く、2は接続・開くのメニューを出す、3は接続だけ。ra_popupでポップアップ
         /// </summary>
         internal void _alertTimer_main(followInfo info)
         {
             if (!_setting.use_roomalert) return;
             var room = Utility.getRoomStatusAsync(info.room_url, Utility.pubcookieContainer).Result;
-            if (room == null || room.live_status != 2 || room.started_at == info.started_at) return;
-            info.started_at = room.started_at.Value;
+            if (room == null || room.live_status != 2) return;
             info.islive = true;
             DoUI(() =>
             {
                 var msg = string.Format("{0}の配信が始まりました", room.room_name);
+                var url = Const.showroomliveUrl + info.room_url;
                 ShowStatusMessage(msg);
-                infoPanel1.AddNotice(new cls.infoItem { dispTitle = msg, tag = new cls.infoClickEventArgs(Const.showroomliveUrl + info.room_url, null) });
+                infoPanel1.AddNotice(new cls.infoItem { dispTitle = msg, tag = new cls.infoClickEventArgs(url, null) });
                 if (_setting.ra_alarm) Utility.PlaySounds(_setting.ra_alarm_volume, _setting.ra_alarm_sound, Handle);
                 if (_setting.ra_connect_action == 1 || _setting.ra_connect_action == 3)
-                    ConnectLivestream(Const.showroomliveUrl + info.room_url + "?alert", accountManage.GetAccount(), _setting.ra_connect_action == 1);
+                    ConnectLivestream(url + "?alert", accountManage.GetAccount(), _setting.ra_connect_action == 1);
+                if (_setting.ra_connect_action == 2)
+                {
+                    var menu = new ContextMenuStrip();
+                    menu.Items.Add(msg).Enabled = false;
+                    menu.Items.Add("接続する", null, (s, e) => ConnectLivestream(url + "?alert", accountManage.GetAccount(), false));
+                    menu.Items.Add("ブラウザで開く", null, (s, e) => OpenLink(url, _setting.openBrowser_waku));
+                    menu.Show(Cursor.Position);
+                }
                 if (_setting.ra_popup) MessageBox.Show(this, msg, "ルームアラート");
             });
         }
 
-        /// <summary>use_roomalert_time秒ごとに、配信中のフォロールームのうち通知しない(noalert.xml)もの以外を調べる</summary>
+        /// <summary>
+        /// use_roomalert_time秒ごとに、AlertManagerが新しく配信中とした(newitem)ルームのうち通知しない(noalert.xml)もの以外を知らせる。
+        /// use_roomalert_followonlyならフォロー中のルームだけ
+        /// </summary>
         private async void alertTimer_Tick(object sender, EventArgs e)
         {
             alertTimer.Interval = _setting.use_roomalert_time * 1000;
             if (!_setting.use_roomalert) return;
             var noalert = follow?.alertInfoList ?? NoAlertList.Load(ApplicationDataFolder);
-            var rooms = await Utility.getFollowroomsAsync(Utility.pubcookieContainer) ?? alertRooms;
-            foreach (var f in rooms.Where(f => f.islive && !noalert.search(f)))
-            {
-                f.started_at = alertRooms.FirstOrDefault(o => o.Equals(f))?.started_at ?? 0;
+            if (alertManager == null) alertManager = new cls.AlertManager();
+            var rooms = await System.Threading.Tasks.Task.Run(() => alertManager.getAlertList(_setting.use_roomalert_followonly));
+            foreach (var f in rooms.Where(f => f.newitem && !noalert.search(f)))
                 ThreadPool.QueueUserWorkItem(_ => _alertTimer_main(f));
-            }
-            alertRooms = rooms;
         }
 
         /// <summary>フォロー管理を開く。cat: 最初に開くジャンルのタブ</summary>
@@ -282,6 +295,23 @@ namespace nicoView2
         }
         #endregion
 
+        /// <summary>接続中の(終わっていない)各ルームを視聴者のセッションでpollingし、toast(番組視聴ボーナスなど)は受信したコメントと同じくそのルームに出す</summary>
+        private void pollingTimer_Tick(object sender, EventArgs e)
+        {
+            foreach (var cast in _connection.getLiveList(null).Where(c => c.ended_time == 0))
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    var toast = Utility.getPolling(cast.Coid, cast.accountList_User?.session)?.toast;
+                    if (toast?.message == null) return;
+                    DoUI(() =>
+                    {
+                        var c = new chat(0, toast.message, cast);
+                        AddChat(c);
+                        ReceiveChat?.Invoke(this, new ReceiveChatEventArgs(c));
+                    });
+                });
+        }
+
         #region コメント投稿
         private void postButton_Click(object sender, EventArgs e)
         {
@@ -358,6 +388,8 @@ namespace nicoView2
             accountManage.accountList.default_user = userid;
             accountManage.SaveSetting();
             setSession();
+            // 開いているフォロー管理・自動巡回もこのアカウントを使う
+            if (follow != null) follow.user = accountManage.GetAccount();
         }
 
         private void ログインToolStripMenuItem_Click(object sender, EventArgs e)

@@ -602,7 +602,7 @@ namespace nicoView2
                         fi.visited = true;
                         //開始
 
-                        var room = await Utility.getRoomStatusAsync(fi.room_url, user.session);
+                        var room = await Utility.getRoomStatusAsync(fi.room_url, user?.session);
                         if (room == null)
                         {
                             fi.errmsg = "通信エラー";
@@ -1067,6 +1067,9 @@ namespace nicoView2
                         );
                 }
                 schedule = scheduleInEdit;
+                // Monoの仮想モードはRowValidated・NewRowNeededを出さないので、新しい行はここで一覧に加える
+                eventSetting.EventSchedule.Add(scheduleInEdit);
+                scheduleInEdit = null;
             }
 
             var columnName = ScheduleList.Columns[e.ColumnIndex].Name;

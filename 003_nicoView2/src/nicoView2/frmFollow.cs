@@ -129,9 +129,19 @@ namespace nicoView2 {
                 }
 
                 if (CurCategoryIndex >= 0) {
+                    // フォロー中のroomとcsrfトークンはフォロータブと同じく読んでおく(フォロー切替・巡回のフォローチェック用)。
+                    // タブはジャンルの一覧を読み終えるまで無効
+                    cat_tabControl.Enabled = false;
+                    await refreshFollowerListAsync();
+
                     // TabPages[key] finds a page by Name. rebuildTab sets each Name to the genre
                     // name, so _starttab_cat must match genre_name exactly.
                     cat_tabControl.SelectedIndex = cat_tabControl.TabPages.IndexOf(cat_tabControl.TabPages[_starttab_cat]);
+
+                    // 巡回はタブの一覧を読み終えてから(読み込み中はタブが無効)
+                    while (!cat_tabControl.Enabled) {
+                        await System.Threading.Tasks.Task.Delay(100);
+                    }
                 }
             }
             else {
@@ -237,16 +247,19 @@ namespace nicoView2 {
 
             // The index wraps to 0 after the last genre. catloopcount counts the wraps and nothing
             // here resets it, so the fourth wrap in the form's lifetime makes this return false.
-            CurCategoryIndex++;
-            if (CurCategoryIndex >= star_categorys.Length) {
-                CurCategoryIndex = 0;
-                catloopcount++;
+            // 配信がなくタブのないジャンルは飛ばす
+            do {
+                CurCategoryIndex++;
+                if (CurCategoryIndex >= star_categorys.Length) {
+                    CurCategoryIndex = 0;
+                    catloopcount++;
 
-                // ３周したら断念する
-                if (catloopcount > 3) {
-                    return false;
+                    // ３周したら断念する
+                    if (catloopcount > 3) {
+                        return false;
+                    }
                 }
-            }
+            } while (cat_tabControl.TabPages[star_categorys[CurCategoryIndex]] == null);
 
             // カテゴリ名を取得(debug)
             string nextcat = "";
@@ -828,11 +841,11 @@ namespace nicoView2 {
                         if (toolTip == null) {
                             toolTip = new ToolTip();
                         }
-                        // The tooltip is shown again only when its text changes, so moving within
-                        // one button does not make it flicker.
-                        if (toolTip.GetToolTip(this) != "フォローON/OFFします") {
-                            toolTip.Hide(this);
-                            toolTip.Show("フォローON/OFFします", this, e.X, e.Y, 50000);
+                        // The tooltip is shown (on the list, under the tile so it takes no click)
+                        // only when its text changes, so moving within one button shows it once.
+                        if ((string)toolTip.Tag != "フォローON/OFFします") {
+                            toolTip.Tag = "フォローON/OFFします";
+                            toolTip.Show("フォローON/OFFします", lvFollow, e.X, item.Bounds.Bottom, 50000);
                         }
                         lvFollow.Cursor = Cursors.Hand;
                         return;
@@ -848,9 +861,9 @@ namespace nicoView2 {
                             if (toolTip == null) {
                                 toolTip = new ToolTip();
                             }
-                            if (toolTip.GetToolTip(this) != "配信開始時に自動的に接続します") {
-                                toolTip.Hide(this);
-                                toolTip.Show("配信開始時に自動的に接続します", this, e.X, e.Y, 50000);
+                            if ((string)toolTip.Tag != "配信開始時に自動的に接続します") {
+                                toolTip.Tag = "配信開始時に自動的に接続します";
+                                toolTip.Show("配信開始時に自動的に接続します", lvFollow, e.X, item.Bounds.Bottom, 50000);
                             }
                             lvFollow.Cursor = Cursors.Hand;
                             return;
@@ -863,9 +876,9 @@ namespace nicoView2 {
                             if (toolTip == null) {
                                 toolTip = new ToolTip();
                             }
-                            if (toolTip.GetToolTip(this) != "自動的に星を投げます") {
-                                toolTip.Hide(this);
-                                toolTip.Show("自動的に星を投げます", this, e.X, e.Y, 50000);
+                            if ((string)toolTip.Tag != "自動的に星を投げます") {
+                                toolTip.Tag = "自動的に星を投げます";
+                                toolTip.Show("自動的に星を投げます", lvFollow, e.X, item.Bounds.Bottom, 50000);
                             }
                             lvFollow.Cursor = Cursors.Hand;
                             return;
@@ -876,7 +889,7 @@ namespace nicoView2 {
             // Leaving every button hides the tooltip and drops it, so the next hover creates a new
             // one.
             if (toolTip != null) {
-                toolTip.Hide(this);
+                toolTip.Hide(lvFollow);
                 toolTip = null;
             }
             lvFollow.Cursor = Cursors.Default;
@@ -922,15 +935,8 @@ namespace nicoView2 {
 
         private async void FrmScan_reloadEvent(object sender, EventArgs e) {
 
-            int savindex = 0;
-            Utility.DoInvoke(() => {
-                savindex = cat_tabControl.SelectedIndex;
-            }, this);
+            // タブは戻さない(巡回は読み込みを待たずに次のタブへ移ることがあり、戻すとそのタブに引き戻される)
             rooms = await getBroadcastingRoomsAsync();
-            Utility.DoInvoke(() => {
-                // The previous tab index is restored after the rooms are fetched again.
-                cat_tabControl.SelectedIndex = savindex;
-            }, this);
         }
 
         private void debugToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -16,19 +16,18 @@ namespace nicoView2.cls
     public class AlertManager
     {
         public GartaRex.followInfo[] followerlist = null;
-        public List<categoryInfo> rooms = null;
+        public List<categoryInfo> rooms = new List<categoryInfo>();
         public AlertManager()
         {
             Refresh();
         }
         /// <summary>
-        /// Replaces followerlist and empties the genre cache. Returns false when the fetch yields
-        /// null, and followerlist is then null.
+        /// Replaces followerlist; the genre cache stays, so a room already seen is not new again.
+        /// Returns false when the fetch yields null, and followerlist is then null.
         /// </summary>
         public async Task<bool> Refresh()
         {
             followerlist = await GartaRex.Utility.getFollowroomsAsync(GartaRex.Utility.pubcookieContainer);
-            rooms = new List<categoryInfo>();
             if (followerlist == null)
             {
                 return false;
@@ -87,14 +86,15 @@ namespace nicoView2.cls
         /// <summary>
         /// Polls the onlives feed, files each room under its genre in rooms, and returns the live
         /// rooms. When fav is true it returns only followed rooms. Any exception ends the scan and
-        /// returns what was gathered so far.
+        /// returns what was gathered so far. It waits for the followed rooms, so call it off the UI
+        /// thread.
         /// </summary>
         public followInfo[] getAlertList(bool fav)
         {
             // One timestamp covers the whole pass. Every room seen gets lastcheck = _now, and the
             // sweep below drops entries with any other value.
             var _now = DateTime.Now;
-            Refresh();
+            Refresh().Wait();
             List<followInfo> _rooms = new List<followInfo>();
             try
             {
@@ -174,14 +174,17 @@ namespace nicoView2.cls
 
                             }
                         }
-                        // Iterates over a copy because Remove changes roomlist. Only genres
-                        // present in this poll are pruned.
-                        foreach (var _item in items.roomlist.ToArray())
+                    }
+                }
+                // Iterates over a copy because Remove changes roomlist. Genres with no live room
+                // in this poll are pruned too, so a room that ends there is new when it comes back.
+                foreach (var items in rooms)
+                {
+                    foreach (var _item in items.roomlist.ToArray())
+                    {
+                        if (_item.lastcheck != _now)
                         {
-                            if (_item.lastcheck != _now)
-                            {
-                                items.roomlist.Remove(_item);
-                            }
+                            items.roomlist.Remove(_item);
                         }
                     }
                 }
