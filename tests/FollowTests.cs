@@ -138,6 +138,24 @@ namespace Tests
             finally { server.SetLive("idol_hana", false); server.SetLive("music_yui", false); }
         }
 
+        [Fact]
+        public void AutoGiftCountOnOshiRoomPostsCountAndThrowsFreeGifts()
+        {
+            Open("");
+            form.SignIn("1717", "oshi");
+            form._setting.autoGift = form._setting.auto_giftsendmin = form._setting.auto_countcommentenable = true;
+            form._setting.auto_countcomment = "おわり";
+            form._setting.auto_giftsendtime = form._setting.auto_counttime = 20;
+            var f = FollowMenu();
+            Click(f, 0, 75); // idol_sakura: 推し
+            Click(f, 0, 150);
+            ((ToolStripMenuItem)F(f, "自動ギフトカウントで開くToolStripMenuItem")).PerformClick();
+            Assert.True(Pump(() => form.Chats.Length == 65));
+            Assert.Equal(Enumerable.Range(1, 49).Select(i => i.ToString()).Concat(new[] { "おわり" }), form.Chats.Where(c => c.giftid == 0).Select(c => c.Message));
+            Assert.Equal(new[] { 9, 5, 1 }, new[] { 1001, 1002, 1501 }.Select(g => form.Chats.Count(c => c.giftid == g && c.Message.EndsWith(" 10"))));
+            Assert.Equal(new[] { 9, 0, 0 }, Utility.GetPlayerStatus("idol_sakura", form.accountManage.GetAccount(), false).giftinfo_list.Select(g => g.free_num));
+        }
+
         // opens the genre tab, then "ほしたべよ？" and its start button
         FrmAutoScan StartPatrol(frmFollow f, int rooms)
         {

@@ -1,7 +1,7 @@
 // Stand-in for the SHOWROOM site used for runs and tests; not the real service.
 // HTTP side of the stub (HttpListener) plus the in-memory state: rooms, live state, follows.
 // JSON field names follow the viewer's DataContract classes (GartaRex APIRoomStatus, APICsrfToken,
-// APILiveGiftGroups, APILiveCurrentUser, ApiRoomNextLive, APIFollowroom, AlertOnlives, Polling, Chat_Comment,
+// APILiveGiftGroups, APILiveCurrentUser, ApiRoomNextLive, APIFollowroom, AlertOnlives, Polling, Gifting_Response, Chat_Comment,
 // SRrecorder Streaming_url).
 using System;
 using System.Collections.Generic;
@@ -227,7 +227,7 @@ namespace ShowroomStub
             if (path == "/media/sample.ts")
                 return Send(ctx, 200, "video/mp2t", File.ReadAllBytes(Path.Combine(_dir, "sample.ts")));
             if (path == "/api/csrf_token") return Json(ctx, 200, new { csrf_token = CsrfToken });
-            if ((path == "/api/room/follow" || path == "/api/live/post_live_comment") && !post)
+            if ((path == "/api/room/follow" || path == "/api/live/post_live_comment" || path == "/api/live/gifting_free") && !post)
                 return Json(ctx, 405, Err("POST only"));
 
             lock (_lock)
@@ -278,6 +278,19 @@ namespace ShowroomStub
                         else if (q["flag"] == "0") _followed.Remove(r.room_id);
                         else return Json(ctx, 400, Err("flag must be 1 or 0"));
                         return Json(ctx, 200, new { ok = 1 });
+                    }
+                    case "/api/live/gifting_free": // the viewer's free gifts: lowers its stock and relays the gift to the room
+                    {
+                        if (q["csrf_token"] != CsrfToken) return Json(ctx, 403, Err("csrf mismatch"));
+                        var r = _rooms.FirstOrDefault(x => x.live && x.LiveId.ToString() == q["live_id"]);
+                        if (r == null) return Json(ctx, 400, Err("live not found or ended"));
+                        var i = Array.FindIndex(Gifts, g => g.free && g.id.ToString() == q["gift_id"]);
+                        var (uid, name) = Viewer(ctx);
+                        if (i < 0 || !int.TryParse(q["num"], out var num) || num < 1) return Json(ctx, 400, Err("bad gift_id or num"));
+                        if (FreeNums(uid)[i] < num) return Json(ctx, 400, Err("not enough free gifts"));
+                        SendGift(r.room_url_key, uid, name, Gifts[i].id, num);
+                        return Json(ctx, 200, new { ok = true, gift_id = Gifts[i].id, num, remaining_num = FreeNums(uid)[i] -= num,
+                            add_point = Gifts[i].point * num, notify_level_up = false, ua = 0 });
                     }
                     case "/stub/live":
                     {

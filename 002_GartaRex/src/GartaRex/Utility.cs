@@ -361,7 +361,12 @@ namespace GartaRex
         static T GetApi<T>(string path, CookieContainer cc) where T : class
         {
             string referer = null;
-            string json = GetResponseText(Const.showroomliveUrl + path, cc ?? pubcookieContainer, 30000, ref referer);
+            return ReadJson<T>(GetResponseText(Const.showroomliveUrl + path, cc ?? pubcookieContainer, 30000, ref referer), path);
+        }
+
+        /// <summary>JSONを読む、nullか読めなければnull</summary>
+        static T ReadJson<T>(string json, string path) where T : class
+        {
             if (json == null) return null;
             try
             {
@@ -426,6 +431,13 @@ namespace GartaRex
         public static Polling getPolling(string roomId, CookieContainer cc)
         {
             return GetApi<Polling>("api/live/polling?room_id=" + roomId, cc);
+        }
+
+        /// <summary>放送に無料ギフト(gift_id)をnum個投げる(live_id・csrf_token)、失敗時はnull</summary>
+        public static Gifting_Response GiftingFree(broadcast cast, int giftId, int num, CookieContainer cc)
+        {
+            return ReadJson<Gifting_Response>(PostData(Const.showroomliveUrl + "api/live/gifting_free", string.Format("live_id={0}&gift_id={1}&num={2}&csrf_token={3}", cast.liveid, giftId, num, cast.PressPostKey),
+                Encoding.UTF8, cc ?? pubcookieContainer, Const.showroomliveUrl + cast.CommunityName), "api/live/gifting_free");
         }
 
         public static APICsrfToken getCsrf_Token(CookieContainer cc)

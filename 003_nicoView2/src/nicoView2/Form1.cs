@@ -159,7 +159,8 @@ namespace nicoView2
         }
 
         /// <summary>
-        /// "AUTOSCANEND"は自動巡回の終わり(巡回で開いた放送を閉じる)、"?autoscan"付きは巡回の接続
+        /// "AUTOSCANEND"は自動巡回の終わり(巡回で開いた放送を閉じる)、"?autoscan"付きは巡回の接続、
+        /// "&autocount"付き(自動ギフト・カウントで開く)は接続したら自動カウント
         /// </summary>
         public bool ConnectLivestream(string id, AccountList_user user, bool pageopen)
         {
@@ -171,7 +172,9 @@ namespace nicoView2
             var key = Utility.RoomUrlKey(id);
             var cast = _connection.connectLive(key, user, id.Contains("?autoscan") ? "auto" : "normal");
             if (cast != null && pageopen) OpenLink(Const.showroomliveUrl + key, _setting.openBrowser_waku);
-            return Started(cast);
+            if (!Started(cast)) return false;
+            if (id.Contains("&autocount")) AutoCount(cast);
+            return true;
         }
 
         public bool ConnectLivestream(string server, int port, int thread, string arena, bool pageopen)
@@ -279,6 +282,7 @@ namespace nicoView2
                 Progress(3, true);
                 ConnectedServer?.Invoke(this, e);
                 RunExtTools(t => t.OnStart);
+                if (_setting.autoGift && (follow?.alertInfoList ?? NoAlertList.Load(ApplicationDataFolder)).oshiList.Contains(cast.Coid)) AutoGift(cast);
 
                 var icon = Path.Combine(_setting.IconCachePath, cast.Coid + ".png");
                 if (File.Exists(icon) || string.IsNullOrEmpty(cast.IconUrl)) return;
@@ -393,6 +397,40 @@ namespace nicoView2
                     });
                 });
         }
+
+        #region 自動ギフト・カウント
+        /// <summary>自動カウント: 送信間隔(auto_counttime)ごとに1から50までを投稿する。50カウント目コメントなら50カウント目はauto_countcomment</summary>
+        void AutoCount(broadcast cast)
+        {
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                for (int i = 1; i <= 50 && !cast.SetDisconnect && cast.ended_time == 0; i++)
+                {
+                    Thread.Sleep(_setting.auto_counttime);
+                    cast.showroomStream?.PostCommentResult(i == 50 && _setting.auto_countcommentenable ? _setting.auto_countcomment : i.ToString());
+                }
+            });
+        }
+
+        /// <summary>
+        /// 自動ギフト(推しのルーム): 視聴者の無料ギフト(giftinfo_listのfree_num)を送信間隔(auto_giftsendtime)ごとに1回10個まで投げる。
+        /// 10個より少ない場合は投げない(auto_giftsendmin)なら10個に満たない分は投げない
+        /// </summary>
+        void AutoGift(broadcast cast)
+        {
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                foreach (var g in cast.giftinfo_list)
+                    for (int n; (n = Math.Min(10, g.free_num)) > 0 && !(_setting.auto_giftsendmin && n < 10) && !cast.SetDisconnect && cast.ended_time == 0; )
+                    {
+                        Thread.Sleep(_setting.auto_giftsendtime);
+                        var res = Utility.GiftingFree(cast, g.gift_id, n, cast.accountList_User?.session);
+                        if (res == null) return;
+                        g.free_num = res.remaining_num;
+                    }
+            });
+        }
+        #endregion
 
         #region コメント投稿
         private void postButton_Click(object sender, EventArgs e)
