@@ -378,6 +378,12 @@ namespace nicoView2
         {
             e.cast.ended_time = Utility.DateTimeToUnixTime(DateTime.Now);
             ShowStatusMessage(string.Format("{0}の配信が終了しました", e.cast.title));
+            // 終了したらシャットダウン(自動巡回の後の「パソコンの電源をオフ」と同じ)、終了したら自動終了
+            DoUI(() =>
+            {
+                if (_setting.autoshutdown) FrmAutoScan.電源オフ();
+                else if (_setting.autoClose) Close();
+            });
         }
         #endregion
 

@@ -430,22 +430,7 @@ namespace nicoView2
 
                 if (afterCollectAction.SelectedIndex == 0)
                 {
-                    try
-                    {
-                        var shutdownInfo = new ProcessStartInfo()
-                        {
-                            FileName = "shutdown.exe",
-                            Arguments = "-s -t 20",
-                            CreateNoWindow = true,
-                        };
-
-                        Process.Start(shutdownInfo);
-                        System.Windows.Forms.Application.Exit();
-                    }
-                    catch (Exception ex)
-                    {
-                        Console.WriteLine(ex.Message);
-                    }
+                    電源オフ();
                 }
                 else if (afterCollectAction.SelectedIndex == 1)
                 {
@@ -491,6 +476,27 @@ namespace nicoView2
                 Process.Start(psi);
             }
 
+        }
+
+        /// <summary>パソコンの電源をオフ: 20秒後にシャットダウンさせて、このプログラムを終える</summary>
+        internal static void 電源オフ()
+        {
+            try
+            {
+                var shutdownInfo = new ProcessStartInfo()
+                {
+                    FileName = "shutdown.exe",
+                    Arguments = "-s -t 20",
+                    CreateNoWindow = true,
+                };
+
+                Process.Start(shutdownInfo);
+                System.Windows.Forms.Application.Exit();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
         }
 
         bool フォローチェック(followInfo fi)
