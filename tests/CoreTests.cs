@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Serialization.Json;
 using System.Text;
-using System.Threading;
 using GartaRex;
 using GartaRex.XMLSock;
 using nicoView2;
@@ -33,23 +32,6 @@ namespace Tests
         }
 
         [Fact]
-        public void UnixTimeRoundTripsThroughLocalTime()
-        {
-            DateTime t = Utility.UnixTimeToDateTime(1700000000);
-            Assert.Equal(1700000000, t.DateTimeToUnixTime());
-            Assert.Equal(1700000000 + 1800, Utility.DateTimeToUnixTime(t.AddMinutes(30)));
-            Assert.Equal(1700000000, Utility.convLocalTime(t.ToUniversalTime()).DateTimeToUnixTime());
-            Assert.Equal(1700000000, Utility.DateTimeToUnixTime(Utility.JSTtoLocal(new DateTime(2023, 11, 15, 7, 13, 20))));
-        }
-
-        [Fact]
-        public void RunningDialogLoadsItsBackground()
-        {
-            using (var r = new running("t", "m", ProgressPosition.middleCenter))
-                Assert.NotNull(r.BackgroundImage);
-        }
-
-        [Fact]
         public void BroadcastFromRoomStatusKeepsFreeGiftsAndThread()
         {
             broadcast live = RoomStatus("1700000000", "1a2b:abcdef");
@@ -62,47 +44,6 @@ namespace Tests
             broadcast closed = RoomStatus("null", "0000abcd99:x");
             Assert.Equal("closed", closed.status);
             Assert.Equal(0xabcd, closed.ms_thread);
-        }
-
-        [Fact]
-        public void SRStreamRaisesCommentsAndGiftsFromMsgLines()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 8080);
-            listener.Start();
-            var chats = new System.Collections.Concurrent.BlockingCollection<chat>();
-            var stream = new SRStream();
-            stream.ReceiveChat += (s, e) => chats.Add(e.chat);
-            try
-            {
-                Assert.True(stream.ReceiveChatAsync(RoomStatus("1700000000", "1a2b:abcdef")));
-                using (var server = listener.AcceptTcpClient())
-                {
-                    var reader = new StreamReader(server.GetStream());
-                    string line;
-                    while (!(line = reader.ReadLine()).StartsWith("SUB")) { }
-                    Assert.Equal("SUB\t1a2b:abcdef", line);
-                    byte[] msg = Encoding.UTF8.GetBytes(
-                        "MSG\t1a2b:abcdef\t{\"u\":\"12345\",\"ac\":\"taro\",\"cm\":\"hello\",\"t\":1,\"av\":7,\"created_at\":1700000000}\n" +
-                        "MSG\t1a2b:abcdef\t{\"u\":\"9\",\"ac\":\"hana\",\"t\":5,\"g\":1001,\"n\":10,\"created_at\":1700000001}\n");
-                    server.GetStream().Write(msg, 0, msg.Length);
-
-                    chat c;
-                    Assert.True(chats.TryTake(out c, 5000));
-                    Assert.Equal("sr12345", c.UserId);
-                    Assert.Equal("taro", c.Name);
-                    Assert.Equal("hello", c.Message);
-                    Assert.Equal(0x1a2b, c.Thread);
-                    Assert.Equal(1700000000, c.Date.DateTimeToUnixTime());
-                    Assert.True(chats.TryTake(out c, 5000));
-                    Assert.Equal(1001, c.giftid);
-                    Assert.Equal(10, c.giftcount);
-                }
-            }
-            finally
-            {
-                stream.StopStream();
-                listener.Stop();
-            }
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using AdvancedDataGridView;
@@ -213,6 +215,41 @@ namespace Tests
             }
             Assert.Equal(new[] { "kept" }, clsDatabase.GetChatManageData("sr7", "100001").Select(m => m.Value1));
             Assert.Equal("u7", form.userDAO.selectOne("100001", "sr7", false, false).DisplayName);
+        }
+
+        [Fact]
+        public void ChangedStyleIsSavedAndApplied()
+        {
+            OnModal(f =>
+            {
+                ((StyleSetting)f.Controls.OfType<PropertyGrid>().Single().SelectedObject).Color_form_back = "Navy";
+                f.AcceptButton.PerformClick();
+            });
+            Menu("スタイル設定...");
+            Assert.Equal(Color.Navy.ToArgb(), form.BackColor.ToArgb());
+            using (var fs = File.OpenRead(form.styleFile))
+                Assert.Equal("Navy", ((StyleSetting)new BinaryFormatter().Deserialize(fs)).Color_form_back);
+        }
+
+        [Fact]
+        public void ColumnHeaderDialogChangesHeaderTextAndAlignment()
+        {
+            Connect();
+            var grid = (ChatGridView)form.CurrentCast.MessageFrm.Controls["chatGridView1"];
+            OnModal(f =>
+            {
+                var d = (colHeaderForm)f;
+                d.TextBox1.Text = "発言";
+                d.header_center.Checked = true;
+                d.RadioButton2.Checked = true;
+                d.Button1.PerformClick();
+            });
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(2, -1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)) });
+            var col = grid.Columns[2];
+            Assert.Equal("発言", col.HeaderText);
+            Assert.Equal(DataGridViewContentAlignment.MiddleCenter, col.HeaderCell.Style.Alignment);
+            Assert.Equal(DataGridViewContentAlignment.MiddleRight, col.DefaultCellStyle.Alignment);
         }
 
         [Fact]

@@ -94,6 +94,7 @@ namespace Tests
                 var d = (SettingColor)f;
                 d.wrapLineCount.Value = 7;
                 d.assistName.Text = "asuka";
+                d.chat_NoDispunei.Lines = new[] { "a", "b" };
                 d.ra_alarm_sound.Text = sound;
                 Press(d.buttonTest);
                 Press(d.buttonTest);
@@ -111,6 +112,7 @@ namespace Tests
                 var d = (SettingColor)f;
                 Assert.Equal(7, d.wrapLineCount.Value);
                 Assert.Equal("asuka", d.assistName.Text);
+                Assert.Equal(new[] { "a", "b" }, d.chat_NoDispunei.Lines);
                 d.DialogResult = DialogResult.Cancel;
             });
         }

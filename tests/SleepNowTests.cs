@@ -1,17 +1,17 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Ipc;
-using nicoviewLink;
+using System.Text;
+using GartaRex;
 using Xunit;
 
 namespace Tests
 {
-    public class SleepNowTests
+    public class SleepNowTests : IClassFixture<ShowroomStubFixture>
     {
         static readonly Assembly SleepNow = Assembly.Load("SleepNow");
+        static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
 
         [Theory]
         [InlineData("/resting /sleep", "/resting /sleepは同時指定は無効です")]
@@ -27,38 +27,48 @@ namespace Tests
             Assert.Equal(message, output.ToString().Trim());
         }
 
-        // castviewer and SleepNow each in a domain of their own, as in their own processes
+        /// <summary>SleepNow.exe を(タスクから起動されるように)自分のプロセスで走らせ、出力を返す</summary>
+        static string Run(string switches)
+        {
+            var start = new ProcessStartInfo(Path.Combine(Bin, "SleepNow.exe"), switches) { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+            start.EnvironmentVariables["LANG"] = "C.UTF-8";
+            using (var p = Process.Start(start))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        [Fact]
+        public void WaitThenSleepCountsDownAndSuspends()
+        {
+            Assert.Equal("起動待機中 1\n起動待機中 0\nSetSuspendState(hibernate=0, forceCritical=0, disableWakeEvent=0): スリープ\n", Run("/wait=1 /sleep"));
+        }
+
+        // a viewer of its own: castviewer.exe copied with its config pointing at the stand-in, its settings in the copy
         [Fact]
         public void ShutdownReachesTheViewer()
         {
-            var viewer = AppDomain.CreateDomain("castviewer", null, AppDomain.CurrentDomain.SetupInformation);
-            var sleepNow = AppDomain.CreateDomain("SleepNow", null, AppDomain.CurrentDomain.SetupInformation);
-            try
+            string dir = Path.Combine(Path.GetTempPath(), "sleepnow" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (var f in Directory.GetFiles(Bin)) File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+            string config = Path.Combine(dir, "castviewer.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("https://www.showroom-live.com/", Const.showroomliveUrl));
+            var start = new ProcessStartInfo(Path.Combine(dir, "castviewer.exe")) { UseShellExecute = false };
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = dir;
+            using (var viewer = Process.Start(start))
             {
-                viewer.DoCallBack(RegisterAsTheViewer);
-                sleepNow.DoCallBack(PostShutdownAsSleepNow);
-                Assert.Equal("@shutdown", viewer.GetData("received"));
+                try
+                {
+                    // the request is taken once the viewer's window is up, so SleepNow is run again until then
+                    for (int i = 0; i < 5 && !viewer.HasExited; i++) { Run("/shutdown /wait=1"); viewer.WaitForExit(1000); }
+                    Assert.True(viewer.HasExited);
+                }
+                finally { if (!viewer.HasExited) viewer.Kill(); }
             }
-            finally
-            {
-                AppDomain.Unload(sleepNow);
-                AppDomain.Unload(viewer);
-            }
-        }
-
-        static void RegisterAsTheViewer()
-        {
-            RemoteObject.RegisterServer((command, name, message) => AppDomain.CurrentDomain.SetData("received", message));
-        }
-
-        static void PostShutdownAsSleepNow()
-        {
-            var productname = SleepNow.GetType("SleeoNow.Program").GetField("productname", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            ChannelServices.RegisterChannel(new IpcClientChannel(), false);
-            RemotingConfiguration.RegisterWellKnownClientType(typeof(RemoteObject), "ipc://" + productname + "/Program");
-            // as SleepNow writes it: under Mono, new RemoteObject().RemotePostOwnerComment(…) runs locally
-            var obj = new RemoteObject();
-            obj.RemotePostOwnerComment("", "", "@shutdown");
+            // closed as by its own 終了: the settings are saved
+            Assert.True(File.Exists(Path.Combine(dir, "castviewer", "setting.xml")));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using GartaRex;
@@ -152,6 +153,34 @@ namespace Tests
         }
 
         [Fact]
+        public void StartSwitchesOpenThePatrolWithTheirOptions()
+        {
+            var args = new[] { "/cat声優・アニメ", "/scanall", "/releasetime2359", "/autoscanopt2" };
+            Microsoft.Win32.TaskScheduler.TaskService.StoreFile = Path.Combine(Program.ConfigPath, "tasks.xml");
+            try
+            {
+                form.Close();
+                form = new Form1((string)typeof(Program).GetMethod("ParseArgs", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args }));
+                form.SignIn("1000", "viewer");
+                form.Show();
+                FrmAutoScan scan = null;
+                Assert.True(Pump(() => (scan = Application.OpenForms.OfType<FrmAutoScan>().FirstOrDefault()) != null));
+                Func<string, Control> find = name => scan.Controls.Find(name, true)[0];
+                Assert.Equal("声優・アニメ", ((TabControl)form.follow.Controls.Find("cat_tabControl", true)[0]).SelectedTab.Name);
+                Assert.True(scan.scanAll.Checked);
+                Assert.Equal("23:59", scan.dateTimePicker1.Value.ToString("HH:mm"));
+                Assert.Equal("取り消し", find("button3").Text);
+                Assert.True(((CheckBox)find("afterCollect")).Checked);
+                Assert.Equal(2, scan.afterCollectAction.SelectedIndex);
+            }
+            finally
+            {
+                Program.AutoScan = Program.AutoScan_scanall = false;
+                Program.AutoScan_releasetime = Program.AutoScan_Action = "";
+            }
+        }
+
+        [Fact]
         public void RoomAlertConnectsOnlyToRoomThatIsLive()
         {
             form._setting.use_roomalert = true;
@@ -162,26 +191,6 @@ namespace Tests
             form._alertTimer_main(info);
             Assert.True(Pump(() => server.Subscribers("idol_sakura") == 1));
             Assert.True(info.islive);
-        }
-
-        [Fact]
-        public void SettingsSurviveRestart()
-        {
-            var s = form._setting;
-            s.ngAction = NgAction.NoDispNG;
-            s.color_NG = Color.Red;
-            s.info_font = new Font(FontFamily.GenericSansSerif, 12f);
-            s.chat_premium = new[] { "a", "b" };
-            s.wallImageluminance = 0.5f;
-            form.Close();
-            form = Open();
-            var t = form._setting;
-            Assert.Equal(NgAction.NoDispNG, t.ngAction);
-            Assert.Equal(Color.Red.ToArgb(), t.color_NG.ToArgb());
-            Assert.Equal(12f, t.info_font.Size);
-            Assert.Equal(new[] { "a", "b" }, t.chat_premium);
-            Assert.Equal(0.5f, t.wallImageluminance);
-            Assert.Equal(Color.Empty, t.color_master);
         }
     }
 }

@@ -830,6 +830,10 @@ namespace nicoView2.data
         {
             if (_sqliteConnection != null)
             {
+                // 破棄していないコマンド・リーダーが残っているとCloseしても閉じきらず、WALがファイルに書き戻されない
+                // (エクスポートはこのあとファイルをコピーする)ので、先にそれらを片付ける
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
                 _sqliteConnection.Close();
                 _sqliteConnection = null;
             }
