@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using GartaRex;
 using Xunit;
 
@@ -57,13 +58,17 @@ namespace Tests
             File.WriteAllText(config, File.ReadAllText(config).Replace("https://www.showroom-live.com/", Const.showroomliveUrl));
             var start = new ProcessStartInfo(Path.Combine(dir, "castviewer.exe")) { UseShellExecute = false };
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = dir;
+            // the viewer's IPC socket (nicoviewLink.RemoteObject's port), made as Program registers the server just before opening
+            // the window; SleepNow asks after its countdown, by when the window is up
+            string socket = Path.Combine(Path.GetTempPath(), "しょころ(仮)");
+            File.Delete(socket);
             using (var viewer = Process.Start(start))
             {
                 try
                 {
-                    // the request is taken once the viewer's window is up, so SleepNow is run again until then
-                    for (int i = 0; i < 5 && !viewer.HasExited; i++) { Run("/shutdown /wait=1"); viewer.WaitForExit(1000); }
-                    Assert.True(viewer.HasExited);
+                    for (int i = 0; i < 200 && !File.Exists(socket) && !viewer.HasExited; i++) Thread.Sleep(50);
+                    Run("/shutdown /wait=1");
+                    Assert.True(viewer.WaitForExit(10000));
                 }
                 finally { if (!viewer.HasExited) viewer.Kill(); }
             }
