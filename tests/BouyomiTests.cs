@@ -14,7 +14,7 @@ namespace Tests
     public class BouyomiTests
     {
         [Fact]
-        public void SettingCommentGivesClampedVoiceValues()
+        public void SettingCommentGivesClampedVoiceValuesAndOtherCommentsNothing()
         {
             string msg = "設定 速度（１５０） 音程(300) 音量(0) 声(ｂ)";
             var p = new UserProfile();
@@ -30,12 +30,8 @@ namespace Tests
             Assert.Equal(50, p.speed);
             Assert.True(p.Parse("声(x)"));
             Assert.Equal(VoiceType.Default, p.type);
-        }
 
-        [Fact]
-        public void CommentThatIsNoSettingChangesNothing()
-        {
-            var p = new UserProfile();
+            p = new UserProfile();
             Assert.False(UserProfile.IsSettingMessage("速度(150) こんにちは"));
             Assert.False(p.Parse("設定 こんにちは 速度150"));
             Assert.Equal(-1, p.speed);

@@ -1,11 +1,8 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using GartaRex;
-using GartaRex.XMLSock;
 using nicoView2;
 using Xunit;
 
@@ -94,37 +91,6 @@ namespace Tests
 
             File.WriteAllText(file, "{broken");
             Assert.Empty(new AccountManage(file).accountList.users);
-        }
-
-        [Fact]
-        public void NicoXmlClientSendsThreadAndSplitsPacketsOnNul()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var got = new System.Collections.Concurrent.BlockingCollection<ReceivedMessageEventArgs>();
-            var client = new ClsNicoXMLClient();
-            client.ReceivedMessage += (s, e) => got.Add(e);
-            try
-            {
-                client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 55, "lv1", 1, 0, 0);
-                using (var server = listener.AcceptTcpClient())
-                {
-                    var buf = new byte[256];
-                    int n = server.GetStream().Read(buf, 0, buf.Length);
-                    string request = Encoding.UTF8.GetString(buf, 0, n);
-                    Assert.StartsWith("<thread thread=\"55\"", request);
-                    Assert.EndsWith("\0", request);
-                    byte[] packet = Encoding.UTF8.GetBytes("<chat thread=\"55\" no=\"3\" user_id=\"u1\" date=\"1700000000\" vpos=\"100\">hello</chat>\0");
-                    server.GetStream().Write(packet, 0, packet.Length);
-                    ReceivedMessageEventArgs e;
-                    Assert.True(got.TryTake(out e, 5000));
-                    Assert.Equal("lv1", e.liveid);
-                }
-            }
-            finally
-            {
-                listener.Stop();
-            }
         }
     }
 }

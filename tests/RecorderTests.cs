@@ -85,15 +85,9 @@ namespace Tests
                 Pump();
                 Assert.Equal(3, grid.RowCount);
             }
-        }
 
-        [Fact]
-        public void ALoneFirstCommentInsideTheLagShows()
-        {
-            var cast = Cast(DateTime.Now.AddHours(-1), "1", "t");
-            var chats = new[] { 5, 100 }.Select((s, i) => new chat(false, 0, Utility.UnixTimeToDateTime(cast.start_time + s), "",
-                "c" + s, i, 0, "u" + i, 0, "n") { cast = cast }).ToArray();
-            using (var form = new FrmComment(chats, "/tmp/none.mp4"))
+            // the first comment alone inside the lag shows too
+            using (var form = new FrmComment(new[] { chats[0], chats[4] }, "/tmp/none.mp4"))
             {
                 form.Show();
                 Pump();

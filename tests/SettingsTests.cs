@@ -136,13 +136,17 @@ namespace Tests
         }
 
         [Fact]
-        public void ExternalToolsAddUpdateDelete()
+        public void ExternalToolsAddUpdateDeleteAndRunFromCommentMenu()
         {
+            var done = Path.Combine(Program.ConfigPath, "done");
             Settings(f =>
             {
                 var d = (SettingColor)f;
                 Press(d.button8);
                 d.ext_title.Text = "tool A";
+                d.ext_exePath.Text = "/bin/sh";
+                d.ext_ExeParameter.Text = "-c \"echo ok > '" + done + "'\"";
+                d.ext_disp_chatmenu.Checked = true;
                 Press(d.button9);
                 Press(d.button8);
                 Assert.Equal(new[] { "1:tool A", "2:無題" }, d.ext_no.Items.Cast<object>().Select(o => o.ToString()));
@@ -150,31 +154,14 @@ namespace Tests
                 d.DialogResult = DialogResult.OK;
             });
             Assert.Equal("tool A", form.ext_tools.items.Single().title);
+            form.chatMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "tool A").PerformClick();
+            Func<bool> ran = () => File.Exists(done) && File.ReadAllText(done) == "ok\n";
+            for (int i = 0; i < 100 && !ran(); i++) System.Threading.Thread.Sleep(100);
+            Assert.True(ran());
 
             form.Close();
             Open();
             Assert.Equal("tool A", form.ext_tools.items.Single().title);
-        }
-
-        [Fact]
-        public void ExternalToolInCommentMenuRuns()
-        {
-            var done = Path.Combine(Program.ConfigPath, "done");
-            Settings(f =>
-            {
-                var d = (SettingColor)f;
-                Press(d.button8);
-                d.ext_title.Text = "tool B";
-                d.ext_exePath.Text = "/bin/sh";
-                d.ext_ExeParameter.Text = "-c \"echo ok > '" + done + "'\"";
-                d.ext_disp_chatmenu.Checked = true;
-                Press(d.button9);
-                d.DialogResult = DialogResult.OK;
-            });
-            form.chatMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "tool B").PerformClick();
-            Func<bool> ran = () => File.Exists(done) && File.ReadAllText(done) == "ok\n";
-            for (int i = 0; i < 100 && !ran(); i++) System.Threading.Thread.Sleep(100);
-            Assert.True(ran());
         }
     }
 }

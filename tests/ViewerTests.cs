@@ -88,22 +88,6 @@ namespace Tests
         }
 
         [Fact]
-        public void DisconnectingSavesLiveAndComments()
-        {
-            var grid = Connect("idol_sakura");
-            var cast = form.CurrentCast;
-            server.SendComment("idol_sakura", "7", "taro", "one");
-            server.SendGift("idol_sakura", "8", "hana", 1002, 3);
-            server.SendComment("idol_sakura", "7", "taro", "three");
-            Assert.True(Pump(() => grid.Rows.Count == 3));
-            form.disconnectButton.PerformClick();
-            form.disconnectButton.PerformClick();
-            Assert.Single(form.tabControl1.TabPages);
-            Assert.Equal(new[] { "one", "星(黄) 3", "three" }, clsDatabase.LoadChat(cast).Select(c => c.Message));
-            Assert.Equal("さくらの部屋", clsDatabase.GetLiveInfo(cast.liveid, cast.ms_thread).LiveName);
-        }
-
-        [Fact]
         public void StoredNameShownAndKeptAndSavedCommentsContinueAfterRestart()
         {
             var grid = Connect("idol_sakura");
@@ -119,12 +103,15 @@ namespace Tests
             grid = Connect("idol_sakura");
             var cast = form.CurrentCast;
             server.SendComment("idol_sakura", "7", "taro", "two");
-            Assert.True(Pump(() => grid.Rows.Count == 2));
+            server.SendGift("idol_sakura", "8", "hana", 1002, 3);
+            Assert.True(Pump(() => grid.Rows.Count == 3));
             Assert.Equal(new[] { "1", "たろう", "one", "" }, Row(grid, 0));
             Assert.Equal(new[] { "2", "たろう", "two", "" }, Row(grid, 1));
             form.disconnectButton.PerformClick();
             form.disconnectButton.PerformClick();
-            Assert.Equal(new[] { "one", "two" }, clsDatabase.LoadChat(cast).Select(c => c.Message));
+            Assert.Single(form.tabControl1.TabPages);
+            Assert.Equal(new[] { "one", "two", "星(黄) 3" }, clsDatabase.LoadChat(cast).Select(c => c.Message));
+            Assert.Equal("さくらの部屋", clsDatabase.GetLiveInfo(cast.liveid, cast.ms_thread).LiveName);
             user = form.userDAO.selectOne("100001", "sr7", false, false);
             Assert.Equal(new[] { "たろう", "常連" }, new[] { user.CharaName, user.memo1 });
         }
