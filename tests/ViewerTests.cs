@@ -92,7 +92,8 @@ namespace Tests
         {
             var grid = Connect("idol_sakura");
             server.SendComment("idol_sakura", "7", "taro", "one");
-            Assert.True(Pump(() => grid.Rows.Count == 1));
+            server.SendComment("idol_sakura", "8", "hana", "hi");
+            Assert.True(Pump(() => grid.Rows.Count == 2));
             form.Close();
             form = Open();
             var user = form.userDAO.selectOne("100001", "sr7", false, false);
@@ -104,13 +105,14 @@ namespace Tests
             var cast = form.CurrentCast;
             server.SendComment("idol_sakura", "7", "taro", "two");
             server.SendGift("idol_sakura", "8", "hana", 1002, 3);
-            Assert.True(Pump(() => grid.Rows.Count == 3));
+            Assert.True(Pump(() => grid.Rows.Count == 4));
             Assert.Equal(new[] { "1", "たろう", "one", "" }, Row(grid, 0));
-            Assert.Equal(new[] { "2", "たろう", "two", "" }, Row(grid, 1));
+            Assert.Equal(new[] { "2", "hana", "hi", "" }, Row(grid, 1));
+            Assert.Equal(new[] { "3", "たろう", "two", "" }, Row(grid, 2));
             form.disconnectButton.PerformClick();
             form.disconnectButton.PerformClick();
             Assert.Single(form.tabControl1.TabPages);
-            Assert.Equal(new[] { "one", "two", "星(黄) 3" }, clsDatabase.LoadChat(cast).Select(c => c.Message));
+            Assert.Equal(new[] { "one", "hi", "two", "星(黄) 3" }, clsDatabase.LoadChat(cast).Select(c => c.Message));
             Assert.Equal("さくらの部屋", clsDatabase.GetLiveInfo(cast.liveid, cast.ms_thread).LiveName);
             user = form.userDAO.selectOne("100001", "sr7", false, false);
             Assert.Equal(new[] { "たろう", "常連" }, new[] { user.CharaName, user.memo1 });

@@ -44,7 +44,7 @@ namespace nicoView2
             DefaultCellStyle.SelectionForeColor = Or(_setting.color_chatrevChar, Color.Aqua);
             DefaultCellStyle.ForeColor = Or(_setting.color_normal, SystemColors.ControlText);
             GridColor = Or(_setting.color_grid, Color.Black);
-            AlternatingRowsDefaultCellStyle.BackColor = _setting.useAlternationRowColor ? _setting.color_AlternationRow : Color.Empty;
+            AlternatingRowsDefaultCellStyle.BackColor = _setting.useAlternationRowColor ? Or(_setting.color_AlternationRow, Color.AntiqueWhite) : Color.Empty;
             // 壁紙は設定の画面の見本と同じく、背景色(か画像の左上の色)の上に輝度を不透明度にして配置する。セルは透かす
             wallImageEnable = !_setting.NotUseWallImage && !string.IsNullOrEmpty(_setting.wallImage);
             if (wallImageEnable)
@@ -98,7 +98,7 @@ namespace nicoView2
             if (wallImageEnable) e.PaintParts &= ~DataGridViewPaintParts.Background;
         }
 
-        // Monoはセルの文字の & をニーモニックとして描く(A&B が AB になる)ので、文字はそのまま描く
+        // Monoはセルの文字の & をニーモニックとして描く(A&B が AB になる)ので、文字はそのまま、セルのスタイルの寄せ(なければ左)で描く
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
             base.OnCellPainting(e);
@@ -106,8 +106,10 @@ namespace nicoView2
             e.Paint(e.ClipBounds, (e.PaintParts | DataGridViewPaintParts.Background) & ~DataGridViewPaintParts.ContentForeground);
             var color = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
             var bounds = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 2, e.CellBounds.Height - 2);
+            var align = (int)e.CellStyle.Alignment;
+            var h = (align & 0x444) != 0 ? TextFormatFlags.Right : (align & 0x222) != 0 ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
             TextRenderer.DrawText(e.Graphics, e.FormattedValue?.ToString(), e.CellStyle.Font, bounds, color,
-                TextFormatFlags.EndEllipsis | TextFormatFlags.TextBoxControl | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+                h | TextFormatFlags.EndEllipsis | TextFormatFlags.TextBoxControl | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
             e.Handled = true;
         }
 
@@ -147,6 +149,7 @@ namespace nicoView2
 
         /// <summary>
         /// 行のコメントを設定どおりに出す(ユーザーを直したら出し直す)。名前はコテハン、なければ名前(ユーザーIDを表示ならID)。
+        /// 保存したコメントは名前を持たないので、ユーザーの保存した名前。
         /// 色は設定の画面の見本の行のとおり: ユーザーの色(チャットの色指定を無視しないとき)、海外・自コメ・ギフト・主・システム・コテハン変更・NG。
         /// 「行自体表示しない」NG、運営コマンド(表示しないとき)、改行のある・数字だけのコメント(表示しないとき)は隠れた行になる
         /// </summary>
@@ -157,7 +160,7 @@ namespace nicoView2
             bool ng = !unei && c.FilteredReason != Filteringtype.None;
             var u = c.userinfo;
             bool named = !string.IsNullOrEmpty(u?.CharaName) && u.CharaName != u.DisplayName;
-            row.Cells["name"].Value = named ? u.CharaName : _setting.dispUserid ? c.UserId : c.Name;
+            row.Cells["name"].Value = named ? u.CharaName : _setting.dispUserid ? c.UserId : string.IsNullOrEmpty(c.Name) ? u?.DisplayName : c.Name;
             row.Cells["comment"].Value = ng && _setting.ngAction == NgAction.DispNG ? "*NG*" : c.Message;
             var style = row.DefaultCellStyle = new DataGridViewCellStyle();
             row.Cells["name"].Style = new DataGridViewCellStyle();

@@ -164,6 +164,8 @@ namespace nicoView2
                 col.HeaderText = f.TextBox1.Text;
                 col.HeaderCell.Style.Alignment = align[Array.FindIndex(head, r => r.Checked)];
                 col.DefaultCellStyle.Alignment = align[Array.FindIndex(cell, r => r.Checked)];
+                // Mono は列のスタイルを変えても描き直さない
+                col.DataGridView.Invalidate();
             }
         }
 
