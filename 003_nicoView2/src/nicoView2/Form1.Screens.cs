@@ -102,9 +102,14 @@ namespace nicoView2
             var grid = new ChatGridView(_setting) { Name = "chatGridView1", Dock = DockStyle.Fill };
             f.Controls.Add(grid);
             f.Show(owner);
+            // ユーザーはひとりにつき一度だけ読む
+            var users = new Dictionary<string, UserInfo>();
             foreach (var c in chats)
             {
-                c.userinfo = userDAO.selectOne(c.cid, c.UserId, false, false);
+                UserInfo u;
+                var key = c.cid + "/" + c.UserId;
+                if (!users.TryGetValue(key, out u)) users[key] = u = userDAO.selectOne(c.cid, c.UserId, false, false);
+                c.userinfo = u;
                 grid.AddChat(c);
             }
         }
