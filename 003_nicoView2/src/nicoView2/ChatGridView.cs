@@ -106,6 +106,7 @@ namespace nicoView2
             e.Paint(e.ClipBounds, (e.PaintParts | DataGridViewPaintParts.Background) & ~DataGridViewPaintParts.ContentForeground);
             var color = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
             var bounds = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 2, e.CellBounds.Height - 2);
+            // 寄せはビット: 0x444 は TopRight|MiddleRight|BottomRight、0x222 は ～Center
             var align = (int)e.CellStyle.Alignment;
             var h = (align & 0x444) != 0 ? TextFormatFlags.Right : (align & 0x222) != 0 ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
             TextRenderer.DrawText(e.Graphics, e.FormattedValue?.ToString(), e.CellStyle.Font, bounds, color,
