@@ -65,12 +65,20 @@ namespace Tests
             Assert.Equal(Filteringtype.Word, check("sr2", "", "an egg"));
             ng.OperateNgCommand(new chat(false, 0, DateTime.Now, "", "/ngdel ID \"sr1\"", 3, 1, "sr9", 0));
             Assert.Equal(Filteringtype.None, check("sr1", "", "hi"));
+            ng.RegisterNgClient(new[] { new NGClient(NGClient.TYPE.WORD, NGClient.OPTION.UseCaseUnify, "a.b") });
+            Assert.Equal(Filteringtype.Word, check("sr2", "", "x A.B y"));
 
             string file = Path.GetTempFileName();
             ng.SaveSetting(file);
             var loaded = new NgManager();
             loaded.LoadSetting(file);
             Assert.Equal(ng.NgClients.Length, loaded.NgClients.Length);
+
+            // Loading again replaces the entries; the type is read whatever its case.
+            File.WriteAllText(file, "<root><nglist><ngclient><type>ID</type><source>sr5</source><register_time>0</register_time></ngclient></nglist></root>");
+            ng.LoadSetting(file);
+            Assert.Equal(Filteringtype.None, check("sr2", "", "an egg"));
+            Assert.Equal(Filteringtype.Id, check("sr5", "", "hi"));
         }
 
         [Fact]
@@ -88,6 +96,8 @@ namespace Tests
             Assert.Equal("other", again.GetAccount().name);
             Assert.Equal("viewer", again.GetAccount("1000").name);
             Assert.Null(again.GetAccount("3000"));
+            Assert.Equal("", again.GetAccountString("3000"));
+            Assert.Equal("other-()", again.GetAccountString());
 
             File.WriteAllText(file, "{broken");
             Assert.Empty(new AccountManage(file).accountList.users);

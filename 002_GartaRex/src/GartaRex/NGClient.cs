@@ -118,8 +118,8 @@ namespace GartaRex
 			sb.Append(@"</type>");
 
 			sb.Append(@"<source>");
-			// The source is written without escaping even though Parse unescapes it.
-			sb.Append(_source);
+			// Escaped twice, since Parse reads the XML text and then unescapes it again.
+			sb.Append(System.Security.SecurityElement.Escape(System.Web.HttpUtility.HtmlEncode(_source)));
 			sb.Append(@"</source>");
 
 			sb.Append(@"<register_time>");
@@ -212,14 +212,14 @@ namespace GartaRex
 				if (item.Attributes["use_case_unify"] != null)
 					_option |= OPTION.UseCaseUnify;
 
-				// An unknown type text leaves _type at its previous value, WORD for a new
-				// instance.
+				// Case is ignored (BuildString writes "ID", SaveSetting "id"). An unknown type text
+				// leaves _type at its previous value, WORD for a new instance.
 				string type = item["type"].InnerText;
-				if (type.Equals("word"))
+				if (type.Equals("word", StringComparison.OrdinalIgnoreCase))
 					_type = TYPE.WORD;
-				else if (type.Equals("id"))
+				else if (type.Equals("id", StringComparison.OrdinalIgnoreCase))
 					_type = TYPE.ID;
-				else if (type.Equals("command"))
+				else if (type.Equals("command", StringComparison.OrdinalIgnoreCase))
 					_type = TYPE.COMMAND;
 
 				_source = Utility.Unsanitizing(item["source"].InnerText);

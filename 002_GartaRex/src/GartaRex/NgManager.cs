@@ -82,8 +82,8 @@ namespace GartaRex
         private void addUnifyWordPat (NGClient client)
         {
             // The source goes through the same normalization as incoming messages, so both sides
-            // are compared in the same form.
-            addPattern (_unityFilterPattern, normaliza (client.Source));
+            // are compared in the same form; only the pattern is then escaped, to match literally.
+            addPattern (_unityFilterPattern, Regex.Escape (normaliza (client.Source)));
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace GartaRex
                         _normalFilter = new Regex (_normalFilterPattern.ToString ());
                     } else {
                         addUnifyWordPat (client);
-                        _unifyFilter = new Regex (_normalFilterPattern.ToString ());
+                        _unifyFilter = new Regex (_unityFilterPattern.ToString ());
                     }
                     break;
                 case NGClient.TYPE.ID:
@@ -287,16 +287,14 @@ namespace GartaRex
         }
 
         /// <summary>
-        /// Steps: remove whitespace, uppercase, apply NFKC, escape regex characters, then pass each
-        /// character for which Utility.IsZenkakuJapanese holds through Utility.ToKatakana. Patterns
-        /// and messages both take this path, so escaping does not stop them from matching each
-        /// other.
+        /// Steps: remove whitespace, uppercase, apply NFKC, then pass each character for which
+        /// Utility.IsZenkakuJapanese holds through Utility.ToKatakana. Patterns and messages both
+        /// take this path; addUnifyWordPat escapes the pattern afterwards.
         /// </summary>
         private string normaliza (string text)
         {
             text = _trimer.Replace (text, "").ToUpper ();
             text = text.Normalize (NormalizationForm.FormKC);
-            text = Regex.Escape (text);
             var sb = new StringBuilder (text);
             for (int i = 0; i < sb.Length; i++) {
                 if (Utility.IsZenkakuJapanese (sb [i])) {
@@ -396,7 +394,7 @@ namespace GartaRex
         public void LoadSetting (string fname)
         {
             if (File.Exists (fname)) {
-                _ngFilter.Clear ();
+                Clear ();
                 try {
                     var doc = XElement.Load (fname);
                     var nglist = doc.Element ("nglist");
