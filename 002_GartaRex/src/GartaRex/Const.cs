@@ -126,7 +126,7 @@ namespace GartaRex
 		/// <summary>
 		/// Control characters other than tab, LF and CR, which are not allowed in XML 1.0 text.
 		/// </summary>
-		public static string xmlNgChars = @"(\x01|\x02|\x03|\x04|\x05|\x06|\x07|\x08|\x0b|\x0c|\x0e|\x0f|\x10|\x11|\x12|\x13|\x14|\x15|\x16|\x17|\x18|\x19|\x1a|\x1b|\x1c|\x1d|\x1e|\x1f)";
+		public static string xmlNgChars = @"(\x00|\x01|\x02|\x03|\x04|\x05|\x06|\x07|\x08|\x0b|\x0c|\x0e|\x0f|\x10|\x11|\x12|\x13|\x14|\x15|\x16|\x17|\x18|\x19|\x1a|\x1b|\x1c|\x1d|\x1e|\x1f)";
 		/// <summary>
 		/// Matches one to three characters of ASCII, full-width or kanji digits, for example "10",
 		/// "１０" or "十".

@@ -94,11 +94,10 @@ namespace GartaRex
 
             _token = Utility.SelectString(objXML, "getpublishstatus/stream/token");
             _liveid = Utility.SelectString(objXML, "getpublishstatus/stream/id");
-            // Start, open and end times are shifted by SerialTimeJSTtoLocal, but base_time is
-            // stored as received.
+            // Start, open, base and end times are all shifted by SerialTimeJSTtoLocal.
             _start_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(objXML, "getpublishstatus/stream/start_time", 0));
             _open_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(objXML, "getpublishstatus/stream/open_time", 0));
-            _base_time = Utility.SelectInt(objXML, "getpublishstatus/stream/base_time", 0);
+            _base_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(objXML, "getpublishstatus/stream/base_time", 0));
             _end_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(objXML, "getpublishstatus/stream/end_time", 0));
             _is_reserved = Utility.SelectInt(objXML, "getpublishstatus/stream/is_reserved", 0);
             _allow_vote = Utility.SelectInt(objXML, "getpublishstatus/stream/allow_vote", 0);

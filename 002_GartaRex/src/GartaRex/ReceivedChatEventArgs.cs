@@ -168,10 +168,9 @@ namespace GartaRex
         }
 
         /// <summary>
-        /// Reads the SRStream field only, so args built from an SRWSocket throw
-        /// NullReferenceException here.
+        /// Reads the ping time of whichever source the args were built from.
         /// </summary>
-        public long responseTime { get { return _stream.Ping_time; } }
+        public long responseTime { get { return _stream != null ? _stream.Ping_time : _ws.Ping_time; } }
     }
 
     public class DetectEndEventArgs : EventArgs

@@ -174,9 +174,9 @@ namespace GartaRex
                 // ウィンドウメニュー内のイベント発生のみ処理する
                 if (m.Msg == 0x0112 && this.delegates.ContainsKey(onMenuEvent))
                 {
-                    // Only the delegate's Method is used. It is called on form with the two
-                    // arguments (form, null), and the delegate's own target is ignored.
-                    this.delegates[onMenuEvent].Method.Invoke(form, new object[] { form, null });
+                    // The delegate is called on its own target with the form, as Add's
+                    // (Action<Form>) handlers take it.
+                    this.delegates[onMenuEvent].DynamicInvoke(form);
                     return true;
                 }
             }

@@ -139,7 +139,7 @@ namespace GartaRex
         public string VideoId { get { return videoId; } }
         /// <summary>動画の種類を取得します。</summary>
         public char VideoType
-        { get { return videoUrl == null ? '?' : videoUrl.Substring(videoUrl.IndexOf('?') + 1, 1) == "" ? '?' : videoUrl.Substring(videoUrl.IndexOf('?') + 1, 1)[0]; } }
+        { get { return videoUrl == null || videoUrl.IndexOf('?') + 1 >= videoUrl.Length ? '?' : videoUrl[videoUrl.IndexOf('?') + 1]; } }
         /// <summary>動画URLを取得します。</summary>
         public string VideoUrl { get { return videoUrl; } }
         /// <summary>watch urlを取得します。</summary>

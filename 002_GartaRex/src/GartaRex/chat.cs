@@ -454,11 +454,11 @@ namespace GartaRex
 			double vp;
 			if (double.TryParse(c[2], System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out vp))
 			{
-				_Anonymity = true;
+				_Anonymity = false;
 			}
 			else
 			{
-				_Anonymity = false;
+				_Anonymity = true;
 			}
 			_Mail = c[6];
 			_Message = c[5];

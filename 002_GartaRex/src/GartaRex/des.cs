@@ -1079,9 +1079,10 @@ namespace GartaRex {
             this._CanPostComment = true;// 一般落ちてるものなので、コメントできる。公式はできない。
             // -1 stands for an unknown level.
             this._CommunityLevel = -1; // 一般落ちてるものなので、レベルは知らない
-            // _default_community has not been set on this path, so the name is built from null and
-            // reads as just the suffix; it also overwrites the official name set above.
-            this._CommunityName = this._default_community + "取得中";
+            // _default_community has not been set on this path, so a community's name is built from
+            // null and reads as just the suffix; an official broadcast keeps the name set above.
+            if (String.IsNullOrEmpty(roomname))
+                this._CommunityName = this._default_community + "取得中";
         }
 
         /// <summary>
@@ -1100,9 +1101,8 @@ namespace GartaRex {
             this._default_community = src.default_community;
             this._room_label = src.room_label;
             this._room_seetno = src.room_seetno;
-            // The owner is replaced only when both sides are non-null; an unset owner stays null
-            // even if src has one.
-            if (owner != null && src.owner != null) {
+            // The owner is replaced whenever src has one.
+            if (src.owner != null) {
                 owner = src.owner; ;
             }
             _CanPostComment = src.CanPostComment;

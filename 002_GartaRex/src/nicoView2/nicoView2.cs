@@ -373,15 +373,16 @@ namespace GartaRex
         {
             // For example, name "taro", browser "Chrome" and profile "Default" give
             // "taro-Chrome(Default)". Customized sources show the hash code of cookiePath in place
-            // of the profile name.
+            // of the profile name. A user without a cookie source (as ログイン adds them) gives
+            // "taro-()".
             return $"{user.name}" +
-            $"-{user.cookieSourceInfo.browserName}" +
-            $"({(user.cookieSourceInfo.isCustomized ? user.cookieSourceInfo.cookiePath.GetHashCode().ToString() : user.cookieSourceInfo.profileName)})";
+            $"-{user.cookieSourceInfo?.browserName}" +
+            $"({(user.cookieSourceInfo?.isCustomized == true ? user.cookieSourceInfo.cookiePath.GetHashCode().ToString() : user.cookieSourceInfo?.profileName)})";
         }
         public string GetAccountString(string userid = "")
         {
             AccountList_user user = GetAccount(userid);
-            return GetDisplayString(user);
+            return user == null ? "" : GetDisplayString(user);
         }
 
         public AccountList_user GetAccountSelected(string selectstring)

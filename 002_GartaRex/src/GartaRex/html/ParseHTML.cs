@@ -141,7 +141,7 @@ namespace GartaRex.html
 				} 
 				else 
 				{
-					return AdvanceCurrentChar();
+					return '<';
 				}
 			} 
 			else 
