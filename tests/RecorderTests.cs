@@ -55,16 +55,29 @@ namespace Tests
                 + "\",\"recParam\":\"-i \\\"$URL$\\\" -vcodec copy -acodec copy -absf aac_adtstoasc \\\"$OUTDIR$/$OUTFILE$.mp4\\\"\",\"recOUTPATH\":\""
                 + outdir + "\",\"recOUTFILE\":\"(live_id)\"}");
             var host = Host.In(dir);
+            var rec = new RecMovie(new Setting(host), host);
+            string status = Path.Combine(dir, "rec_status");
+            Func<string> pid = () => Regex.Match(File.ReadAllText(status), "\"processid\":(\\d+)").Groups[1].Value;
             using (var stub = new StubServer())
             {
                 stub.Start(18081, 18082);
                 Const.showroomliveUrl = stub.BaseUrl;
                 var url = ShowroomRecordingPlugin.GetStreamingUrl("100001", new System.Net.CookieContainer()).Result.streaming_url_list[0].url;
-                Assert.True(new RecMovie(new Setting(host), host).StartRecording(url, Cast(DateTime.Now, "777", "x")));
-                int pid = int.Parse(Regex.Match(File.ReadAllText(Path.Combine(dir, "rec_status")), "\"processid\":(\\d+)").Groups[1].Value);
-                try { System.Diagnostics.Process.GetProcessById(pid).WaitForExit(20000); } catch (ArgumentException) { }
+                Assert.True(rec.StartRecording(url, Cast(DateTime.Now, "777", "x")));
+                try { System.Diagnostics.Process.GetProcessById(int.Parse(pid())).WaitForExit(20000); } catch (ArgumentException) { }
             }
             Assert.True(new FileInfo(Path.Combine(outdir, "7770001.mp4")).Length > 0);
+            // the ended recorder's entry is dropped from the status file
+            for (int i = 0; i < 50 && pid() != ""; i++) Thread.Sleep(100);
+            Assert.Equal("", pid());
+
+            // a stream that can't be reached is not restarted at once, again and again
+            var dead = Cast(DateTime.Now, "778", "y");
+            Assert.True(rec.StartRecording("http://127.0.0.1:1/none.m3u8", dead));
+            string first = pid();
+            Thread.Sleep(2000);
+            Assert.Equal(first, pid());
+            dead.SetDisconnect = true;
         }
 
         [Fact]

@@ -27,6 +27,8 @@ namespace Tests
                 var entry = (ToolStripMenuItem)form.プラグインToolStripMenuItem.DropDownItems.Cast<ToolStripItem>().Single();
                 Assert.Equal("しょころくが", entry.Text);
                 Assert.Contains(form.ChatMenu.Items.Cast<ToolStripItem>(), i => i.Text == "録画開始");
+                // no output folder saved yet: the folder menu still opens one
+                form.ChatMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "録画フォルダーを開く").PerformClick();
                 entry.PerformClick();
                 Assert.Contains(form.OwnedForms, f => f.Visible && f.Text == "配信画面を録画します");
                 form.Close();

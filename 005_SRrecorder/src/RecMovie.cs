@@ -4,9 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization.Json;
 using System.Text;
+using System.Threading.Tasks;
 
 namespace SRrecorder
 {
@@ -28,8 +30,9 @@ namespace SRrecorder
     /// Starts one ffmpeg recorder per broadcast and returns true only after a successful launch.
     /// Returns false when a recorder with the same start_time and liveid is tracked and not ended,
     /// or when the status file holds a process id that is still running, or when Process.Start
-    /// throws.
+    /// throws. Synchronized with P_Exited, which runs on a thread-pool thread, over _recprocessList.
     /// </summary>
+    [MethodImpl(MethodImplOptions.Synchronized)]
     public bool StartRecording(string url, broadcast cast)
     {
       foreach (RecProcess recprocess in this._recprocessList)
@@ -183,7 +186,7 @@ namespace SRrecorder
 
     /// <summary>
     /// Rewrites the whole status file. An existing entry is kept when its liveid differs from
-    /// Pliveid, or when Pliverid is empty and its processid differs from Pprocessid. A read failure
+    /// Pliveid, or, when Pliverid is empty, when its processid differs from Pprocessid. A read failure
     /// starts from an empty list.
     /// </summary>
     public void writeRecordingStat(
@@ -206,7 +209,7 @@ namespace SRrecorder
             RecordingStatusList recordingStatusList2 = jsonSerializer.ReadObject((Stream) stream) as RecordingStatusList;
             foreach (RecordingStatus recordingStatus in recordingStatusList2.items)
             {
-              if (recordingStatus.liveid != Pliveid || Pliverid == "" && recordingStatus.processid != Pprocessid)
+              if (Pliverid == "" ? recordingStatus.processid != Pprocessid : recordingStatus.liveid != Pliveid)
                 recordingStatusList1.items.Add(recordingStatus);
             }
           }
@@ -270,9 +273,11 @@ namespace SRrecorder
 
     /// <summary>
     /// IsEnded is set before anything else, so a repeated event for the same process is ignored and
-    /// checkEqual no longer blocks a new start. A nonzero exit code without SetDisconnect restarts
-    /// recording with the same URL. Any other exit updates the status file.
+    /// checkEqual no longer blocks a new start. A nonzero exit code without SetDisconnect, before the
+    /// live's end, restarts recording with the same URL after a pause (unless disconnected by then).
+    /// Any other exit updates the status file.
     /// </summary>
+    [MethodImpl(MethodImplOptions.Synchronized)]
     private void P_Exited(object sender, EventArgs e)
     {
       Process process1 = (Process) sender;
@@ -283,9 +288,10 @@ namespace SRrecorder
         {
           Console.WriteLine("録画プロセス code={0} disconnect={1}", (object) process1.ExitCode, (object) recprocess.cast.SetDisconnect);
           recprocess.IsEnded = true;
-          if (process1.ExitCode != 0 && !recprocess.cast.SetDisconnect)
+          if (process1.ExitCode != 0 && !recprocess.cast.SetDisconnect && recprocess.cast.ended_time == 0)
           {
-            this.StartRecording(recprocess.url, recprocess.cast);
+            // The pause keeps a recorder that fails at once (an unreachable stream) from being respawned in a tight loop.
+            Task.Delay(5000).ContinueWith(t => { if (recprocess.cast.SetDisconnect) this.writeRecordingStat(0, "", process1.Id, ""); else this.StartRecording(recprocess.url, recprocess.cast); });
             break;
           }
           this.writeRecordingStat(0, "", process1.Id, "");

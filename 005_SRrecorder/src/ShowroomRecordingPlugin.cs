@@ -119,7 +119,8 @@ namespace SRrecorder
             {
                 return;
             }
-            var path = recMovie.ReplaceInfo(currentcast, _setting.setting.recOUTPATH);
+            // With no output folder RecMovie records into the working directory.
+            var path = String.IsNullOrWhiteSpace(_setting.setting.recOUTPATH) ? "." : recMovie.ReplaceInfo(currentcast, _setting.setting.recOUTPATH);
             var outfile = "";
             if (String.IsNullOrWhiteSpace(_setting.setting.recOUTFILE))
             {
@@ -154,7 +155,8 @@ namespace SRrecorder
 
         private void 録画FolderOpen_Click(object sender, EventArgs e)
         {
-            var openfolder = _setting.setting.recOUTPATH;
+            // With no output folder saved RecMovie records into the working directory.
+            var openfolder = String.IsNullOrWhiteSpace(_setting.setting.recOUTPATH) ? "." : _setting.setting.recOUTPATH;
             // Cuts everything from the first separator followed by "(" on, so "D:\rec\(x)\y" (here
             // "/rec/(x)/y") opens "D:\rec".
             Regex rep = new Regex(Regex.Escape(Path.DirectorySeparatorChar + "(") + ".*$");
