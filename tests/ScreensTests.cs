@@ -169,6 +169,17 @@ namespace Tests
                 .GetValue(dm)).PerformClick();
             Assert.Equal(new[] { "sr7" }, tree.Nodes.Single().Nodes.Select(n => n.Cells[0].Value));
             Assert.Null(form.userDAO.selectOne(room.Cells[0].Value.ToString(), "sr8", false, false));
+
+            // データベース複製ユーザだけ残す: comments go, users stay and both stores stay open
+            OnModal(m => { OnModal(done => done.DialogResult = DialogResult.OK); m.DialogResult = DialogResult.OK; });
+            Item(dm, "データベース複製ユーザだけ残すToolStripMenuItem").PerformClick();
+            Assert.Empty(clsDatabase.GetChatManageData("sr7", "100001"));
+            Assert.NotNull(form.userDAO.selectOne("100001", "sr7", false, false));
+            var named = form.userDAO.selectOne("100001", "sr7", false, false);
+            named.CharaName = "";
+            form.userDAO.updateUser(named);
+            form.userDAO.DeleteNoNameUser();
+            Assert.Null(form.userDAO.selectOne("100001", "sr7", false, false));
         }
 
         /// <summary>ファイルダイアログに path を入れて閉じ、then があれば次のモーダル(確認)を待つ</summary>
@@ -208,7 +219,10 @@ namespace Tests
             OnModal(m => m.DialogResult = DialogResult.Yes);
             Item(dm, "すべてのユーザを削除するToolStripMenuItem").PerformClick();
             Assert.Empty(Find<TreeGridView>(dm, "treeGridView1").Nodes);
-            foreach (var file in new[] { db, names })
+            // a file that is no database is refused, and the import goes on
+            string notDb = Path.Combine(Program.ConfigPath, "database_2.ansqlite");
+            File.WriteAllText(notDb, new string('x', 4096));
+            foreach (var file in new[] { db, notDb, names })
             {
                 OnModal(FileAs(file, m => m.DialogResult = DialogResult.OK));
                 Item(dm, "リストアToolStripMenuItem").PerformClick();

@@ -95,6 +95,12 @@ namespace Tests
             server.SendComment("idol_sakura", "8", "hana", "hi");
             Assert.True(Pump(() => grid.Rows.Count == 2));
             form.Close();
+            // a log from an older table version, whose chat lacks locale, is brought up to date at start
+            using (var db = new System.Data.SQLite.SQLiteConnection("Data Source=" + clsDatabase.DBpath()))
+            {
+                db.Open();
+                new System.Data.SQLite.SQLiteCommand("ALTER TABLE chat DROP COLUMN locale; PRAGMA user_version=2", db).ExecuteNonQuery();
+            }
             form = Open();
             var user = form.userDAO.selectOne("100001", "sr7", false, false);
             user.CharaName = "たろう";

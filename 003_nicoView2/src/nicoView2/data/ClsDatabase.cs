@@ -104,6 +104,7 @@ namespace nicoView2.data
                 // ALTER TABLE <tablename> RENAME TOのオプログ通知がtemp_など付くテーブル名に変更されたらしいので
                 // その対策兼ね
                 var cmd = new SQLiteCommand("ALTER TABLE " + targetTable + " RENAME TO temp_" + targetTable, db);
+                cmd.ExecuteNonQuery();
                 return true;
             }
             catch
@@ -115,9 +116,12 @@ namespace nicoView2.data
         // テーブル内容をアップグレードする
         private static void upgradeTable(SQLiteConnection db, string TableName)
         {
-            // Both column lists are read so that old and new layouts can be compared.
+            // Both column lists are read so that old and new layouts can be compared; the columns
+            // both have are copied from the temp_ table into the new one.
             var oldcolumns = getColumns(db, "temp_" + TableName);
             var newcolumns = getColumns(db, TableName);
+            var columns = string.Join(",", newcolumns.Intersect(oldcolumns).Select(quoteIdentifier));
+            new SQLiteCommand("INSERT INTO " + TableName + "(" + columns + ") SELECT " + columns + " FROM temp_" + TableName, db).ExecuteNonQuery();
         }
         // テーブル作成
         private static void createTable(SQLiteConnection sqlConnection)
@@ -1035,13 +1039,15 @@ namespace nicoView2.data
                 try
                 {
                     add_db.Open();
+                    // The version of the source file is read but does not change how the import runs.
+                    // It is the first read, so a file that is no database fails here.
+                    getVersion(add_db);
                 }
                 catch
                 {
+                    add_db.Close();
                     return ImportResult.CannotOpenOldDatabase;
                 }
-                // The version of the source file is read but does not change how the import runs.
-                getVersion(add_db);
 
                 string fselect1 = "SELECT id, thread, name , start, cid , caster ,server ,port  FROM live";
                 string fselect2 = "SELECT no , lid , uid , cid , message , mail , vpos , date , premium , anonymity , thread , locale" +

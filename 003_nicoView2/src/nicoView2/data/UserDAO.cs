@@ -990,9 +990,8 @@ namespace nicoView2.data
                 }
                 info.CommunityId = reader[4].ToString();
                 info.Caster = reader[5].ToString();
-                // For a NULL column, the reader returns DBNull rather than null, so this branch is
-                // still entered.
-                if (reader[6] != null)
+                // For a NULL column, the reader returns DBNull rather than null.
+                if (reader[6] != DBNull.Value)
                 {
                     info.server = reader[6].ToString();
                     info.port = (int)(long)reader[7];
@@ -1065,7 +1064,7 @@ namespace nicoView2.data
                 }
                 info.CommunityId = reader[4].ToString();
                 info.Caster = reader[5].ToString();
-                if (reader[6] != null)
+                if (reader[6] != DBNull.Value)
                 {
                     info.server = reader[6].ToString();
                     info.port = (int)(long)reader[7];
@@ -1130,7 +1129,7 @@ namespace nicoView2.data
                     }
                     result.CommunityId = reader[4].ToString();
                     result.Caster = reader[5].ToString();
-                    if (reader[6] != null)
+                    if (reader[6] != DBNull.Value)
                     {
                         result.server = reader[6].ToString();
                         result.port = (int)(long)reader[7];
@@ -1190,7 +1189,7 @@ namespace nicoView2.data
                     }
                     info.CommunityId = reader[4].ToString();
                     info.Caster = reader[5].ToString();
-                    if (reader[6] != null)
+                    if (reader[6] != DBNull.Value)
                     {
                         info.server = reader[6].ToString();
                         info.port = (int)(long)reader[7];
@@ -1447,7 +1446,7 @@ namespace nicoView2.data
                         try
                         {
 
-                            string sql = "SELECT cid, id FROM user where ";
+                            string sql = "SELECT cid, id FROM user where permhandlename IS NULL OR permhandlename = ''";
 
                             SQLiteCommand cmd = new SQLiteCommand(sql, _sqliteConnection, transaction);
                             var reader = cmd.ExecuteReader();
@@ -1570,24 +1569,26 @@ namespace nicoView2.data
             lock (typeof(UserDAO))
             {
                 SQLiteConnection OldSqlconnection = new SQLiteConnection("Data Source=" + filePath);
-                try
-                {
-                    OldSqlconnection.Open();
-                }
-                catch
-                {
-                    return ImportResult.CannotOpenOldDatabase;
-                }
                 string comuselectsql = "SELECT  id, name, owner FROM community";
                 string sqlcommandtext = "SELECT id , color , profilename , permhandlename , cid,status ,force , memo1 , memo2 , memo3,icon ,bouyomi ,count1 ,isMember ,lid ,Lastupdate ,regdate";
                 string fromstr = " FROM user";
                 bool hasfcolor = false;
-                // Older files may lack fcolor. In that case the parameter is never assigned a
-                // value, so fcolor is stored as NULL.
-                if (HasField(OldSqlconnection, "user", "fcolor"))
+                try
                 {
-                    sqlcommandtext += ",fcolor";
-                    hasfcolor = true;
+                    OldSqlconnection.Open();
+                    // Older files may lack fcolor. In that case the parameter is never assigned a
+                    // value, so fcolor is stored as NULL. This is the first read, so a file that
+                    // is no database fails here.
+                    if (HasField(OldSqlconnection, "user", "fcolor"))
+                    {
+                        sqlcommandtext += ",fcolor";
+                        hasfcolor = true;
+                    }
+                }
+                catch
+                {
+                    OldSqlconnection.Close();
+                    return ImportResult.CannotOpenOldDatabase;
                 }
                 sqlcommandtext += fromstr;
                 string commuinsertsql = "INSERT OR REPLACE INTO community(id, name, owner) VALUES(?,?,?) ";

@@ -484,7 +484,7 @@ namespace nicoView2.sub
             }
             選択した項目を削除するToolStripMenuItem.Enabled = selectCount != 0;
             名前を変更ToolStripMenuItem.Enabled = (selectCount == 1) && (selectType == 2);
-            この放送の過去ログを開くToolStripMenuItem.Enabled = (selectCount == 1) && (selectType == 4 || selectType == 3);
+            この放送の過去ログを開くToolStripMenuItem.Enabled = (selectCount == 1) && (selectType == 4);
             iDをコピーToolStripMenuItem.Enabled = (selectCount == 1);
             nameをコピーToolStripMenuItem.Enabled = (selectCount == 1);
             dataをコピーToolStripMenuItem.Enabled = (selectCount == 1);
@@ -866,6 +866,10 @@ namespace nicoView2.sub
                 {
                     success = false;
                 }
+                // Both stores are reopened, whether or not the copy succeeded, for the rebuild
+                // and state below.
+                clsDatabase.Initialize();
+                userDAO.Initialize();
 
                 if (success)
                 {
