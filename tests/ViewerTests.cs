@@ -71,9 +71,28 @@ namespace Tests
             Assert.Equal(2, form.tabControl1.TabPages.Count);
             server.SendComment("idol_sakura", "7", "taro", "hello");
             server.SendGift("idol_sakura", "8", "hana", 1001, 5);
-            Assert.True(Pump(() => grid.Rows.Count == 2));
+            string longer = new string('あ', 1500); // one line longer than the 4096-byte read buffer
+            server.SendComment("idol_sakura", "7", "taro", longer);
+            Assert.True(Pump(() => grid.Rows.Count == 3));
             Assert.Equal(new[] { "1", "taro", "hello", "" }, Row(grid, 0));
             Assert.Equal(new[] { "2", "hana", "星(赤) 5", "星(赤) ×5" }, Row(grid, 1));
+            Assert.Equal(longer, Row(grid, 2)[2]);
+        }
+
+        [Fact]
+        public void DroppedStreamIsReportedAndReconnected()
+        {
+            var grid = Connect("idol_sakura");
+            server.StopStream(); // the comment server goes down: the first reconnect fails
+            const string dropped = "コメントサーバーとの接続が切れました";
+            Assert.True(Pump(() => form.talkLabel.Text == dropped));
+            form._connection.checkConnection(false);
+            Assert.True(Pump(() => form.talkLabel.Text != dropped));
+            server.StartStream();
+            form._connection.checkConnection(false);
+            Assert.True(Pump(() => server.Subscribers("idol_sakura") == 1));
+            server.SendComment("idol_sakura", "7", "taro", "again");
+            Assert.True(Pump(() => grid.Rows.Count == 1));
         }
 
         [Fact]

@@ -114,6 +114,10 @@ namespace ShowroomStub
             return _stream.SubscriberCount(key);
         }
 
+        /// <summary>Stops the comment stream, closing its connections, until StartStream (the site's server going down).</summary>
+        public void StopStream() => _stream.Stop();
+        public void StartStream() => _stream.Start(_stream.Port);
+
         /// <summary>A caster's comment goes out as type 2 (a comment the viewer reads as the caster's, chat.IsCaster).</summary>
         public void SendComment(string roomUrlKey, string userId, string name, string text, bool caster = false) =>
             Relay(roomUrlKey, Msg(userId, name, caster ? 2 : 1, ("cm", text)));

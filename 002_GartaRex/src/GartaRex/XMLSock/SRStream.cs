@@ -136,8 +136,10 @@ namespace GartaRex.XMLSock
             {
                 _tcpClient = new TcpClient(liveInfo.ms_addr, 8080);
             }
-            catch
+            catch (Exception e)
             {
+                StopStream();
+                OnConnectionError(e);
                 return false;
             }
             // Due time 0 sends the first PING at once, then one every 60 seconds. The callback may
@@ -181,8 +183,11 @@ namespace GartaRex.XMLSock
                 {
                     int idx_h = 0;
                     // The previous read was posted at offset _leftByte, so the carried-over bytes
-                    // count toward size.
-                    int size = _networkStream.EndRead(ar) + _leftByte;
+                    // count toward size. A read of zero bytes means the server closed the connection.
+                    int size = _networkStream.EndRead(ar);
+                    if (size == 0)
+                        throw new IOException("コメントサーバーとの接続が切れました");
+                    size += _leftByte;
 
                     size = Math.Min(size, this._bufferSize);
 
@@ -270,11 +275,14 @@ namespace GartaRex.XMLSock
                     // Bytes after the last newline are an incomplete line. They move to the front,
                     // and the next read appends after them. Example: size 100 with the last
                     // newline at index 79 leaves 20 bytes, which are copied to 0..19. The next
-                    // read then fills from 20 with 4076 bytes of room.
+                    // read then fills from 20 with 4076 bytes of room. A line that fills the whole
+                    // buffer doubles it, so the read always has room.
                     if (idx_h != size)
                     {
                         _leftByte = size - idx_h;
                         Array.Copy(_buffer, idx_h, _buffer, 0, _leftByte);
+                        if (_leftByte == _bufferSize)
+                            Array.Resize(ref _buffer, _bufferSize *= 2);
                     }
                     else
                     {
@@ -425,6 +433,8 @@ namespace GartaRex.XMLSock
                 }
                 catch (WebException wex)
                 {
+                    // The error response is closed in finally like a normal one.
+                    webResponse = (HttpWebResponse)wex.Response;
                     // A 403 gets a fixed message; other errors pass their own message on.
                     if (wex.Status == WebExceptionStatus.ProtocolError &&
                         ((HttpWebResponse)wex.Response).StatusCode == HttpStatusCode.Forbidden)
@@ -505,6 +515,8 @@ namespace GartaRex.XMLSock
                 }
                 catch (WebException wex)
                 {
+                    // The error response is closed in finally like a normal one.
+                    webResponse = (HttpWebResponse)wex.Response;
                     if (wex.Status == WebExceptionStatus.ProtocolError &&
                         ((HttpWebResponse)wex.Response).StatusCode == HttpStatusCode.Forbidden)
                     {
@@ -556,10 +568,12 @@ namespace GartaRex.XMLSock
         }
 
         /// <summary>
-        /// Closes only the TCP client; StopStream also stops the timer and resets the state.
+        /// Stops a running stream (timer, stream and state) and closes the TCP client.
         /// </summary>
         public void Dispose()
         {
+            if (_asyncState == AsyncState.Running)
+                StopStream();
             if (_tcpClient != null)
             {
                 _tcpClient.Close();
