@@ -78,9 +78,15 @@ namespace GartaRex
 
             this._manualResetEvent.Reset();
             // method runs on a pool thread. It must touch the dialog only through setProgress or
-            // setDescription. An exception it throws is not caught here, and on a pool thread that
-            // ends the process.
-            ThreadPool.QueueUserWorkItem((object o) => { method(); _manualResetEvent.Set(); });
+            // setDescription. An exception it throws is kept and thrown again to the caller once
+            // the dialog is closed.
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo error = null;
+            ThreadPool.QueueUserWorkItem((object o) =>
+            {
+                try { method(); }
+                catch (System.Exception e) { error = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e); }
+                _manualResetEvent.Set();
+            });
 
             // The caller blocks until method returns. The UI thread wakes every 100 ms to pump
             // messages so the dialog keeps painting.
@@ -91,6 +97,8 @@ namespace GartaRex
             // closed handle throws ObjectDisposedException.
             this._manualResetEvent.Close();
             this.Close();
+            if (error != null)
+                error.Throw();
         }
 
         /// <summary>
