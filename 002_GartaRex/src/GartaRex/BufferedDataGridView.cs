@@ -104,9 +104,9 @@ namespace GartaRex
             Color clr = this.BackgroundColor;
             if (_BackColorFromImage == true)
             {
-                // A new bitmap copy is made on every paint just to read one pixel.
-                Bitmap bm = new Bitmap(_backgroundImage);
-                clr = bm.GetPixel(0, 0);
+                // A bitmap copy is made on every paint just to read one pixel, and freed at once.
+                using (Bitmap bm = new Bitmap(_backgroundImage))
+                    clr = bm.GetPixel(0, 0);
             }
 
             // Identity for color; Matrix33 scales alpha, so 0.5 draws the image half transparent.
@@ -121,7 +121,8 @@ namespace GartaRex
 
             // Fill first so the translucent image blends over a solid color, not over what was
             // there before.
-            graphics.FillRectangle(new SolidBrush(clr), gridBounds);
+            using (SolidBrush brush = new SolidBrush(clr))
+                graphics.FillRectangle(brush, gridBounds);
 
 
             switch (_BackImageLayout)
@@ -207,6 +208,7 @@ namespace GartaRex
                     graphics.DrawImage(_backgroundImage, rect10, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
                     break;
             }
+            imgAttributes.Dispose();
         }
 
 

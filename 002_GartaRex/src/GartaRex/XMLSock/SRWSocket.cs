@@ -159,6 +159,7 @@ namespace GartaRex.XMLSock
 
         public void Dispose()
         {
+            _ws.Dispose();
         }
 
 
