@@ -186,10 +186,14 @@ namespace GartaRex
                 sr = new BinaryReader (response.GetResponseStream ());
                 sw = new FileStream (tempName, FileMode.Create);
                 // The body is read in one call sized by ContentLength, which is cast to int, so
-                // the size must fit in Int32.
+                // the size must fit in Int32. Without a length (-1) it is copied to its end.
                 long totalbyte = response.ContentLength;
-                sw.SetLength (totalbyte);
-                sw.Write (sr.ReadBytes ((int)totalbyte), 0, (int)totalbyte);
+                if (totalbyte < 0) {
+                    sr.BaseStream.CopyTo (sw);
+                } else {
+                    sw.SetLength (totalbyte);
+                    sw.Write (sr.ReadBytes ((int)totalbyte), 0, (int)totalbyte);
+                }
                 // Closed before the move, because the file cannot be moved while open. Closing it
                 // again in finally is allowed.
                 sw.Close ();
@@ -322,12 +326,18 @@ namespace GartaRex
             asyncobj.fileName = Path.Combine (dir, bareFileName);
             asyncobj.tempFileName = Path.Combine (dir, "dl_" + bareFileName + asyncobj.extention);
 
-            accessSite (videoInfo.WatchUrl);
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create (videoInfo.VideoUrl);
-            req.Timeout = _timeout;
-            req.CookieContainer = _cookie;
-            asyncobj.stateObject = req;
-            req.BeginGetResponse (new AsyncCallback (ResponseCallback), asyncobj);
+            try {
+                accessSite (videoInfo.WatchUrl);
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create (videoInfo.VideoUrl);
+                req.Timeout = _timeout;
+                req.CookieContainer = _cookie;
+                asyncobj.stateObject = req;
+                req.BeginGetResponse (new AsyncCallback (ResponseCallback), asyncobj);
+            } catch {
+                // As in DownloadVideo, the error propagates with the state back at Idle.
+                asyncState = AsyncState.Idle;
+                throw;
+            }
             return true;
         }
 
@@ -339,22 +349,38 @@ namespace GartaRex
         {
             AsyncStateObject asyncobj = (AsyncStateObject)ar.AsyncState;
 
-            WebResponse res = ((WebRequest)asyncobj.stateObject).EndGetResponse (ar);
-            Stream stream = res.GetResponseStream ();
+            WebResponse res = null;
+            try {
+                res = ((WebRequest)asyncobj.stateObject).EndGetResponse (ar);
+                Stream stream = res.GetResponseStream ();
 
-            // From here on the state object carries the response stream instead of the request,
-            // for ReadCallback.
-            asyncobj.stateObject = stream;
-            asyncobj.totalBytes = res.ContentLength;
+                // From here on the state object carries the response stream instead of the request,
+                // for ReadCallback.
+                asyncobj.stateObject = stream;
+                asyncobj.totalBytes = res.ContentLength;
 
-            asyncobj.saveStream = new FileStream (asyncobj.tempFileName, FileMode.Create);
-            // Preallocates the temp file to the length announced by the server.
-            asyncobj.saveStream.SetLength (asyncobj.totalBytes);
+                asyncobj.saveStream = new FileStream (asyncobj.tempFileName, FileMode.Create);
+                // Preallocates the temp file to the length announced by the server, when there is one.
+                if (asyncobj.totalBytes >= 0)
+                    asyncobj.saveStream.SetLength (asyncobj.totalBytes);
 
-            asyncobj.buffer = new byte[_bufferSize];
+                asyncobj.buffer = new byte[_bufferSize];
 
-            OnDownloadStart (asyncobj.totalBytes, asyncobj.fileName);
-            stream.BeginRead (asyncobj.buffer, 0, _bufferSize, new AsyncCallback (ReadCallback), asyncobj);
+                OnDownloadStart (asyncobj.totalBytes, asyncobj.fileName);
+                stream.BeginRead (asyncobj.buffer, 0, _bufferSize, new AsyncCallback (ReadCallback), asyncobj);
+            } catch (Exception e) {
+                // An HTTP error or timeout ends the download like a cancel: responses and the
+                // partial file are released and DownloadEnd gets a null file name.
+                if (res == null && e is WebException)
+                    res = ((WebException)e).Response;
+                if (res != null)
+                    res.Close ();
+                if (asyncobj.saveStream != null)
+                    asyncobj.saveStream.Close ();
+                File.Delete (asyncobj.tempFileName);
+                this.asyncState = AsyncState.Idle;
+                OnDownloadEnd (0, asyncobj.totalBytes, null);
+            }
         }
 
         /// <summary>
@@ -365,36 +391,46 @@ namespace GartaRex
         {
             AsyncStateObject asyncobj = (AsyncStateObject)ar.AsyncState;
             Stream responseStream = (Stream)asyncobj.stateObject;
-            int readBytes = responseStream.EndRead (ar);
+            try {
+                int readBytes = responseStream.EndRead (ar);
 
-            asyncobj.readBytes += readBytes;
+                asyncobj.readBytes += readBytes;
 
-            if (readBytes > 0) {
-                asyncobj.saveStream.Write (asyncobj.buffer, 0, readBytes);
-                OnDownloadProgress (asyncobj.readBytes, asyncobj.totalBytes);
+                if (readBytes > 0) {
+                    asyncobj.saveStream.Write (asyncobj.buffer, 0, readBytes);
+                    OnDownloadProgress (asyncobj.readBytes, asyncobj.totalBytes);
 
-                if (asyncState == AsyncState.Running) {
-                    responseStream.BeginRead (asyncobj.buffer, 0, _bufferSize, new AsyncCallback (ReadCallback), asyncobj);
+                    if (asyncState == AsyncState.Running) {
+                        responseStream.BeginRead (asyncobj.buffer, 0, _bufferSize, new AsyncCallback (ReadCallback), asyncobj);
+                    } else {
+                        // On cancel the partial temp file is deleted and DownloadEnd receives a null
+                        // file name. This is how a handler tells a cancel from a finish.
+                        responseStream.Close ();
+                        asyncobj.saveStream.Close ();
+                        this.asyncState = AsyncState.Idle;
+
+                        File.Delete (asyncobj.tempFileName);
+                        OnDownloadEnd (asyncobj.readBytes, asyncobj.totalBytes, null);
+                    }
                 } else {
-                    // On cancel the partial temp file is deleted and DownloadEnd receives a null
-                    // file name. This is how a handler tells a cancel from a finish.
                     responseStream.Close ();
                     asyncobj.saveStream.Close ();
+
+                    string saveFileName = tempToSaveFile (asyncobj.fileName, asyncobj.extention, asyncobj.tempFileName);
+                    // The state returns to Idle before DownloadEnd is raised, so a handler can start
+                    // the next download.
                     this.asyncState = AsyncState.Idle;
 
-                    File.Delete (asyncobj.tempFileName);
-                    OnDownloadEnd (asyncobj.readBytes, asyncobj.totalBytes, null);
+                    OnDownloadEnd (asyncobj.readBytes, asyncobj.totalBytes, saveFileName);
                 }
-            } else {
+            } catch when (asyncState != AsyncState.Idle) {
+                // A dropped connection or a failed move ends the download like a cancel; once the
+                // state is Idle the download is over and nothing is left to release.
                 responseStream.Close ();
                 asyncobj.saveStream.Close ();
-
-                string saveFileName = tempToSaveFile (asyncobj.fileName, asyncobj.extention, asyncobj.tempFileName);
-                // The state returns to Idle before DownloadEnd is raised, so a handler can start
-                // the next download.
+                File.Delete (asyncobj.tempFileName);
                 this.asyncState = AsyncState.Idle;
-
-                OnDownloadEnd (asyncobj.readBytes, asyncobj.totalBytes, saveFileName);
+                OnDownloadEnd (asyncobj.readBytes, asyncobj.totalBytes, null);
             }
         }
 
