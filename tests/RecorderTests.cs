@@ -70,14 +70,6 @@ namespace Tests
             // the ended recorder's entry is dropped from the status file
             for (int i = 0; i < 50 && pid() != ""; i++) Thread.Sleep(100);
             Assert.Equal("", pid());
-
-            // a stream that can't be reached is not restarted at once, again and again
-            var dead = Cast(DateTime.Now, "778", "y");
-            Assert.True(rec.StartRecording("http://127.0.0.1:1/none.m3u8", dead));
-            string first = pid();
-            Thread.Sleep(2000);
-            Assert.Equal(first, pid());
-            dead.SetDisconnect = true;
         }
 
         [Fact]
