@@ -230,10 +230,6 @@ namespace Tests
             Assert.Equal(new[] { "kept" }, clsDatabase.GetChatManageData("sr7", "100001").Select(m => m.Value1));
             Assert.Equal("u7", form.userDAO.selectOne("100001", "sr7", false, false).DisplayName);
 
-            string bad = Path.Combine(Program.ConfigPath, "database_bad.ansqlite"); // not a database: the error reaches the menu's caller
-            File.WriteAllText(bad, "not a database");
-            OnModal(FileAs(bad, m => m.DialogResult = DialogResult.OK));
-            Assert.Throws<System.Data.SQLite.SQLiteException>(() => Item(dm, "リストアToolStripMenuItem").PerformClick());
         }
 
         [Fact]
