@@ -9,8 +9,10 @@ namespace SpeechLib
     [global::System.Runtime.InteropServices.TypeIdentifier()]
     public interface ISpeechObjectToken
     {
+        void _VtblGap1_3();
+
         /// <summary>
-        /// Only the members this program calls are declared; each DispId has to match the type
+        /// Only the members this program calls are declared (a _VtblGap holds the slots of the others); each DispId has to match the type
         /// library's dispatch id, because the call is bound by that id and not by its name.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -18,6 +20,8 @@ namespace SpeechLib
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
         string GetDescription([System.Runtime.InteropServices.In()] int Locale = 0);
+
+        void _VtblGap2_1();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(6)]
@@ -45,6 +49,8 @@ namespace SpeechLib
     [global::System.Reflection.DefaultMember("Item")]
     public interface ISpeechObjectTokens : System.Collections.IEnumerable
     {
+        void _VtblGap1_1();
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(0)]
 
@@ -102,6 +108,8 @@ namespace SpeechLib
             set;
         }
 
+        void _VtblGap1_4();
+
         /// <summary>
         /// SAPI accepts Rate from -10 to 10; values outside that range make the setter fail.
         /// </summary>
@@ -134,6 +142,8 @@ namespace SpeechLib
             set;
         }
 
+        void _VtblGap2_10();
+
         /// <summary>
         /// When SVSFlagsAsync is not set, Speak blocks until the text has been read; the returned
         /// int is a stream number.
@@ -142,9 +152,13 @@ namespace SpeechLib
         [global::System.Runtime.InteropServices.DispId(12)]
         int Speak([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string Text, [System.Runtime.InteropServices.In()] SpeechVoiceSpeakFlags Flags = SpeechVoiceSpeakFlags.SVSFDefault);
 
+        void _VtblGap3_1();
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispId(14)]
         void Pause();
+
+        void _VtblGap4_2();
 
         /// <summary>
         /// Empty attribute strings put no filter on the list, so every installed voice is returned.
@@ -161,6 +175,8 @@ namespace SpeechLib
     [global::System.Runtime.InteropServices.TypeIdentifier()]
     public interface ISpeechVoiceStatus
     {
+        void _VtblGap1_3();
+
         /// <summary>
         /// Compare RunningState with SRSEIsSpeaking to check whether speech is still playing.
         /// </summary>
