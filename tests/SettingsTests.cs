@@ -79,6 +79,12 @@ namespace Tests
                 .Invoke(d.shortcutlist, new object[] { EventArgs.Empty });
         }
 
+        static void Mouse(Control c, string on, int y)
+        {
+            typeof(Control).GetMethod(on, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, y, 0) });
+        }
+
         static Action<Form> Key(string key)
         {
             return f => { var s = (shortcutSetting)f; s.cb_ctrl.Checked = true; s.text_key.Text = key; s.DialogResult = DialogResult.OK; };
@@ -115,6 +121,30 @@ namespace Tests
                 Assert.Equal(new[] { "a", "b" }, d.chat_NoDispunei.Lines);
                 d.DialogResult = DialogResult.Cancel;
             });
+        }
+
+        [Fact]
+        public void CastInfoDragMovesTheItemPressed()
+        {
+            new System.Xml.Linq.XElement("castinfoLabel", new[] { "a", "b", "c" }.Select(n => new System.Xml.Linq.XElement("panel",
+                new System.Xml.Linq.XAttribute("name", n), new System.Xml.Linq.XAttribute("visible", true), n))).Save(form.castinfoFile);
+            Exception ex = null;
+            Settings(f =>
+            {
+                var lb = ((SettingColor)f).castInfoList;
+                ShowTab(lb);
+                ex = Record.Exception(() =>
+                {
+                    // pressed below the items with nothing selected, released on b: nothing moves
+                    lb.SelectedIndex = -1; Mouse(lb, "OnMouseDown", 100);
+                    lb.SelectedIndex = 1; Mouse(lb, "OnMouseUp", 20);
+                    Mouse(lb, "OnMouseDown", 5);
+                    lb.SelectedIndex = 2; Mouse(lb, "OnMouseUp", 30);
+                });
+                f.DialogResult = DialogResult.OK;
+            });
+            Assert.Null(ex);
+            Assert.Equal(new[] { "b", "c", "a" }, System.Xml.Linq.XElement.Load(form.castinfoFile).Elements("panel").Select(p => (string)p.Attribute("name")));
         }
 
         [Fact]

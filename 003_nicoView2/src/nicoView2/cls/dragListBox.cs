@@ -26,6 +26,7 @@ namespace nicoView2.cls
             //選択されていないか、範囲外の場合は、戻る
             if (selNo < 0) return;
             if (selNo > (lb.Items.Count - 1)) return;
+            if (listSelectNo < 0) return;
 
             //選択した項目を、目的の位置に移動する
             Object selObj = lb.Items[listSelectNo];
