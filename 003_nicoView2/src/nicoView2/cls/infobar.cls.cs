@@ -184,14 +184,14 @@ namespace nicoView2.cls
 				// The bounds are a union starting at (0,0,0,0), so the origin is always included.
 				Rectangle totalBounds = GetAllScreenBounds();
 
-				if ((characteristicsWindow.left + wDropDown) > totalBounds.Width)
-					characteristicsWindow.left = (totalBounds.Width - wDropDown);
+				if ((characteristicsWindow.left + wDropDown) > totalBounds.Right)
+					characteristicsWindow.left = (totalBounds.Right - wDropDown);
 
 				if (characteristicsWindow.left < totalBounds.Left)
 					characteristicsWindow.left = totalBounds.Left;
 
 				// If the list would run off the bottom, it is placed above the combo box instead.
-				if ((characteristicsWindow.top + hDropDown) > totalBounds.Height)
+				if ((characteristicsWindow.top + hDropDown) > totalBounds.Bottom)
 					characteristicsWindow.top = (this.RectangleToScreen(this.ClientRectangle).Top - hDropDown);
 
 				if (characteristicsWindow.top < totalBounds.Top)
