@@ -458,9 +458,14 @@ namespace nicoView2
 					{
 						int index = (int)chat_premium_gv.Rows[currentdataindex].Cells[0].Value;
 						s = (string)chat_premium_gv.Rows[currentdataindex].Cells[1].Value;
-						if (index == currentdataindex)
+						if (index == i)
 						{
 							currentdataindex++;
+						}
+						else
+						{
+							// A gap in the indices: this slot takes its own number, the row waits for its index.
+							s = i.ToString();
 						}
 					}
 					else
