@@ -156,8 +156,9 @@ namespace nicoView2.cls
                                     _info.room_url = _l.room_url_key;
                                     _info.room_info = _l.main_name;
                                     // follow is true when this room id appears in the followed
-                                    // list.
-                                    _info.follow = followerlist.Any(o => o.room_id == _info.room_id);
+                                    // list (none when its fetch failed).
+                                    var follows = followerlist;
+                                    _info.follow = follows != null && follows.Any(o => o.room_id == _info.room_id);
                                     _info.islive = true;
                                     _info.started_at = _l.started_at;
                                     _info.view_num = _l.view_num;
