@@ -270,6 +270,8 @@ namespace nicoView2.cls
                 }
             }
             item.lastClick = DateTime.Now;
+            // The notices after it move up one, so the next tick shows the one that took its place.
+            if (item.isVisible) dispIndex--;
             item.isVisible = false;
             //大？　ウエイトを加えて被り防止
             timer1.Interval = 3000;
@@ -405,7 +407,7 @@ namespace nicoView2.cls
             }
         }
         /// <summary>
-        /// Fetches on a pool thread, and DoInvoke brings the display refresh back to this control.
+        /// Fetches on a pool thread, and DoInvoke brings loading the notices and the display refresh back to this control.
         /// The 5 s wait gives the fetch time before the next tick.
         /// </summary>
         public void LoadNotifyUrl(string url)
@@ -416,13 +418,15 @@ namespace nicoView2.cls
                 try
                 {
                     string _txt = GartaRex.Utility.GetResponseText2(url);
+                    XElement nodeB = null;
                     if (!string.IsNullOrEmpty(_txt))
                     {
-                        XElement nodeB = XElement.Parse(_txt); //外部ファイルを読み込む。
-                        LoadNotify(nodeB);
+                        nodeB = XElement.Parse(_txt); //外部ファイルを読み込む。
                     }
                     GartaRex.Utility.DoInvoke(() =>
                     {
+                        // The notices join the list, and a version notice opens its window, on this control's thread.
+                        if (nodeB != null) LoadNotify(nodeB);
                         dispInfo();
                     }, this);
                 }
@@ -524,6 +528,8 @@ namespace nicoView2.cls
             }
             //大？　ウエイトを加えて被り防止
             item.lastClick = DateTime.Now;
+            // The notices after it move up one, so the next tick shows the one that took its place.
+            if (item.isVisible) dispIndex--;
             item.isVisible = false;
             timer1.Interval = 500;
 
