@@ -200,12 +200,12 @@ namespace nicoView2.sub
             // Notification only applies when NG checking is on and the count is above zero; the
             // template follows the notify checkbox.
             this.forceNGNotify.Enabled = this.useNG.Checked && this.forceNG.Value > 0;
-            this.forceNGTemplate.Enabled = this.useNG.Checked && this.forceNGNotify.Enabled;
+            this.forceNGTemplate.Enabled = this.useNG.Checked && this.forceNGNotify.Enabled && this.forceNGNotify.Checked;
         }
 
         private void forceNGNotify_CheckedChanged(object sender, EventArgs e)
         {
-            this.forceNGTemplate.Enabled = this.useNG.Checked && this.forceNGNotify.Enabled;
+            this.forceNGTemplate.Enabled = this.useNG.Checked && this.forceNGNotify.Enabled && this.forceNGNotify.Checked;
         }
 
         private void bufferedDataGridView1_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
