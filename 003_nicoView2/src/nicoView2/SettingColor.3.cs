@@ -31,7 +31,7 @@ namespace nicoView2
                 return;
             }
 
-            shortcutSetting setSC = new shortcutSetting();
+            using shortcutSetting setSC = new shortcutSetting();
             if (li.SubItems[2].Text == "✔") setSC.cb_ctrl.Checked = true;
             else setSC.cb_ctrl.Checked = false;
             if (li.SubItems[3].Text == "✔") setSC.cb_shift.Checked = true;
@@ -355,9 +355,9 @@ namespace nicoView2
                     this.bufferedDataGridView1.SelectedRows[0].DefaultCellStyle.Font = c.font;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(this, "フォントを変更できませんでした。" + ex.Message, "エラー");
             }
         }
 
