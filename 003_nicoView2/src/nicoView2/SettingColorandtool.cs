@@ -307,7 +307,7 @@ namespace nicoView2
         }
         private void PaintPreView()
         {
-            Graphics graphics = this.panel2.CreateGraphics();
+            using Graphics graphics = this.panel2.CreateGraphics();
             // The preview is a scaled copy of the chat area. For example, a 200 px wide panel and
             // an OrgChatSize width of 400 give a scale of 0.5, so an 800x600 wallpaper is drawn at
             // 400x300.
@@ -321,10 +321,9 @@ namespace nicoView2
                     // local file.
                     if (!string.IsNullOrEmpty(this.wallImage.Text) && this.wallImage.Text.StartsWith("http"))
                     {
-                        WebClient webClient = new WebClient();
-                        Stream stream = webClient.OpenRead(this.wallImage.Text);
+                        using WebClient webClient = new WebClient();
+                        using Stream stream = webClient.OpenRead(this.wallImage.Text);
                         image = new Bitmap(stream);
-                        stream.Close();
                     }
                     else
                     {
@@ -345,13 +344,15 @@ namespace nicoView2
             }
             // The image is resized by the same scale as the panel before any layout is applied, so
             // all layout offsets are in panel pixels.
-            image = Utility.CreateThumbnail(image, (int)((float)image.Width * scale), (int)((float)image.Height * scale));
+            // The loaded image (and its file) is released once scaled; the thumbnail when the preview is drawn.
+            using (Image loaded = image) image = Utility.CreateThumbnail(loaded, (int)((float)loaded.Width * scale), (int)((float)loaded.Height * scale));
+            using Image thumbnail = image;
             Color backgroundColor = this.wallBackColor.BackColor;
             if (this.wallBackColorFromImage.Checked)
             {
                 // When the backdrop color comes from the image, it is the top-left pixel of the
                 // scaled thumbnail.
-                backgroundColor = new Bitmap(image).GetPixel(0, 0);
+                using (Bitmap copy = new Bitmap(image)) backgroundColor = copy.GetPixel(0, 0);
             }
             ColorMatrix colorMatrix = new ColorMatrix();
             colorMatrix.Matrix00 = 1f;
@@ -361,11 +362,11 @@ namespace nicoView2
             // the image unchanged, 0.5 blends it half into the backdrop, and 0 hides it.
             colorMatrix.Matrix33 = (float)((double)this.wallImageluminance.Value);
             colorMatrix.Matrix44 = 1f;
-            ImageAttributes imageAttr = new ImageAttributes();
+            using ImageAttributes imageAttr = new ImageAttributes();
             imageAttr.SetColorMatrix(colorMatrix);
             // The backdrop is filled first so that layouts which do not cover the whole panel show
             // the wallpaper back color around the image.
-            graphics.FillRectangle(new SolidBrush(backgroundColor), graphics.ClipBounds);
+            using (SolidBrush brush = new SolidBrush(backgroundColor)) graphics.FillRectangle(brush, graphics.ClipBounds);
             if (this.wallImageImageLayout.SelectedIndex >= 0)
             {
                 string text = (string)this.wallImageImageLayout.SelectedItem;
