@@ -671,7 +671,7 @@ namespace nicoView2
 			var sb = new SolidBrush(Utility.GetNextColor());
 			if (5 < _samplebrushs.Count)
 			{
-				_samplebrushs.Dequeue();
+				_samplebrushs.Dequeue().Dispose();
 			}
 			_samplebrushs.Enqueue(sb);
 
