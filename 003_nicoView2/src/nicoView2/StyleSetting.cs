@@ -31,13 +31,9 @@ namespace nicoView2 {
         public String Color_toolmenu_back { get; set; }
         [DisplayName("toolメニュー文字")]
         public String Color_toolmenu_fore { get; set; }
-        [DisplayName("statusStrip")]
+        [DisplayName("statusStrip背景")]
         public String Color_statusStrip_back { get; set; }
-        /// <summary>
-        /// Shares its display name with Color_statusStrip_fore, so both rows carry the same label
-        /// in a property grid.
-        /// </summary>
-        [DisplayName("statusStrip")]
+        [DisplayName("statusStrip文字")]
         public String Color_statusStrip_fore { get; set; }
         [DisplayName("メニュー背景")]
         public String Color_menu_back { get; set; }
