@@ -81,7 +81,8 @@ namespace nicoView2.sub {
             }
             try {
                 set_e.Save(fname);
-            } catch {
+            } catch (Exception ex) {
+                MessageBox.Show(string.Format("{0} の設定ファイルを保存できませんでした。\r\n{1}\r\n{2}", this.GetType().Name, fname, ex.Message), this.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
