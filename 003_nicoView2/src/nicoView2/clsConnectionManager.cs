@@ -275,9 +275,11 @@ namespace nicoView2
             {
                 var rect = new RectangleF(e.Bounds.X + 1, e.Bounds.Y + 2, e.Bounds.Width - 2, e.Bounds.Height - 4);
                 e.Graphics.FillRectangle(backBrush, e.Bounds);
+                SelectionBrush.Dispose();
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
                     SelectionBrush = new SolidBrush(Color.Green);
+                    foreBrush.Dispose();
                     foreBrush = new SolidBrush(Color.White);
                 }
                 else
