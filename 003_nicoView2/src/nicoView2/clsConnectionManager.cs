@@ -909,9 +909,10 @@ namespace nicoView2
         #region ライブに接続
         public broadcast connectLive(string id, AccountList_user user, string ns = "normal")
         {
-            // This overload locks on the SemaphoreSlim object, which is a separate lock from
-            // connectSync.Wait, so it does not exclude the other overload.
-            lock (connectSync)
+            // The same connectSync as the other overload, so the two connects exclude each
+            // other.
+            connectSync.Wait();
+            try
             {
 
                 if (_setting.MultiConnectNotUse || ns.Equals("auto"))
@@ -1011,6 +1012,10 @@ namespace nicoView2
                 {
                 }
                 return null;
+            }
+            finally
+            {
+                connectSync.Release();
             }
         }
 
