@@ -1528,7 +1528,8 @@ namespace nicoView2
                                 if (!_setting.NoUserInfoSave || !_setting.NoLogSave)
                                 {
                                     userDAO.SaveCommunity(cast.Coid,cast.CommunityName, cast.owner_id);
-                                    del_community(cast.Coid);
+                                    // only with the last cast of the community, as Deletecast does
+                                    if (count == 1) del_community(cast.Coid);
                                 }
                             }
                             host.ShowStatusMessage("live情報保存中");
