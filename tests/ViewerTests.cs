@@ -74,6 +74,16 @@ namespace Tests
             Assert.True(Pump(() => grid.Rows.Count == 2));
             Assert.Equal(new[] { "1", "taro", "hello", "" }, Row(grid, 0));
             Assert.Equal(new[] { "2", "hana", "星(赤) 5", "星(赤) ×5" }, Row(grid, 1));
+
+            // single connection: the next room takes the place of the first, whose stream stops and
+            // whose comments are saved (shown again when it is connected again)
+            form._setting.MultiConnectNotUse = true;
+            Connect("seiyu_mio");
+            Assert.Equal(2, form.tabControl1.TabPages.Count);
+            Assert.True(Pump(() => server.Subscribers("idol_sakura") == 0));
+            grid = Connect("idol_sakura");
+            Assert.True(Pump(() => grid.Rows.Count == 2));
+            Assert.Equal(new[] { "1", "taro", "hello", "" }, Row(grid, 0));
         }
 
         [Fact]

@@ -1481,7 +1481,7 @@ namespace nicoView2
                         broadcast cast = (broadcast)_list.Items[i];
                         if (cast.showroomStream != null)
                         {
-                            if (auto && !cast.nstype.Equals("normal"))
+                            if (!auto || !cast.nstype.Equals("normal"))
                             {
                                 //リストから削除フラグのセット
                                 cast.SetDisconnect = true;
@@ -1504,9 +1504,9 @@ namespace nicoView2
                             return;
                         }
                         broadcast cast = (broadcast)_list.Items[i];
-                        // Save and delete events run only for auto removals; a full clear (auto
-                        // false) removes items without raising DeleteCast or saving.
-                        if (auto && cast.nstype != null && !cast.nstype.Equals("normal"))
+                        // Save and delete events run for every cast a full clear (auto false)
+                        // removes, and for the non-"normal" ones an auto removal removes.
+                        if (!auto || cast.nstype != null && !cast.nstype.Equals("normal"))
                         {
                             int count = CountCommunityCast(cast.default_community);
 
