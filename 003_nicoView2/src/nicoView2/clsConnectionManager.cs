@@ -275,9 +275,11 @@ namespace nicoView2
             {
                 var rect = new RectangleF(e.Bounds.X + 1, e.Bounds.Y + 2, e.Bounds.Width - 2, e.Bounds.Height - 4);
                 e.Graphics.FillRectangle(backBrush, e.Bounds);
+                SelectionBrush.Dispose();
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
                     SelectionBrush = new SolidBrush(Color.Green);
+                    foreBrush.Dispose();
                     foreBrush = new SolidBrush(Color.White);
                 }
                 else
@@ -907,9 +909,10 @@ namespace nicoView2
         #region ライブに接続
         public broadcast connectLive(string id, AccountList_user user, string ns = "normal")
         {
-            // This overload locks on the SemaphoreSlim object, which is a separate lock from
-            // connectSync.Wait, so it does not exclude the other overload.
-            lock (connectSync)
+            // The same connectSync as the other overload, so the two connects exclude each
+            // other.
+            connectSync.Wait();
+            try
             {
 
                 if (_setting.MultiConnectNotUse || ns.Equals("auto"))
@@ -1009,6 +1012,10 @@ namespace nicoView2
                 {
                 }
                 return null;
+            }
+            finally
+            {
+                connectSync.Release();
             }
         }
 
@@ -1474,7 +1481,7 @@ namespace nicoView2
                         broadcast cast = (broadcast)_list.Items[i];
                         if (cast.showroomStream != null)
                         {
-                            if (auto && !cast.nstype.Equals("normal"))
+                            if (!auto || !cast.nstype.Equals("normal"))
                             {
                                 //リストから削除フラグのセット
                                 cast.SetDisconnect = true;
@@ -1497,9 +1504,9 @@ namespace nicoView2
                             return;
                         }
                         broadcast cast = (broadcast)_list.Items[i];
-                        // Save and delete events run only for auto removals; a full clear (auto
-                        // false) removes items without raising DeleteCast or saving.
-                        if (auto && cast.nstype != null && !cast.nstype.Equals("normal"))
+                        // Save and delete events run for every cast a full clear (auto false)
+                        // removes, and for the non-"normal" ones an auto removal removes.
+                        if (!auto || cast.nstype != null && !cast.nstype.Equals("normal"))
                         {
                             int count = CountCommunityCast(cast.default_community);
 
@@ -1521,7 +1528,8 @@ namespace nicoView2
                                 if (!_setting.NoUserInfoSave || !_setting.NoLogSave)
                                 {
                                     userDAO.SaveCommunity(cast.Coid,cast.CommunityName, cast.owner_id);
-                                    del_community(cast.Coid);
+                                    // only with the last cast of the community, as Deletecast does
+                                    if (count == 1) del_community(cast.Coid);
                                 }
                             }
                             host.ShowStatusMessage("live情報保存中");
