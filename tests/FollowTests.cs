@@ -66,7 +66,7 @@ namespace Tests
         }
 
         void Notice(string message) =>
-            ((EventHandler<ReceiveChatEventArgs>)F(form, "ReceiveChat"))(form, new ReceiveChatEventArgs(new chat(0, message, form.CurrentCast)));
+            ((EventHandler<ReceiveChatEventArgs>)F(form, "ReceiveChat"))?.Invoke(form, new ReceiveChatEventArgs(new chat(0, message, form.CurrentCast)));
 
         static int FollowCount() => Utility.getFollowroomsAsync(Utility.pubcookieContainer).Result.Length;
 
@@ -156,12 +156,13 @@ namespace Tests
             Assert.Equal(new[] { 9, 0, 0 }, Utility.GetPlayerStatus("idol_sakura", form.accountManage.GetAccount(), false).giftinfo_list.Select(g => g.free_num));
         }
 
-        // opens the genre tab, then "ほしたべよ？" and its start button
-        FrmAutoScan StartPatrol(frmFollow f, int rooms)
+        // opens the genre tab, then "ほしたべよ？" and its start button (a room going live before the start)
+        FrmAutoScan StartPatrol(frmFollow f, int rooms, string goesLive = null)
         {
             var tabs = (TabControl)F(f, "cat_tabControl");
             tabs.SelectedTab = tabs.TabPages["声優・アニメ"];
             Assert.True(Pump(() => Lv(f).Items.Count == rooms && tabs.Enabled));
+            if (goesLive != null) server.SetLive(goesLive, true);
             ((ToolStripMenuItem)F(f, "ツールToolStripMenuItem")).PerformClick();
             var scan = (FrmAutoScan)F(f, "frmScan");
             scan.自動巡回開始_Click(scan, EventArgs.Empty);
@@ -172,11 +173,12 @@ namespace Tests
         [Fact]
         public void PatrolSkipsFollowedRoomsAndStopsAtEndOfTab()
         {
-            server.SetLive("seiyu_ren", true);
             try
             {
                 Open("");
-                var scan = StartPatrol(FollowMenu(), 2);
+                var f = FollowMenu();
+                var scan = StartPatrol(f, 1, "seiyu_ren");
+                Assert.True(Pump(() => Lv(f).Items.Count == 2)); // the start reloads the tab's list
                 Notice("番組視聴ボーナス！");
                 Assert.True(Pump(() => !(bool)F(scan, "processing")));
                 Assert.Equal("開始", ((Button)F(scan, "btn開始")).Text);
@@ -207,9 +209,71 @@ namespace Tests
             Open("声優・アニメ");
             Assert.True(Pump(() => form.follow != null));
             var scan = StartPatrol(form.follow, 1);
+            var wait = (Button)F(scan, "解除時間に開始btn");
+            ScreensTests.OnModal(m => m.DialogResult = DialogResult.OK);
+            wait.PerformClick(); // no release time known yet: only the message
+            Assert.Equal("開始", wait.Text);
             Notice("無料ギフトの獲得は23:59まで制限されています");
             Assert.True(Pump(() => server.Subscribers("seiyu_mio") == 0));
             Assert.Equal(DateTime.Today.AddMinutes(23 * 60 + 59).ToString("yyyy/MM/dd HH:mm"), ((Label)F(scan, "freegift_reactive")).Text);
+        }
+
+        static void Idle(int ms)
+        {
+            for (int i = 0; i < ms / 50; i++) { Application.DoEvents(); Thread.Sleep(50); }
+        }
+
+        [Fact]
+        public void StarRunPressedDuringPatrolListensOnce()
+        {
+            Open("");
+            var scan = StartPatrol(FollowMenu(), 1);
+            ((Button)F(scan, "button8")).PerformClick(); // すてほし: the tab's one room is taken, so it stops
+            Assert.True(Pump(() => !(bool)F(scan, "processing")));
+            Notice("番組視聴ボーナス！");
+            Assert.Contains(form.getLiveList(null), c => c.CommunityName == "seiyu_mio");
+        }
+
+        [Fact]
+        public void ClosingPatrolWindowLeavesLaterNoticesAlone()
+        {
+            Open("");
+            StartPatrol(FollowMenu(), 1).Close();
+            Notice("無料ギフトの獲得は23:59まで制限されています");
+            Assert.Contains(form.getLiveList(null), c => c.CommunityName == "seiyu_mio");
+        }
+
+        [Fact]
+        public void ScheduleRowKeepsEveryEditedCellAndPaintsSettle()
+        {
+            Open("");
+            var start = DateTime.Today.AddDays(2).AddHours(20);
+            var s = new EventScheduler { RoundTime = "0:15", EventSchedule = new List<EventScheduler_Schedule> {
+                new EventScheduler_Schedule(start, start.AddMinutes(-45), "0:15", "1回", new List<bool>(new bool[7]), DateTime.MinValue) } };
+            var json = Path.Combine(form.ApplicationDataFolder, "AutoScanForm.json");
+            using (var fs = File.Create(json))
+                new DataContractJsonSerializer(typeof(EventScheduler)).WriteObject(fs, s);
+            var scan = new FrmAutoScan(form, null, form._setting);
+            scan.Show();
+            ((Button)F(scan, "button7")).PerformClick();
+            ((TabControl)F(scan, "tabControl1")).SelectedIndex = 1;
+            var grid = (DataGridView)F(scan, "ScheduleList");
+            int formats = 0;
+            grid.CellFormatting += (o, e) => formats++;
+            Assert.True(Pump(() => formats > 0));
+            Idle(1000);
+            formats = 0;
+            Idle(1000); // painted once, the grid rests
+            Assert.Equal(0, formats);
+            grid.CurrentCell = grid["Column_開始日時", 0];
+            grid["Column_開始日時", 0].Value = start.AddHours(1).ToString("yyyy/MM/dd HH:mm");
+            grid["Column_２周時間", 0].Value = "0:30";
+            grid.CurrentCell = grid["Column_開始日時", 1];
+            scan.Close();
+            using (var ms = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(File.ReadAllText(json))))
+                s = (EventScheduler)new DataContractJsonSerializer(typeof(EventScheduler)).ReadObject(ms);
+            Assert.Equal(new[] { start.AddHours(1) }, s.EventSchedule.Select(e => e.StartTime));
+            Assert.Equal("0:30", s.EventSchedule[0].RoundTime);
         }
 
         [Fact]

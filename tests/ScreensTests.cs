@@ -48,7 +48,7 @@ namespace Tests
         }
 
         /// <summary>次に開くモーダル画面(MessageBoxも)が出たら act を呼ぶ</summary>
-        static void OnModal(Action<Form> act)
+        internal static void OnModal(Action<Form> act)
         {
             var t = new System.Windows.Forms.Timer { Interval = 300 };
             t.Tick += (s, e) => { t.Stop(); act(Application.OpenForms.Cast<Form>().Last(f => f.Visible)); };

@@ -136,6 +136,7 @@ namespace nicoView2
             _ボーナスタイマー = new System.Timers.Timer(1000);
             _ボーナスタイマー.Enabled = false;
             _ボーナスタイマー.Elapsed += _ボーナスタイマー_Elapsed;
+            _ボーナスタイマー.SynchronizingObject = this; // 巡回はUIスレッドで(一覧・タブ・コントロールを触る)
             ボーナスタイマー時間 = 60;
 
          
@@ -145,6 +146,7 @@ namespace nicoView2
             _時間監視タイマー.Elapsed += _時間監視タイマー_Elapsed;  //1分前に音を鳴らす
             _星数監視timer = new System.Timers.Timer(15000);
             _星数監視timer.Elapsed += _星数監視timer_Elapsed;
+            _星数監視timer.SynchronizingObject = this;
             _星数監視timer.Enabled = true;
 
             if (Program.AutoScan_scanall)
@@ -308,8 +310,9 @@ namespace nicoView2
                     }
 
                     var re = DateTime.Parse(m.Groups[1].Value) - DateTime.Now;
+                    if (re < TimeSpan.Zero) re += TimeSpan.FromDays(1); // 過ぎた時刻は明日の解除
 
-                    if (巡回once && giftnum >= 450 && re.Minutes <= 10)
+                    if (巡回once && giftnum >= 450 && re.TotalMinutes <= 10)
                     {
                         dateTimePicker1.Value = DateTime.Parse(m.Groups[1].Value);
                         if (dateTimePicker1.Value < DateTime.Now)
@@ -462,7 +465,7 @@ namespace nicoView2
                 }
                 else if (afterCollectAction.SelectedIndex == 4)
                 {
-                    arg.Append("/shutdown /run");
+                    arg.Append("/shutdown /run ");
                 }
 
                 arg.Append("/p\"/catアイドル /scanall\"");
@@ -749,7 +752,7 @@ namespace nicoView2
             }
             else
             {
-                if (freegift_reactive.Text.Equals(""))
+                if (freegift_reactive.Text.Equals("") || freegift_reactive.Text.StartsWith("00:00")) // 00:00:00・00:00はまだわからない
                 {
                     MessageBox.Show("解除時間がわからないので最初に星集めを開始してみてください");
                     return;
@@ -831,6 +834,7 @@ namespace nicoView2
 
                     巡回once = true;
 
+                    _host.ReceiveChat -= _host_ReceiveChat; // 巡回中でも二重に受けない
                     _host.ReceiveChat += _host_ReceiveChat;
                     ShowStatus("自動巡回開始");
                     自動巡回(false);
@@ -1057,6 +1061,8 @@ namespace nicoView2
                         );
                 schedule = scheduleInEdit;
                 rowInEdit = e.RowIndex;
+                // 変えたセルはすぐ一覧に入れる(次のセルの写しが前のセルの変更を残す。MonoはRowValidatedを出さない)
+                eventSetting.EventSchedule[e.RowIndex] = scheduleInEdit;
             }
             else
             {
@@ -1160,7 +1166,8 @@ namespace nicoView2
                 try
                 {
                     eventSetting.EventSchedule[e.RowIndex].DummyStarDispose = DateTime.Parse(ScheduleList["Column_開始日時", e.RowIndex].Value.ToString()) - new TimeSpan(1, 0, 0) + new TimeSpan(int.Parse(vs[0]), int.Parse(vs[1]), 0);
-                    ScheduleList["Column_捨て星", e.RowIndex].Value = eventSetting.EventSchedule[e.RowIndex].DummyStarDispose;
+                    if (ScheduleList.Columns[e.ColumnIndex].Name == "Column_捨て星") // 書式設定中にセルへ書くと描き直しが続くので表示する値だけ
+                        e.Value = eventSetting.EventSchedule[e.RowIndex].DummyStarDispose.ToString("HH:mm");
                 }
                 catch { }
             }
@@ -1350,6 +1357,7 @@ namespace nicoView2
 
             巡回once = true;
 
+            _host.ReceiveChat -= _host_ReceiveChat; // 巡回中でも二重に受けない
             _host.ReceiveChat += _host_ReceiveChat;
             ShowStatus("自動巡回開始");
             自動巡回(false);
@@ -1468,6 +1476,10 @@ namespace nicoView2
         {
             KeyboardHook.UnHook();
             MouseHook.UnHook();
+            _ボーナスタイマー.Dispose();
+            _時間監視タイマー.Dispose();
+            _星数監視timer.Dispose();
+            _host.ReceiveChat -= _host_ReceiveChat;
 
             tabControl1.SelectedIndex = 0;
             saveSettings();

@@ -243,7 +243,7 @@ namespace nicoView2 {
 
             // カテゴリ名を取得(debug)
             string curcat = "";
-            Utility.DoInvoke(() => { curcat = star_categorys[CurCategoryIndex]; }, this);
+            Utility.DoInvoke(() => { curcat = cat_tabControl.SelectedTab.Name; }, this); // 一覧にないジャンル(-1)でも読める
 
             // The index wraps to 0 after the last genre. catloopcount counts the wraps and nothing
             // here resets it, so the fourth wrap in the form's lifetime makes this return false.
@@ -937,6 +937,8 @@ namespace nicoView2 {
 
             // タブは戻さない(巡回は読み込みを待たずに次のタブへ移ることがあり、戻すとそのタブに引き戻される)
             rooms = await getBroadcastingRoomsAsync();
+            // 今のタブの一覧を読み直す(同じSelectedIndexを入れてもSelectedは来ない)
+            cat_tabControl_Selected(this, null);
         }
 
         private void debugToolStripMenuItem_Click(object sender, EventArgs e) {
