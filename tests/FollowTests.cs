@@ -210,6 +210,7 @@ namespace Tests
             Assert.True(Pump(() => form.follow != null));
             var scan = StartPatrol(form.follow, 1);
             var wait = (Button)F(scan, "解除時間に開始btn");
+            ((Button)F(scan, "button7")).PerformClick(); // ▼ shows the options
             ScreensTests.OnModal(m => m.DialogResult = DialogResult.OK);
             wait.PerformClick(); // no release time known yet: only the message
             Assert.Equal("開始", wait.Text);
