@@ -187,9 +187,9 @@ namespace valrodexPlugin2
         /// <summary>
         /// Client may be null, and the thread number is stored without checks.
         /// </summary>
-        public ConnectStreamEventArgs(SRStream c, int thread)
+        public ConnectStreamEventArgs(SRStream client, int thread)
         {
-            this._client = c;
+            this._client = client;
             this._thread = thread;
         }
     }
