@@ -114,7 +114,7 @@ namespace SleeoNow
                 if (start)
                 {
                     string exec;
-                    string s;
+                    string run_args;
                     if (string.IsNullOrWhiteSpace(castviewer_path))
                     {
                         exec = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"castviewer.exe");
@@ -122,23 +122,23 @@ namespace SleeoNow
                     else exec = castviewer_path;
 
                     var cmdline = Environment.CommandLine;
-                    var p_n = cmdline.IndexOf("/p\"");
-                    var n = cmdline.LastIndexOf("\"");
-                    if (p_n > 0 && n > 0)
+                    var p_start = cmdline.IndexOf("/p\"");
+                    var quote_end = cmdline.LastIndexOf("\"");
+                    if (p_start > 0 && quote_end > 0)
                     {
-                        // For a command line ending `/p"-a -b"`, p_n points at `/p"` and n at the
-                        // final quote, so s is `-a -b`; the start index skips the three characters
+                        // For a command line ending `/p"-a -b"`, p_start points at `/p"` and quote_end at the
+                        // final quote, so run_args is `-a -b`; the start index skips the three characters
                         // of `/p"`.
-                        s = cmdline.Substring(p_n + 3, n - p_n - 3);
+                        run_args = cmdline.Substring(p_start + 3, quote_end - p_start - 3);
                     }
                     else
                     {
                         // Mono re-quotes the command line, so `/p"` is not in it; the argument holds the
                         // switch without its quotes, e.g. `/p/catアイドル /scanall` (or `/run/p…`).
                         var p = args.FirstOrDefault(a => a.Contains("/p"));
-                        s = p == null ? "" : p.Substring(p.IndexOf("/p") + 2);
+                        run_args = p == null ? "" : p.Substring(p.IndexOf("/p") + 2);
                     }
-                    Process.Start(exec, s);
+                    Process.Start(exec, run_args);
                 }
                 // SetSuspendState's first argument selects sleep (false) or hibernation (true).
                 if (sleep) SetSuspendState(false, false, false);
