@@ -42,7 +42,7 @@ namespace valrodexBouyomiChan
         /// </summary>
         public bool Parse(string message)
         {
-            bool b = false;
+            bool found = false;
             MatchCollection mc = Regex.Matches(message, SETTING_PATTERN, RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
             foreach (Match m in mc)
             {
@@ -54,7 +54,7 @@ namespace valrodexBouyomiChan
                     v = Math.Min(v, TONE_MAX);
                     v = Math.Max(v, TONE_MIN);
                     tone = v;
-                    b = true;
+                    found = true;
                 }
                 else if (m.Groups["speed"].Success)
                 {
@@ -62,7 +62,7 @@ namespace valrodexBouyomiChan
                     v = Math.Min(v, SPEED_MAX);
                     v = Math.Max(v, SPEED_MIN);
                     speed = v;
-                    b = true;
+                    found = true;
                 }
                 else if (m.Groups["volume"].Success)
                 {
@@ -71,17 +71,17 @@ namespace valrodexBouyomiChan
                     v = Math.Min(v, VOLUME_MAX);
                     v = Math.Max(v, VOLUME_MIN);
                     volume = v;
-                    b = true;
+                    found = true;
                 }
                 else if (m.Groups["type"].Success)
                 {
                     // The pattern captures exactly one character. An unknown letter resets type to
                     // Default.
                     type = charToType(m.Groups["type"].Value[0]);
-                    b = true;
+                    found = true;
                 }
             }
-            return b;
+            return found;
         }
 
         static int parseNumber(string s)
@@ -145,7 +145,7 @@ namespace valrodexBouyomiChan
         /// Default instead of 0.
         /// </summary>
         [OnDeserializing]
-        void SetCountryRegionDefault(StreamingContext sc)
+        void ResetToNotSet(StreamingContext sc)
         {
             speed = -1;
             tone = -1;
