@@ -6,9 +6,9 @@ namespace valrodexBouyomiChan
     {
         public SpObjectToken SpeakObject { get; set; }
 
-        public VoiceSpeechCls(SpObjectToken obj)
+        public VoiceSpeechCls(SpObjectToken token)
         {
-            this.SpeakObject = obj;
+            this.SpeakObject = token;
             return;
         }
 
