@@ -14,7 +14,7 @@ namespace SRrecorder
   /// </summary>
   public class Setting
   {
-    public Setting.SesstingClass_Recording setting;
+    public Setting.SettingClass_Recording setting;
     private IPluginHost _host;
     private const string SETTING_FILE_NAME = "SRrecorder.json";
 
@@ -37,9 +37,9 @@ namespace SRrecorder
         try
         {
           string str = File.ReadAllText(path);
-          DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SesstingClass_Recording));
+          DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SettingClass_Recording));
           using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(str), false))
-            this.setting = jsonSerializer.ReadObject((Stream) stream) as Setting.SesstingClass_Recording;
+            this.setting = jsonSerializer.ReadObject((Stream) stream) as Setting.SettingClass_Recording;
         }
         catch (Exception ex)
         {
@@ -48,7 +48,7 @@ namespace SRrecorder
       }
       if (this.setting != null)
         return;
-      this.setting = new Setting.SesstingClass_Recording();
+      this.setting = new Setting.SettingClass_Recording();
       // Matches the text restored by the form's default button, so both paths produce the same
       // command line.
       this.setting.recParam = "-i \"$URL$\" -vcodec copy -acodec copy -absf aac_adtstoasc \"$OUTDIR$\\$OUTFILE$.mp4\"";
@@ -67,7 +67,7 @@ namespace SRrecorder
       string path = Path.Combine(this._host.ApplicationDataFolder, "SRrecorder.json");
       try
       {
-        DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SesstingClass_Recording));
+        DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SettingClass_Recording));
         using (MemoryStream stream = new MemoryStream())
         {
           jsonSerializer.WriteObject((Stream) stream, (object) this.setting);
@@ -84,7 +84,7 @@ namespace SRrecorder
     /// Every DataMember is persisted. Renaming a property drops its stored value on the next load.
     /// </summary>
     [DataContract]
-    public class SesstingClass_Recording
+    public class SettingClass_Recording
     {
       [DataMember]
       public bool recEnable { get; set; }
