@@ -31,7 +31,7 @@ namespace SRrecorder
     /// </summary>
     private void loadSettings()
     {
-      string path = Path.Combine(this._host.ApplicationDataFolder, "SRrecorder.json");
+      string path = Path.Combine(this._host.ApplicationDataFolder, SETTING_FILE_NAME);
       if (File.Exists(path))
       {
         try
@@ -64,7 +64,7 @@ namespace SRrecorder
     /// </summary>
     public void saveSettings()
     {
-      string path = Path.Combine(this._host.ApplicationDataFolder, "SRrecorder.json");
+      string path = Path.Combine(this._host.ApplicationDataFolder, SETTING_FILE_NAME);
       try
       {
         DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SettingClass_Recording));
