@@ -39,7 +39,7 @@ namespace SRrecorder
           string str = File.ReadAllText(path);
           DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SettingClass_Recording));
           using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(str), false))
-            this.setting = jsonSerializer.ReadObject((Stream) stream) as Setting.SettingClass_Recording;
+            this.setting = jsonSerializer.ReadObject(stream) as Setting.SettingClass_Recording;
         }
         catch (Exception ex)
         {
@@ -70,7 +70,7 @@ namespace SRrecorder
         DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SettingClass_Recording));
         using (MemoryStream stream = new MemoryStream())
         {
-          jsonSerializer.WriteObject((Stream) stream, (object) this.setting);
+          jsonSerializer.WriteObject(stream, this.setting);
           File.WriteAllText(path, Encoding.UTF8.GetString(stream.ToArray()), Encoding.UTF8);
         }
       }
