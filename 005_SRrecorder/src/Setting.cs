@@ -36,9 +36,9 @@ namespace SRrecorder
       {
         try
         {
-          string str = File.ReadAllText(path);
+          string json = File.ReadAllText(path);
           DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SettingClass_Recording));
-          using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(str), false))
+          using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(json), false))
             this.setting = jsonSerializer.ReadObject(stream) as Setting.SettingClass_Recording;
         }
         catch (Exception ex)
