@@ -39,7 +39,7 @@ namespace SRrecorder
       {
         if (recprocess.checkEqual(cast))
         {
-          Console.WriteLine("すでに起動中 {0}", (object) cast.Coid);
+          Console.WriteLine("すでに起動中 {0}", cast.Coid);
           return false;
         }
       }
@@ -50,7 +50,7 @@ namespace SRrecorder
       {
         if (process.Id == recordingStat)
         {
-          Console.WriteLine("すでに起動中 {0}", (object) cast.Coid);
+          Console.WriteLine("すでに起動中 {0}", cast.Coid);
           return false;
         }
       }
@@ -84,7 +84,7 @@ namespace SRrecorder
       string TheTime;
       if (string.IsNullOrWhiteSpace(this.setting.setting.recOUTFILE))
       {
-        TheTime = string.Format("out{0}", (object) DateTime.Now.ToString("yyyyMMddHHmmss"));
+        TheTime = string.Format("out{0}", DateTime.Now.ToString("yyyyMMddHHmmss"));
       }
       else
       {
@@ -96,7 +96,7 @@ namespace SRrecorder
       int num = 1;
       foreach (string file in Directory.GetFiles(string.IsNullOrEmpty(OUTDIR) ? "." : OUTDIR, TheTime + "????.*"))
         ++num;
-      string OUTFILE = string.Format("{0}{1:0000}", (object) TheTime, (object) num);
+      string OUTFILE = string.Format("{0}{1:0000}", TheTime, num);
       // The URL is escaped before substitution so its characters cannot end the quoted argument or
       // split it.
       string Address = str.Replace("$URL$", RecMovie.EncodeUrlArgument(url));
@@ -168,7 +168,7 @@ namespace SRrecorder
           DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (RecordingStatusList));
           using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(str), false))
           {
-            RecordingStatusList recordingStatusList = jsonSerializer.ReadObject((Stream) stream) as RecordingStatusList;
+            RecordingStatusList recordingStatusList = jsonSerializer.ReadObject(stream) as RecordingStatusList;
             foreach (RecordingStatus recordingStatus in recordingStatusList.items)
             {
               if (recordingStatus.liveid == liveid && recordingStatus.starttime == start_time)
@@ -206,7 +206,7 @@ namespace SRrecorder
           DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (RecordingStatusList));
           using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(str), false))
           {
-            RecordingStatusList recordingStatusList2 = jsonSerializer.ReadObject((Stream) stream) as RecordingStatusList;
+            RecordingStatusList recordingStatusList2 = jsonSerializer.ReadObject(stream) as RecordingStatusList;
             foreach (RecordingStatus recordingStatus in recordingStatusList2.items)
             {
               if (Pliverid == "" ? recordingStatus.processid != Pprocessid : recordingStatus.liveid != Pliveid)
@@ -234,7 +234,7 @@ namespace SRrecorder
         DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (RecordingStatusList));
         using (MemoryStream stream = new MemoryStream())
         {
-          jsonSerializer.WriteObject((Stream) stream, (object) recordingStatusList1);
+          jsonSerializer.WriteObject(stream, recordingStatusList1);
           File.WriteAllText(path, Encoding.UTF8.GetString(stream.ToArray()), Encoding.UTF8);
         }
       }
@@ -281,12 +281,12 @@ namespace SRrecorder
     private void P_Exited(object sender, EventArgs e)
     {
       Process process1 = (Process) sender;
-      Console.WriteLine("終了しました {0} code={1}", (object) process1.Id, (object) process1.ExitCode);
+      Console.WriteLine("終了しました {0} code={1}", process1.Id, process1.ExitCode);
       foreach (RecProcess recprocess in this._recprocessList)
       {
         if (recprocess.process.Id == process1.Id && !recprocess.IsEnded)
         {
-          Console.WriteLine("録画プロセス code={0} disconnect={1}", (object) process1.ExitCode, (object) recprocess.cast.SetDisconnect);
+          Console.WriteLine("録画プロセス code={0} disconnect={1}", process1.ExitCode, recprocess.cast.SetDisconnect);
           recprocess.IsEnded = true;
           if (process1.ExitCode != 0 && !recprocess.cast.SetDisconnect && recprocess.cast.ended_time == 0)
           {
