@@ -15,7 +15,7 @@ namespace SRrecorder
   internal class RecMovie
   {
     private List<RecProcess> _recprocessList;
-    private const string SETTING_FILE_NAME = "rec_status";
+    private const string STATUS_FILE_NAME = "rec_status";
     private Setting setting;
     private IPluginHost _host;
 
