@@ -159,7 +159,7 @@ namespace SRrecorder
     /// </summary>
     public int getRecordingStat(int start_time, string liveid, string liverid)
     {
-      string path = Path.Combine(this._host.ApplicationDataFolder, "rec_status");
+      string path = Path.Combine(this._host.ApplicationDataFolder, STATUS_FILE_NAME);
       if (File.Exists(path))
       {
         try
@@ -197,7 +197,7 @@ namespace SRrecorder
     {
       RecordingStatusList recordingStatusList1 = new RecordingStatusList();
       recordingStatusList1.items = new List<RecordingStatus>();
-      string path = Path.Combine(this._host.ApplicationDataFolder, "rec_status");
+      string path = Path.Combine(this._host.ApplicationDataFolder, STATUS_FILE_NAME);
       if (File.Exists(path))
       {
         try
