@@ -66,59 +66,59 @@ namespace SRrecorder
         if (!Directory.Exists(OUTDIR))
           Directory.CreateDirectory(OUTDIR);
       }
-      string str;
+      string paramWithOutdir;
       // With no output folder the "$OUTDIR$\" prefix is dropped, so the file is written relative
       // to the working directory instead of to a path starting with a backslash.
       if (string.IsNullOrWhiteSpace(this.setting.setting.recOUTPATH))
       {
-        str = this.setting.setting.recParam.Replace("$OUTDIR$\\", "");
+        paramWithOutdir = this.setting.setting.recParam.Replace("$OUTDIR$\\", "");
       }
       else
       {
-        str = this.setting.setting.recParam.Replace("$OUTDIR$", OUTDIR);
+        paramWithOutdir = this.setting.setting.recParam.Replace("$OUTDIR$", OUTDIR);
       }
       // An empty tool folder leaves the bare "ffmpeg.exe" to be found through the normal
       // executable search.
       if (!string.IsNullOrWhiteSpace(this.setting.setting.recExefilename))
         processCommand = this.setting.setting.recExefilename + "\\" + processCommand;
-      string TheTime;
+      string outfileBase;
       if (string.IsNullOrWhiteSpace(this.setting.setting.recOUTFILE))
       {
-        TheTime = string.Format("out{0}", DateTime.Now.ToString("yyyyMMddHHmmss"));
+        outfileBase = string.Format("out{0}", DateTime.Now.ToString("yyyyMMddHHmmss"));
       }
       else
       {
-        TheTime = this.ReplaceInfo(cast, this.setting.setting.recOUTFILE);
+        outfileBase = this.ReplaceInfo(cast, this.setting.setting.recOUTFILE);
       }
       // The part number is one more than the count of files named base plus four characters and
       // any extension. A restart after an abnormal exit therefore writes a new file instead of
       // overwriting the old one. For example, two existing parts give suffix 0003.
-      int num = 1;
-      foreach (string file in Directory.GetFiles(string.IsNullOrEmpty(OUTDIR) ? "." : OUTDIR, TheTime + "????.*"))
-        ++num;
-      string OUTFILE = string.Format("{0}{1:0000}", TheTime, num);
+      int partNumber = 1;
+      foreach (string file in Directory.GetFiles(string.IsNullOrEmpty(OUTDIR) ? "." : OUTDIR, outfileBase + "????.*"))
+        ++partNumber;
+      string OUTFILE = string.Format("{0}{1:0000}", outfileBase, partNumber);
       // The URL is escaped before substitution so its characters cannot end the quoted argument or
       // split it.
-      string Address = str.Replace("$URL$", RecMovie.EncodeUrlArgument(url));
-      string Params = Address.Replace("$OUTFILE$", OUTFILE);
+      string paramWithUrl = paramWithOutdir.Replace("$URL$", RecMovie.EncodeUrlArgument(url));
+      string arguments = paramWithUrl.Replace("$OUTFILE$", OUTFILE);
       try
       {
-        Console.WriteLine(Params);
-        Process process1 = Process.Start(new ProcessStartInfo()
+        Console.WriteLine(arguments);
+        Process process = Process.Start(new ProcessStartInfo()
         {
           FileName = processCommand,
-          Arguments = Params,
+          Arguments = arguments,
           ErrorDialog = true
         });
         // Exited is raised only with this set. Without it, abnormal exits are never restarted and
         // the status entry is never touched.
-        process1.EnableRaisingEvents = true;
-        process1.Exited += new EventHandler(this.P_Exited);
-        this._recprocessList.Add(new RecProcess(cast.start_time, cast.liveid, process1, cast, url));
-        RecMovie.SetWindowText(process1.MainWindowHandle, cast.title);
+        process.EnableRaisingEvents = true;
+        process.Exited += new EventHandler(this.P_Exited);
+        this._recprocessList.Add(new RecProcess(cast.start_time, cast.liveid, process, cast, url));
+        RecMovie.SetWindowText(process.MainWindowHandle, cast.title);
         // The process id is persisted so a later session treats this recording as a duplicate
         // while the process lives.
-        this.writeRecordingStat(cast.start_time, cast.liveid, process1.Id, cast.Coid);
+        this.writeRecordingStat(cast.start_time, cast.liveid, process.Id, cast.Coid);
         return true;
       }
       catch (Exception ex)
@@ -164,9 +164,9 @@ namespace SRrecorder
       {
         try
         {
-          string str = File.ReadAllText(path);
+          string json = File.ReadAllText(path);
           DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (RecordingStatusList));
-          using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(str), false))
+          using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(json), false))
           {
             RecordingStatusList recordingStatusList = jsonSerializer.ReadObject(stream) as RecordingStatusList;
             foreach (RecordingStatus recordingStatus in recordingStatusList.items)
@@ -195,22 +195,22 @@ namespace SRrecorder
       int Pprocessid,
       string Pliverid)
     {
-      RecordingStatusList recordingStatusList1 = new RecordingStatusList();
-      recordingStatusList1.items = new List<RecordingStatus>();
+      RecordingStatusList newStatusList = new RecordingStatusList();
+      newStatusList.items = new List<RecordingStatus>();
       string path = Path.Combine(this._host.ApplicationDataFolder, STATUS_FILE_NAME);
       if (File.Exists(path))
       {
         try
         {
-          string str = File.ReadAllText(path);
+          string json = File.ReadAllText(path);
           DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (RecordingStatusList));
-          using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(str), false))
+          using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(json), false))
           {
-            RecordingStatusList recordingStatusList2 = jsonSerializer.ReadObject(stream) as RecordingStatusList;
-            foreach (RecordingStatus recordingStatus in recordingStatusList2.items)
+            RecordingStatusList storedStatusList = jsonSerializer.ReadObject(stream) as RecordingStatusList;
+            foreach (RecordingStatus recordingStatus in storedStatusList.items)
             {
               if (Pliverid == "" ? recordingStatus.processid != Pprocessid : recordingStatus.liveid != Pliveid)
-                recordingStatusList1.items.Add(recordingStatus);
+                newStatusList.items.Add(recordingStatus);
             }
           }
         }
@@ -221,7 +221,7 @@ namespace SRrecorder
       }
       // An empty Pliveid adds nothing, so the call only filters the file.
       if (Pliveid != "")
-        recordingStatusList1.items.Add(new RecordingStatus()
+        newStatusList.items.Add(new RecordingStatus()
         {
           starttime = Pstart_time,
           liveid = Pliveid,
@@ -234,7 +234,7 @@ namespace SRrecorder
         DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (RecordingStatusList));
         using (MemoryStream stream = new MemoryStream())
         {
-          jsonSerializer.WriteObject(stream, recordingStatusList1);
+          jsonSerializer.WriteObject(stream, newStatusList);
           File.WriteAllText(path, Encoding.UTF8.GetString(stream.ToArray()), Encoding.UTF8);
         }
       }
@@ -265,10 +265,10 @@ namespace SRrecorder
     private string ReplaceInvalidFileChar(string strOrg, char chrReplace = '_')
     {
       char[] invalidFileNameChars = Path.GetInvalidFileNameChars();
-      string str = strOrg;
+      string result = strOrg;
       foreach (char oldChar in invalidFileNameChars)
-        str = str.Replace(oldChar, chrReplace);
-      return str;
+        result = result.Replace(oldChar, chrReplace);
+      return result;
     }
 
     /// <summary>
@@ -280,21 +280,21 @@ namespace SRrecorder
     [MethodImpl(MethodImplOptions.Synchronized)]
     private void P_Exited(object sender, EventArgs e)
     {
-      Process process1 = (Process) sender;
-      Console.WriteLine("終了しました {0} code={1}", process1.Id, process1.ExitCode);
+      Process process = (Process) sender;
+      Console.WriteLine("終了しました {0} code={1}", process.Id, process.ExitCode);
       foreach (RecProcess recprocess in this._recprocessList)
       {
-        if (recprocess.process.Id == process1.Id && !recprocess.IsEnded)
+        if (recprocess.process.Id == process.Id && !recprocess.IsEnded)
         {
-          Console.WriteLine("録画プロセス code={0} disconnect={1}", process1.ExitCode, recprocess.cast.SetDisconnect);
+          Console.WriteLine("録画プロセス code={0} disconnect={1}", process.ExitCode, recprocess.cast.SetDisconnect);
           recprocess.IsEnded = true;
-          if (process1.ExitCode != 0 && !recprocess.cast.SetDisconnect && recprocess.cast.ended_time == 0)
+          if (process.ExitCode != 0 && !recprocess.cast.SetDisconnect && recprocess.cast.ended_time == 0)
           {
             // The pause keeps a recorder that fails at once (an unreachable stream) from being respawned in a tight loop.
-            Task.Delay(5000).ContinueWith(t => { if (recprocess.cast.SetDisconnect) this.writeRecordingStat(0, "", process1.Id, ""); else this.StartRecording(recprocess.url, recprocess.cast); });
+            Task.Delay(5000).ContinueWith(t => { if (recprocess.cast.SetDisconnect) this.writeRecordingStat(0, "", process.Id, ""); else this.StartRecording(recprocess.url, recprocess.cast); });
             break;
           }
-          this.writeRecordingStat(0, "", process1.Id, "");
+          this.writeRecordingStat(0, "", process.Id, "");
           break;
         }
       }
