@@ -253,9 +253,8 @@ namespace SRrecorder
     {
       if (cast == null)
         return string.Empty;
-      string str = s;
       DateTime dateTime = Utility.UnixTimeToDateTime(cast.start_time);
-      return str.Replace("(開始時間)", dateTime.ToString("yyyyMMddHHmmss")).Replace("(live_id)", cast.liveid.ToString()).Replace("(room_name)", this.ReplaceInvalidFileChar(cast.title.Trim(), '_')).Replace("(yyyy)", dateTime.ToString("yyyy")).Replace("(yy)", dateTime.ToString("yy")).Replace("(mm)", dateTime.ToString("MM")).Replace("(mmmm)", dateTime.ToString("MMMM")).Replace("(dd)", dateTime.ToString("dd")).Replace("(dddd)", dateTime.ToString("dddd"));
+      return s.Replace("(開始時間)", dateTime.ToString("yyyyMMddHHmmss")).Replace("(live_id)", cast.liveid.ToString()).Replace("(room_name)", this.ReplaceInvalidFileChar(cast.title.Trim(), '_')).Replace("(yyyy)", dateTime.ToString("yyyy")).Replace("(yy)", dateTime.ToString("yy")).Replace("(mm)", dateTime.ToString("MM")).Replace("(mmmm)", dateTime.ToString("MMMM")).Replace("(dd)", dateTime.ToString("dd")).Replace("(dddd)", dateTime.ToString("dddd"));
     }
 
     /// <summary>
