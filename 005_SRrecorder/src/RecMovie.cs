@@ -249,12 +249,12 @@ namespace SRrecorder
     /// "(開始時間)" becomes the start time as yyyyMMddHHmmss, and "(room_name)" becomes the trimmed
     /// title with file-name-invalid characters turned into '_'.
     /// </summary>
-    public string ReplaceInfo(broadcast cast, string s)
+    public string ReplaceInfo(broadcast cast, string pattern)
     {
       if (cast == null)
         return string.Empty;
       DateTime dateTime = Utility.UnixTimeToDateTime(cast.start_time);
-      return s.Replace("(開始時間)", dateTime.ToString("yyyyMMddHHmmss")).Replace("(live_id)", cast.liveid.ToString()).Replace("(room_name)", this.ReplaceInvalidFileChar(cast.title.Trim(), '_')).Replace("(yyyy)", dateTime.ToString("yyyy")).Replace("(yy)", dateTime.ToString("yy")).Replace("(mm)", dateTime.ToString("MM")).Replace("(mmmm)", dateTime.ToString("MMMM")).Replace("(dd)", dateTime.ToString("dd")).Replace("(dddd)", dateTime.ToString("dddd"));
+      return pattern.Replace("(開始時間)", dateTime.ToString("yyyyMMddHHmmss")).Replace("(live_id)", cast.liveid.ToString()).Replace("(room_name)", this.ReplaceInvalidFileChar(cast.title.Trim(), '_')).Replace("(yyyy)", dateTime.ToString("yyyy")).Replace("(yy)", dateTime.ToString("yy")).Replace("(mm)", dateTime.ToString("MM")).Replace("(mmmm)", dateTime.ToString("MMMM")).Replace("(dd)", dateTime.ToString("dd")).Replace("(dddd)", dateTime.ToString("dddd"));
     }
 
     /// <summary>
