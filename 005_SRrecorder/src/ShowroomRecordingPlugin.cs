@@ -254,16 +254,16 @@ namespace SRrecorder
         /// <summary>
         /// 入力された配信の配信URLを取得して、録画を開始する
         /// </summary>
-        /// <param name="c"></param>
-        private async void StartRecording(broadcast c)
+        /// <param name="cast"></param>
+        private async void StartRecording(broadcast cast)
         {
             // Null here covers every failure of the request, including a timeout or bad JSON.
-            var streaming = await GetStreamingUrl(c.Coid, Utility.pubcookieContainer);
+            var streaming = await GetStreamingUrl(cast.Coid, Utility.pubcookieContainer);
 
             // The first URL in the list is used whatever is_default says. A missing list and a
             // refused start both end in the same message.
             if (streaming == null || streaming.streaming_url_list == null || streaming.streaming_url_list.Count == 0
-                || !recMovie.StartRecording(streaming.streaming_url_list[0].url, c))
+                || !recMovie.StartRecording(streaming.streaming_url_list[0].url, cast))
             {
                 _host.ShowFaitalMessage("録画を開始できませんでした");
             }
