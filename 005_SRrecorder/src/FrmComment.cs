@@ -37,7 +37,7 @@ namespace SRrecorder
         /// </summary>
         private chat[] filterchat(chat[] chats)
         {
-            string s = "";
+            string lastKey = "";
             List<chat> result = new List<GartaRex.chat>();
             Regex numberRegex = new Regex(@"^\d+$");
             foreach (var c in chats)
@@ -48,12 +48,12 @@ namespace SRrecorder
                 }
                 if (c.UserId.Length != 0)
                 {
-                    var x = c.Vpos.ToString() + c.Message;
-                    if (s != x)
+                    var key = c.Vpos.ToString() + c.Message;
+                    if (lastKey != key)
                     {
 
                         result.Add(c);
-                        s = x;
+                        lastKey = key;
                     }
                 }
             }
@@ -97,27 +97,27 @@ namespace SRrecorder
             // Uses the same units as the chat offsets. At 10 s of playback with a delay of 40 this
             // is 5000, which shows chats up to 50 s after the start.
             経過時間 = (axWindowsMediaPlayer1.Ctlcontrols.currentPosition + ラグ調整.Value) * 100;
-            int cunt = -1;
-            // cunt ends as the last chat before that point, so _chats is taken to be in time
+            int lastIndex = -1;
+            // lastIndex ends as the last chat before that point, so _chats is taken to be in time
             // order.
             for ( int i = 0; i < _chats.Length;i++)
             {
                 if ((_chats[i].Date.DateTimeToUnixTime() - _chats[i].cast.start_time) * 100 < 経過時間)
                 {
-                    cunt = i;
+                    lastIndex = i;
                 }
             }
 
-            if (savindex == cunt)
+            if (savindex == lastIndex)
             {
                 return;
             }
 
 
-            savindex = cunt;
+            savindex = lastIndex;
             // In virtual mode this count is all the grid shows, with cells filled by
             // CellValueNeeded. Seeking backwards shrinks the list.
-            dataGridView1.RowCount = cunt+1;
+            dataGridView1.RowCount = lastIndex+1;
             dataGridView1.FirstDisplayedScrollingRowIndex = dataGridView1.RowCount - 1;
 
         }
