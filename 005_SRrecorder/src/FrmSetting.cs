@@ -89,7 +89,7 @@ namespace SRrecorder
       FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
       folderBrowserDialog.Description = "ffmpegインストール場所";
       folderBrowserDialog.SelectedPath = this.recExefilename.Text;
-      if (folderBrowserDialog.ShowDialog((IWin32Window) this) == DialogResult.Cancel)
+      if (folderBrowserDialog.ShowDialog(this) == DialogResult.Cancel)
         return;
       this.recExefilename.Text = folderBrowserDialog.SelectedPath;
     }
@@ -103,7 +103,7 @@ namespace SRrecorder
       FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
       folderBrowserDialog.Description = "動画保管場所";
       folderBrowserDialog.SelectedPath = this.recOUTPATH.Text;
-      if (folderBrowserDialog.ShowDialog((IWin32Window) this) == DialogResult.Cancel)
+      if (folderBrowserDialog.ShowDialog(this) == DialogResult.Cancel)
         return;
       this.recOUTPATH.Text = folderBrowserDialog.SelectedPath;
     }
