@@ -22,7 +22,7 @@ namespace SRrecorder.Properties
     {
       get
       {
-        if (object.ReferenceEquals((object) SRrecorder.Properties.Resources.resourceMan, (object) null))
+        if (object.ReferenceEquals(SRrecorder.Properties.Resources.resourceMan, null))
           SRrecorder.Properties.Resources.resourceMan = new ResourceManager("SRrecorder.Properties.Resources", typeof (SRrecorder.Properties.Resources).Assembly);
         return SRrecorder.Properties.Resources.resourceMan;
       }
