@@ -14,7 +14,7 @@ namespace SRrecorder
   /// </summary>
   public class Setting
   {
-    public Setting.SesstingClass_Recording setting;
+    public Setting.SettingClass_Recording setting;
     private IPluginHost _host;
     private const string SETTING_FILE_NAME = "SRrecorder.json";
 
@@ -31,15 +31,15 @@ namespace SRrecorder
     /// </summary>
     private void loadSettings()
     {
-      string path = Path.Combine(this._host.ApplicationDataFolder, "SRrecorder.json");
+      string path = Path.Combine(this._host.ApplicationDataFolder, SETTING_FILE_NAME);
       if (File.Exists(path))
       {
         try
         {
-          string str = File.ReadAllText(path);
-          DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SesstingClass_Recording));
-          using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(str), false))
-            this.setting = jsonSerializer.ReadObject((Stream) stream) as Setting.SesstingClass_Recording;
+          string json = File.ReadAllText(path);
+          DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SettingClass_Recording));
+          using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(json), false))
+            this.setting = jsonSerializer.ReadObject(stream) as Setting.SettingClass_Recording;
         }
         catch (Exception ex)
         {
@@ -48,7 +48,7 @@ namespace SRrecorder
       }
       if (this.setting != null)
         return;
-      this.setting = new Setting.SesstingClass_Recording();
+      this.setting = new Setting.SettingClass_Recording();
       // Matches the text restored by the form's default button, so both paths produce the same
       // command line.
       this.setting.recParam = "-i \"$URL$\" -vcodec copy -acodec copy -absf aac_adtstoasc \"$OUTDIR$\\$OUTFILE$.mp4\"";
@@ -64,13 +64,13 @@ namespace SRrecorder
     /// </summary>
     public void saveSettings()
     {
-      string path = Path.Combine(this._host.ApplicationDataFolder, "SRrecorder.json");
+      string path = Path.Combine(this._host.ApplicationDataFolder, SETTING_FILE_NAME);
       try
       {
-        DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SesstingClass_Recording));
+        DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof (Setting.SettingClass_Recording));
         using (MemoryStream stream = new MemoryStream())
         {
-          jsonSerializer.WriteObject((Stream) stream, (object) this.setting);
+          jsonSerializer.WriteObject(stream, this.setting);
           File.WriteAllText(path, Encoding.UTF8.GetString(stream.ToArray()), Encoding.UTF8);
         }
       }
@@ -84,7 +84,7 @@ namespace SRrecorder
     /// Every DataMember is persisted. Renaming a property drops its stored value on the next load.
     /// </summary>
     [DataContract]
-    public class SesstingClass_Recording
+    public class SettingClass_Recording
     {
       [DataMember]
       public bool recEnable { get; set; }
