@@ -669,11 +669,11 @@ namespace nicoView2
 		void ShowNextColor()
 		{
 			var sb = new SolidBrush(Utility.GetNextColor());
-			if (5 < _samplebrushs.Count)
+			if (5 < _sampleBrushes.Count)
 			{
-				_samplebrushs.Dequeue().Dispose();
+				_sampleBrushes.Dequeue().Dispose();
 			}
-			_samplebrushs.Enqueue(sb);
+			_sampleBrushes.Enqueue(sb);
 
 			Graphics grap = PictureBox5.CreateGraphics();
 			int index = 0;
@@ -681,7 +681,7 @@ namespace nicoView2
 			// box gives 50-pixel swatches, with the newest on the right once the queue is full.
 			int width = PictureBox5.Width / 6;
 			int height = PictureBox5.Height;
-			foreach (var item in _samplebrushs)
+			foreach (var item in _sampleBrushes)
 			{
 				Rectangle rect = new Rectangle(width * index, 0, width, height);
 				grap.FillRectangle(item, rect);

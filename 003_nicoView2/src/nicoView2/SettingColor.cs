@@ -146,7 +146,7 @@ namespace nicoView2
         /// Brushes kept for drawing the colour preview. SolidBrush holds a GDI handle, so these
         /// need disposing once they are no longer used.
         /// </summary>
-        private Queue<SolidBrush> _samplebrushs = new Queue<SolidBrush>();
+        private Queue<SolidBrush> _sampleBrushes = new Queue<SolidBrush>();
 
         /// <summary>
         /// Order matters: load_setting fills the controls from the stored settings before
