@@ -17,9 +17,9 @@ namespace nicoView2
             {
                 return;
             }
-            _chattest gent = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
+            _chattest chat = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
             ColorDialog colorDialog = new ColorDialog();
-            colorDialog.Color = gent.forecolor;
+            colorDialog.Color = chat.forecolor;
             colorDialog.FullOpen = true;
             // Cancel leaves the row's color unchanged.
             if (colorDialog.ShowDialog(this) == DialogResult.Cancel)
@@ -27,7 +27,7 @@ namespace nicoView2
                 return;
             }
             // The new color is set on the object returned by getChat for the selected row.
-            gent.forecolor = colorDialog.Color;
+            chat.forecolor = colorDialog.Color;
         }
         private void fontset_Click(object sender, EventArgs e)
         {
@@ -84,7 +84,7 @@ namespace nicoView2
             {
                 return;
             }
-            _chattest gent = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
+            _chattest chat = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
             // All items are hidden first, and the checks below turn on only the ones the selected
             // row allows.
             this.背景色を透明にするToolStripMenuItem.Visible = false;
@@ -92,11 +92,11 @@ namespace nicoView2
             this.文字色ToolStripMenuItem.Visible = false;
             this.破線の色ToolStripMenuItem.Visible = false;
             this.フォントToolStripMenuItem.Visible = false;
-            if (gent.fore_Enable)
+            if (chat.fore_Enable)
             {
                 // A row whose message contains "NG" but is not exactly "NG" offers the dashed-line
                 // color instead of the text color.
-                if (gent.Message.Contains("NG") && gent.Message.Equals("NG") == false)
+                if (chat.Message.Contains("NG") && chat.Message.Equals("NG") == false)
                 {
                     this.破線の色ToolStripMenuItem.Visible = true;
                 }
@@ -105,19 +105,19 @@ namespace nicoView2
                     this.文字色ToolStripMenuItem.Visible = true;
                 }
                 // Only rows mentioning "コテハンコメ" offer a font choice.
-                if (gent.Message.Contains("コテハンコメ"))
+                if (chat.Message.Contains("コテハンコメ"))
                 {
                     this.フォントToolStripMenuItem.Visible = true;
                 }
             }
-            if (gent.back_Enable)
+            if (chat.back_Enable)
             {
                 this.背景色を透明にするToolStripMenuItem.Visible = true;
                 this.色変更ToolStripMenuItem.Visible = true;
             }
             // The "グリッド" row has no transparent option, and its color item is relabeled for the
             // grid. Every other row gets the "背景色" label back.
-            if (gent.Message == "グリッド")
+            if (chat.Message == "グリッド")
             {
                 this.背景色を透明にするToolStripMenuItem.Visible = false;
                 this.色変更ToolStripMenuItem.Text = "グリッド色";
@@ -131,8 +131,8 @@ namespace nicoView2
             {
                 return;
             }
-            _chattest gent = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
-            gent.backcolor = Color.Transparent;
+            _chattest chat = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
+            chat.backcolor = Color.Transparent;
         }
         private void selcolor_DrawItem(object sender, DrawItemEventArgs e)
         {
