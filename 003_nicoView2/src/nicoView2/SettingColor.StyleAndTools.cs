@@ -369,9 +369,9 @@ namespace nicoView2
             using (SolidBrush brush = new SolidBrush(backgroundColor)) graphics.FillRectangle(brush, graphics.ClipBounds);
             if (this.wallImageImageLayout.SelectedIndex >= 0)
             {
-                string text = (string)this.wallImageImageLayout.SelectedItem;
+                string layoutName = (string)this.wallImageImageLayout.SelectedItem;
                 Rectangle destRect;
-                switch (text)
+                switch (layoutName)
                 {
                 case "TopLeft":
                     graphics.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttr);
@@ -740,35 +740,35 @@ namespace nicoView2
             }
             // The presence of this file is the setting itself. With the file present, every update
             // is accepted. Without it, only high-impact updates are applied.
-            string text = Path.Combine(Program.ConfigPath, "allowRelVerup.txt");
+            string markerFile = Path.Combine(Program.ConfigPath, "allowRelVerup.txt");
             // Index 0 deletes the file. Any other index creates it. If the file is already in the
             // requested state, nothing happens and no message is shown.
             if (this.allowRelVerup.SelectedIndex == 0)
             {
-                if (File.Exists(text))
+                if (File.Exists(markerFile))
                 {
                     try
                     {
-                        File.Delete(text);
+                        File.Delete(markerFile);
                         MessageBox.Show(this, "影響が大きい場合のみアップデートを行う様に設定しました。", "お知らせ");
                         return;
                     }
                     catch
                     {
-                        MessageBox.Show(this, "無効に出来ませんでした。" + text + "へのアクセス権が無いかもしれません", "エラー");
+                        MessageBox.Show(this, "無効に出来ませんでした。" + markerFile + "へのアクセス権が無いかもしれません", "エラー");
                         return;
                     }
                 }
             }
             else
             {
-                if (!File.Exists(text))
+                if (!File.Exists(markerFile))
                 {
                     try
                     {
                         // The file's content is only a note to the reader. Only its existence is
                         // checked.
-                        StreamWriter streamWriter = File.CreateText(text);
+                        StreamWriter streamWriter = File.CreateText(markerFile);
                         streamWriter.WriteLine("バージョンアップをすべて行う場合、このファイルが必要です");
                         streamWriter.Close();
                         MessageBox.Show(this, "すべてのアップデートを受け入れる様に設定しました。", "お知らせ");
