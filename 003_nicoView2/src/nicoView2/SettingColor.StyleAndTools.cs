@@ -60,22 +60,22 @@ namespace nicoView2
         {
             // Slider values are hundredths in the text box, so 75 shows as "0.75". The raw integer
             // is what is stored in Utility.
-            TextBox3.Text = ((double)autocolor_Chroma_const.Value / 100.0).ToString("0.00");
+            TextBox3.Text = (autocolor_Chroma_const.Value / 100.0).ToString("0.00");
             Utility.autocolor_Chroma_const = autocolor_Chroma_const.Value;
         }
         private void autocolor_Chroma_r_Scroll(object sender, EventArgs e)
         {
-            TextBox4.Text = ((double)autocolor_Chroma_r.Value / 100.0).ToString("0.00");
+            TextBox4.Text = (autocolor_Chroma_r.Value / 100.0).ToString("0.00");
             Utility.autocolor_Chroma_r = autocolor_Chroma_r.Value;
         }
         private void autocolor_Brightness_const_Scroll(object sender, EventArgs e)
         {
-            TextBox5.Text = ((double)autocolor_Brightness_const.Value / 100.0).ToString("0.00");
+            TextBox5.Text = (autocolor_Brightness_const.Value / 100.0).ToString("0.00");
             Utility.autocolor_Brightness_const = autocolor_Brightness_const.Value;
         }
         private void autocolor_Brightness_r_Scroll(object sender, EventArgs e)
         {
-            TextBox6.Text = ((double)autocolor_Brightness_r.Value / 100.0).ToString("0.00");
+            TextBox6.Text = (autocolor_Brightness_r.Value / 100.0).ToString("0.00");
             Utility.autocolor_Brightness_r = autocolor_Brightness_r.Value;
         }
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
@@ -155,16 +155,16 @@ namespace nicoView2
             SolidBrush textBrush = new SolidBrush(textColor);
             SolidBrush brush = new SolidBrush(e.ForeColor);
             e.Graphics.FillRectangle(boxBrush, new Rectangle(e.Bounds.X + 5, e.Bounds.Y + 5, 10, 10));
-            e.Graphics.DrawString("a", e.Font, textBrush, (float)(e.Bounds.X + 5), (float)(e.Bounds.Y + 5));
+            e.Graphics.DrawString("a", e.Font, textBrush, e.Bounds.X + 5, e.Bounds.Y + 5);
             SizeF sizeF = e.Graphics.MeasureString(parts[2], e.Font);
             // The caption is centered vertically inside a 20 px tall item.
-            e.Graphics.DrawString(parts[2], e.Font, brush, (float)(e.Bounds.X + 25), (float)e.Bounds.Y + (20f - sizeF.Height) / 2f);
+            e.Graphics.DrawString(parts[2], e.Font, brush, e.Bounds.X + 25, e.Bounds.Y + (20f - sizeF.Height) / 2f);
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
                 Rectangle rect = new Rectangle(e.Bounds.X + 1, e.Bounds.Y + 1, comboBox.Width - 2, comboBox.ItemHeight - 2);
                 // The selection tint is the swatch color at alpha 32 (about one eighth opacity),
                 // so the swatch stays readable under it.
-                SolidBrush selectBrush = new SolidBrush(Color.FromArgb(32, (int)boxColor.R, (int)boxColor.G, (int)boxColor.B));
+                SolidBrush selectBrush = new SolidBrush(Color.FromArgb(32, boxColor.R, boxColor.G, boxColor.B));
                 Pen pen = new Pen(boxColor);
                 e.Graphics.FillRectangle(selectBrush, rect);
                 e.Graphics.DrawRectangle(pen, rect);
@@ -345,7 +345,7 @@ namespace nicoView2
             // The image is resized by the same scale as the panel before any layout is applied, so
             // all layout offsets are in panel pixels.
             // The loaded image (and its file) is released once scaled; the thumbnail when the preview is drawn.
-            using (Image loaded = image) image = Utility.CreateThumbnail(loaded, (int)((float)loaded.Width * scale), (int)((float)loaded.Height * scale));
+            using (Image loaded = image) image = Utility.CreateThumbnail(loaded, (int)(loaded.Width * scale), (int)(loaded.Height * scale));
             using Image thumbnail = image;
             Color backgroundColor = this.wallBackColor.BackColor;
             if (this.wallBackColorFromImage.Checked)
@@ -429,16 +429,16 @@ namespace nicoView2
                     double ratioX = (double)this.panel2.Width / (double)image.Width;
                     double ratioY = (double)this.panel2.Height / (double)image.Height;
                     double ratio = Math.Min(ratioX, ratioY);
-                    Size size = new Size(Convert.ToInt32(Math.Ceiling((double)image.Width * ratio)), Convert.ToInt32(Math.Ceiling((double)image.Height * ratio)));
+                    Size size = new Size(Convert.ToInt32(Math.Ceiling(image.Width * ratio)), Convert.ToInt32(Math.Ceiling(image.Height * ratio)));
                     int left = 0;
                     if (this.panel2.Width > size.Width)
                     {
-                        left = (int)Math.Floor((double)(this.panel2.Width - size.Width) / 2.0);
+                        left = (int)Math.Floor((this.panel2.Width - size.Width) / 2.0);
                     }
                     int top = 0;
                     if (this.panel2.Height > size.Height)
                     {
-                        top = (int)Math.Floor((double)(this.panel2.Height - size.Height) / 2.0);
+                        top = (int)Math.Floor((this.panel2.Height - size.Height) / 2.0);
                     }
                     destRect = new Rectangle(left, top, size.Width, size.Height);
                     graphics.DrawImage(image, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttr);
