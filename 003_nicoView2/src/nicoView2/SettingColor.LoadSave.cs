@@ -675,7 +675,7 @@ namespace nicoView2
 			}
 			_sampleBrushes.Enqueue(sb);
 
-			Graphics grap = PictureBox5.CreateGraphics();
+			Graphics graphics = PictureBox5.CreateGraphics();
 			int index = 0;
 			// The strip is split into six equal slots to match the queue limit. A 300-pixel-wide
 			// box gives 50-pixel swatches, with the newest on the right once the queue is full.
@@ -684,10 +684,10 @@ namespace nicoView2
 			foreach (var item in _sampleBrushes)
 			{
 				Rectangle rect = new Rectangle(width * index, 0, width, height);
-				grap.FillRectangle(item, rect);
+				graphics.FillRectangle(item, rect);
 				index++;
 			}
-			grap.Dispose();
+			graphics.Dispose();
 		}
 
 		private void 色変更ToolStripMenuItem_Click(object sender, EventArgs e)

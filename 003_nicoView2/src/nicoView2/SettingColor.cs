@@ -70,13 +70,13 @@ namespace nicoView2
 
             // Lists every DataGridViewCellBorderStyle name so the combo box always matches the
             // enum, rather than keeping a hand-written list.
-            var dv = Enum.GetNames(typeof(DataGridViewCellBorderStyle));
+            var borderStyleNames = Enum.GetNames(typeof(DataGridViewCellBorderStyle));
             // The designer may already have filled the combo box, so it is cleared first to keep
             // each name from showing twice.
             cvCellBorderStyle.Items.Clear();
             // "Custom" is left out of the choices, so the combo box offers every border style
             // except that one.
-            cvCellBorderStyle.Items.AddRange(dv.Where(c => !c.Equals("Custom")).ToArray());
+            cvCellBorderStyle.Items.AddRange(borderStyleNames.Where(c => !c.Equals("Custom")).ToArray());
         }
         /// <summary>
         /// Shows or hides the broadcaster-only tab pages and controls to match the BroadCasterMode
