@@ -524,28 +524,28 @@ namespace nicoView2
             {
                 return;
             }
-            ext_tool_item ext_tool_item = (ext_tool_item)this.ext_no.Items[this.ext_no.SelectedIndex];
-            this.ext_title.Text = ext_tool_item.title;
-            this.ext_description.Text = ext_tool_item.description;
-            this.ext_exePath.Text = ext_tool_item.exePath;
-            this.ext_use_cmd.Checked = ext_tool_item.use_cmd;
-            this.ext_IconPath.Text = ext_tool_item.IconPath;
-            this.ext_ExeParameter.Text = ext_tool_item.ExeParameter;
-            this.ext_disp_icon.Checked = ext_tool_item.disp_icon;
-            this.ext_disp_menu.Checked = ext_tool_item.disp_menu;
-            this.ext_disp_chatmenu.Checked = ext_tool_item.disp_chatmenu;
-            this.ext_OnStart.Checked = ext_tool_item.OnStart;
-            this.ext_OnExtended.Checked = ext_tool_item.OnExtended;
-            this.ext_OnChange.Checked = ext_tool_item.OnChange;
-            this.ext_OnComment.Checked = ext_tool_item.OnComment;
-            this.ext_enabled.Checked = ext_tool_item.enabled;
+            ext_tool_item tool = (ext_tool_item)this.ext_no.Items[this.ext_no.SelectedIndex];
+            this.ext_title.Text = tool.title;
+            this.ext_description.Text = tool.description;
+            this.ext_exePath.Text = tool.exePath;
+            this.ext_use_cmd.Checked = tool.use_cmd;
+            this.ext_IconPath.Text = tool.IconPath;
+            this.ext_ExeParameter.Text = tool.ExeParameter;
+            this.ext_disp_icon.Checked = tool.disp_icon;
+            this.ext_disp_menu.Checked = tool.disp_menu;
+            this.ext_disp_chatmenu.Checked = tool.disp_chatmenu;
+            this.ext_OnStart.Checked = tool.OnStart;
+            this.ext_OnExtended.Checked = tool.OnExtended;
+            this.ext_OnChange.Checked = tool.OnChange;
+            this.ext_OnComment.Checked = tool.OnComment;
+            this.ext_enabled.Checked = tool.enabled;
             Utility.SwapImage(this.ext_icon, IconSet(this.ext_IconPath.Text, this.ext_exePath.Text));
             // A tool is treated as a plain executable when neither command flag is set.
-            this.exe_radio.Checked = (!ext_tool_item.normCmd && !ext_tool_item.uneiCmd);
-            this.uneiCmd.Checked = ext_tool_item.uneiCmd;
-            this.normCmd.Checked = ext_tool_item.normCmd;
+            this.exe_radio.Checked = (!tool.normCmd && !tool.uneiCmd);
+            this.uneiCmd.Checked = tool.uneiCmd;
+            this.normCmd.Checked = tool.normCmd;
             // Only an exact "POST" selects index 1. A null or any other value shows GET.
-            if (ext_tool_item.webServiceMethod != null && ext_tool_item.webServiceMethod.Equals("POST"))
+            if (tool.webServiceMethod != null && tool.webServiceMethod.Equals("POST"))
             {
                 this.webServiceMethod.SelectedIndex = 1;
             }
@@ -553,7 +553,7 @@ namespace nicoView2
             {
                 this.webServiceMethod.SelectedIndex = 0;
             }
-            this.webServiceResponse.Checked = ext_tool_item.webServiceResponse;
+            this.webServiceResponse.Checked = tool.webServiceResponse;
         }
         internal static Image IconSet(string iconPath, string exePath)
         {
@@ -597,7 +597,7 @@ namespace nicoView2
         private void button8_Click(object sender, EventArgs e)
         {
             int num = 0;
-            ext_tool_item ext_tool_item = new ext_tool_item();
+            ext_tool_item tool = new ext_tool_item();
             if (this.ext_no.Items.Count > 0)
             {
                 // New tool numbers are one above the current highest, so numbers freed by deleting
@@ -605,12 +605,12 @@ namespace nicoView2
                 num = this.ext_no.Items.OfType<ext_tool_item>().Select((ext_tool_item c) => c.no).Max();
             }
             num++;
-            ext_tool_item.no = num;
-            ext_tool_item.title = "無題";
-            ext_tool_item.enabled = true;
+            tool.no = num;
+            tool.title = "無題";
+            tool.enabled = true;
             // Add returns the new index. Selecting it raises SelectedIndexChanged, which loads the
             // new entry into the editor fields.
-            num = this.ext_no.Items.Add(ext_tool_item);
+            num = this.ext_no.Items.Add(tool);
             this.ext_no.SelectedIndex = num;
         }
         private void button9_Click(object sender, EventArgs e)
@@ -619,50 +619,50 @@ namespace nicoView2
             {
                 return;
             }
-            ext_tool_item ext_tool_item = (ext_tool_item)this.ext_no.Items[this.ext_no.SelectedIndex];
-            ext_tool_item.title = this.ext_title.Text;
-            ext_tool_item.description = this.ext_description.Text;
-            ext_tool_item.exePath = this.ext_exePath.Text;
-            ext_tool_item.use_cmd = this.ext_use_cmd.Checked;
-            ext_tool_item.IconPath = this.ext_IconPath.Text;
-            ext_tool_item.ExeParameter = this.ext_ExeParameter.Text;
-            ext_tool_item.disp_icon = this.ext_disp_icon.Checked;
-            ext_tool_item.disp_menu = this.ext_disp_menu.Checked;
-            ext_tool_item.disp_chatmenu = this.ext_disp_chatmenu.Checked;
-            ext_tool_item.OnStart = this.ext_OnStart.Checked;
-            ext_tool_item.OnExtended = this.ext_OnExtended.Checked;
-            ext_tool_item.OnChange = this.ext_OnChange.Checked;
-            ext_tool_item.OnComment = this.ext_OnComment.Checked;
-            ext_tool_item.enabled = this.ext_enabled.Checked;
+            ext_tool_item tool = (ext_tool_item)this.ext_no.Items[this.ext_no.SelectedIndex];
+            tool.title = this.ext_title.Text;
+            tool.description = this.ext_description.Text;
+            tool.exePath = this.ext_exePath.Text;
+            tool.use_cmd = this.ext_use_cmd.Checked;
+            tool.IconPath = this.ext_IconPath.Text;
+            tool.ExeParameter = this.ext_ExeParameter.Text;
+            tool.disp_icon = this.ext_disp_icon.Checked;
+            tool.disp_menu = this.ext_disp_menu.Checked;
+            tool.disp_chatmenu = this.ext_disp_chatmenu.Checked;
+            tool.OnStart = this.ext_OnStart.Checked;
+            tool.OnExtended = this.ext_OnExtended.Checked;
+            tool.OnChange = this.ext_OnChange.Checked;
+            tool.OnComment = this.ext_OnComment.Checked;
+            tool.enabled = this.ext_enabled.Checked;
             // If none of the three mode radios is checked, the stored flags keep their previous
             // values.
             if (this.exe_radio.Checked)
             {
-                ext_tool_item.normCmd = false;
-                ext_tool_item.uneiCmd = false;
+                tool.normCmd = false;
+                tool.uneiCmd = false;
             }
             else if (this.uneiCmd.Checked)
             {
-                ext_tool_item.uneiCmd = true;
-                ext_tool_item.normCmd = false;
+                tool.uneiCmd = true;
+                tool.normCmd = false;
             }
             else if (this.normCmd.Checked)
             {
-                ext_tool_item.normCmd = true;
-                ext_tool_item.uneiCmd = false;
+                tool.normCmd = true;
+                tool.uneiCmd = false;
             }
             // With no method selected (index -1), the stored web method is left as it was.
             if (this.webServiceMethod.SelectedIndex == 0)
             {
-                ext_tool_item.webServiceMethod = "GET";
+                tool.webServiceMethod = "GET";
             }
             else if (this.webServiceMethod.SelectedIndex == 1)
             {
-                ext_tool_item.webServiceMethod = "POST";
+                tool.webServiceMethod = "POST";
             }
-            ext_tool_item.webServiceResponse = this.webServiceResponse.Checked;
+            tool.webServiceResponse = this.webServiceResponse.Checked;
             // Reassigning the item makes the list refresh its displayed text after the edit.
-            this.ext_no.Items[this.ext_no.SelectedIndex] = ext_tool_item;
+            this.ext_no.Items[this.ext_no.SelectedIndex] = tool;
         }
         private void button10_Click(object sender, EventArgs e)
         {
