@@ -669,25 +669,25 @@ namespace nicoView2
 		void ShowNextColor()
 		{
 			var sb = new SolidBrush(Utility.GetNextColor());
-			if (5 < _samplebrushs.Count)
+			if (5 < _sampleBrushes.Count)
 			{
-				_samplebrushs.Dequeue().Dispose();
+				_sampleBrushes.Dequeue().Dispose();
 			}
-			_samplebrushs.Enqueue(sb);
+			_sampleBrushes.Enqueue(sb);
 
-			Graphics grap = PictureBox5.CreateGraphics();
+			Graphics graphics = PictureBox5.CreateGraphics();
 			int index = 0;
 			// The strip is split into six equal slots to match the queue limit. A 300-pixel-wide
 			// box gives 50-pixel swatches, with the newest on the right once the queue is full.
 			int width = PictureBox5.Width / 6;
 			int height = PictureBox5.Height;
-			foreach (var item in _samplebrushs)
+			foreach (var item in _sampleBrushes)
 			{
 				Rectangle rect = new Rectangle(width * index, 0, width, height);
-				grap.FillRectangle(item, rect);
+				graphics.FillRectangle(item, rect);
 				index++;
 			}
-			grap.Dispose();
+			graphics.Dispose();
 		}
 
 		private void 色変更ToolStripMenuItem_Click(object sender, EventArgs e)

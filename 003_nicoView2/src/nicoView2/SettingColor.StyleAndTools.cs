@@ -17,9 +17,9 @@ namespace nicoView2
             {
                 return;
             }
-            _chattest gent = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
+            _chattest chat = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
             ColorDialog colorDialog = new ColorDialog();
-            colorDialog.Color = gent.forecolor;
+            colorDialog.Color = chat.forecolor;
             colorDialog.FullOpen = true;
             // Cancel leaves the row's color unchanged.
             if (colorDialog.ShowDialog(this) == DialogResult.Cancel)
@@ -27,7 +27,7 @@ namespace nicoView2
                 return;
             }
             // The new color is set on the object returned by getChat for the selected row.
-            gent.forecolor = colorDialog.Color;
+            chat.forecolor = colorDialog.Color;
         }
         private void fontset_Click(object sender, EventArgs e)
         {
@@ -60,22 +60,22 @@ namespace nicoView2
         {
             // Slider values are hundredths in the text box, so 75 shows as "0.75". The raw integer
             // is what is stored in Utility.
-            TextBox3.Text = ((double)autocolor_Chroma_const.Value / 100.0).ToString("0.00");
+            TextBox3.Text = (autocolor_Chroma_const.Value / 100.0).ToString("0.00");
             Utility.autocolor_Chroma_const = autocolor_Chroma_const.Value;
         }
         private void autocolor_Chroma_r_Scroll(object sender, EventArgs e)
         {
-            TextBox4.Text = ((double)autocolor_Chroma_r.Value / 100.0).ToString("0.00");
+            TextBox4.Text = (autocolor_Chroma_r.Value / 100.0).ToString("0.00");
             Utility.autocolor_Chroma_r = autocolor_Chroma_r.Value;
         }
         private void autocolor_Brightness_const_Scroll(object sender, EventArgs e)
         {
-            TextBox5.Text = ((double)autocolor_Brightness_const.Value / 100.0).ToString("0.00");
+            TextBox5.Text = (autocolor_Brightness_const.Value / 100.0).ToString("0.00");
             Utility.autocolor_Brightness_const = autocolor_Brightness_const.Value;
         }
         private void autocolor_Brightness_r_Scroll(object sender, EventArgs e)
         {
-            TextBox6.Text = ((double)autocolor_Brightness_r.Value / 100.0).ToString("0.00");
+            TextBox6.Text = (autocolor_Brightness_r.Value / 100.0).ToString("0.00");
             Utility.autocolor_Brightness_r = autocolor_Brightness_r.Value;
         }
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
@@ -84,7 +84,7 @@ namespace nicoView2
             {
                 return;
             }
-            _chattest gent = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
+            _chattest chat = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
             // All items are hidden first, and the checks below turn on only the ones the selected
             // row allows.
             this.背景色を透明にするToolStripMenuItem.Visible = false;
@@ -92,11 +92,11 @@ namespace nicoView2
             this.文字色ToolStripMenuItem.Visible = false;
             this.破線の色ToolStripMenuItem.Visible = false;
             this.フォントToolStripMenuItem.Visible = false;
-            if (gent.fore_Enable)
+            if (chat.fore_Enable)
             {
                 // A row whose message contains "NG" but is not exactly "NG" offers the dashed-line
                 // color instead of the text color.
-                if (gent.Message.Contains("NG") && gent.Message.Equals("NG") == false)
+                if (chat.Message.Contains("NG") && chat.Message.Equals("NG") == false)
                 {
                     this.破線の色ToolStripMenuItem.Visible = true;
                 }
@@ -105,19 +105,19 @@ namespace nicoView2
                     this.文字色ToolStripMenuItem.Visible = true;
                 }
                 // Only rows mentioning "コテハンコメ" offer a font choice.
-                if (gent.Message.Contains("コテハンコメ"))
+                if (chat.Message.Contains("コテハンコメ"))
                 {
                     this.フォントToolStripMenuItem.Visible = true;
                 }
             }
-            if (gent.back_Enable)
+            if (chat.back_Enable)
             {
                 this.背景色を透明にするToolStripMenuItem.Visible = true;
                 this.色変更ToolStripMenuItem.Visible = true;
             }
             // The "グリッド" row has no transparent option, and its color item is relabeled for the
             // grid. Every other row gets the "背景色" label back.
-            if (gent.Message == "グリッド")
+            if (chat.Message == "グリッド")
             {
                 this.背景色を透明にするToolStripMenuItem.Visible = false;
                 this.色変更ToolStripMenuItem.Text = "グリッド色";
@@ -131,8 +131,8 @@ namespace nicoView2
             {
                 return;
             }
-            _chattest gent = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
-            gent.backcolor = Color.Transparent;
+            _chattest chat = this.getChat(bufferedDataGridView1.SelectedRows[0].Index);
+            chat.backcolor = Color.Transparent;
         }
         private void selcolor_DrawItem(object sender, DrawItemEventArgs e)
         {
@@ -155,16 +155,16 @@ namespace nicoView2
             SolidBrush textBrush = new SolidBrush(textColor);
             SolidBrush brush = new SolidBrush(e.ForeColor);
             e.Graphics.FillRectangle(boxBrush, new Rectangle(e.Bounds.X + 5, e.Bounds.Y + 5, 10, 10));
-            e.Graphics.DrawString("a", e.Font, textBrush, (float)(e.Bounds.X + 5), (float)(e.Bounds.Y + 5));
+            e.Graphics.DrawString("a", e.Font, textBrush, e.Bounds.X + 5, e.Bounds.Y + 5);
             SizeF sizeF = e.Graphics.MeasureString(parts[2], e.Font);
             // The caption is centered vertically inside a 20 px tall item.
-            e.Graphics.DrawString(parts[2], e.Font, brush, (float)(e.Bounds.X + 25), (float)e.Bounds.Y + (20f - sizeF.Height) / 2f);
+            e.Graphics.DrawString(parts[2], e.Font, brush, e.Bounds.X + 25, e.Bounds.Y + (20f - sizeF.Height) / 2f);
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
                 Rectangle rect = new Rectangle(e.Bounds.X + 1, e.Bounds.Y + 1, comboBox.Width - 2, comboBox.ItemHeight - 2);
                 // The selection tint is the swatch color at alpha 32 (about one eighth opacity),
                 // so the swatch stays readable under it.
-                SolidBrush selectBrush = new SolidBrush(Color.FromArgb(32, (int)boxColor.R, (int)boxColor.G, (int)boxColor.B));
+                SolidBrush selectBrush = new SolidBrush(Color.FromArgb(32, boxColor.R, boxColor.G, boxColor.B));
                 Pen pen = new Pen(boxColor);
                 e.Graphics.FillRectangle(selectBrush, rect);
                 e.Graphics.DrawRectangle(pen, rect);
@@ -345,7 +345,7 @@ namespace nicoView2
             // The image is resized by the same scale as the panel before any layout is applied, so
             // all layout offsets are in panel pixels.
             // The loaded image (and its file) is released once scaled; the thumbnail when the preview is drawn.
-            using (Image loaded = image) image = Utility.CreateThumbnail(loaded, (int)((float)loaded.Width * scale), (int)((float)loaded.Height * scale));
+            using (Image loaded = image) image = Utility.CreateThumbnail(loaded, (int)(loaded.Width * scale), (int)(loaded.Height * scale));
             using Image thumbnail = image;
             Color backgroundColor = this.wallBackColor.BackColor;
             if (this.wallBackColorFromImage.Checked)
@@ -369,9 +369,9 @@ namespace nicoView2
             using (SolidBrush brush = new SolidBrush(backgroundColor)) graphics.FillRectangle(brush, graphics.ClipBounds);
             if (this.wallImageImageLayout.SelectedIndex >= 0)
             {
-                string text = (string)this.wallImageImageLayout.SelectedItem;
+                string layoutName = (string)this.wallImageImageLayout.SelectedItem;
                 Rectangle destRect;
-                switch (text)
+                switch (layoutName)
                 {
                 case "TopLeft":
                     graphics.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttr);
@@ -429,16 +429,16 @@ namespace nicoView2
                     double ratioX = (double)this.panel2.Width / (double)image.Width;
                     double ratioY = (double)this.panel2.Height / (double)image.Height;
                     double ratio = Math.Min(ratioX, ratioY);
-                    Size size = new Size(Convert.ToInt32(Math.Ceiling((double)image.Width * ratio)), Convert.ToInt32(Math.Ceiling((double)image.Height * ratio)));
+                    Size size = new Size(Convert.ToInt32(Math.Ceiling(image.Width * ratio)), Convert.ToInt32(Math.Ceiling(image.Height * ratio)));
                     int left = 0;
                     if (this.panel2.Width > size.Width)
                     {
-                        left = (int)Math.Floor((double)(this.panel2.Width - size.Width) / 2.0);
+                        left = (int)Math.Floor((this.panel2.Width - size.Width) / 2.0);
                     }
                     int top = 0;
                     if (this.panel2.Height > size.Height)
                     {
-                        top = (int)Math.Floor((double)(this.panel2.Height - size.Height) / 2.0);
+                        top = (int)Math.Floor((this.panel2.Height - size.Height) / 2.0);
                     }
                     destRect = new Rectangle(left, top, size.Width, size.Height);
                     graphics.DrawImage(image, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttr);
@@ -524,28 +524,28 @@ namespace nicoView2
             {
                 return;
             }
-            ext_tool_item ext_tool_item = (ext_tool_item)this.ext_no.Items[this.ext_no.SelectedIndex];
-            this.ext_title.Text = ext_tool_item.title;
-            this.ext_description.Text = ext_tool_item.description;
-            this.ext_exePath.Text = ext_tool_item.exePath;
-            this.ext_use_cmd.Checked = ext_tool_item.use_cmd;
-            this.ext_IconPath.Text = ext_tool_item.IconPath;
-            this.ext_ExeParameter.Text = ext_tool_item.ExeParameter;
-            this.ext_disp_icon.Checked = ext_tool_item.disp_icon;
-            this.ext_disp_menu.Checked = ext_tool_item.disp_menu;
-            this.ext_disp_chatmenu.Checked = ext_tool_item.disp_chatmenu;
-            this.ext_OnStart.Checked = ext_tool_item.OnStart;
-            this.ext_OnExtended.Checked = ext_tool_item.OnExtended;
-            this.ext_OnChange.Checked = ext_tool_item.OnChange;
-            this.ext_OnComment.Checked = ext_tool_item.OnComment;
-            this.ext_enabled.Checked = ext_tool_item.enabled;
+            ext_tool_item tool = (ext_tool_item)this.ext_no.Items[this.ext_no.SelectedIndex];
+            this.ext_title.Text = tool.title;
+            this.ext_description.Text = tool.description;
+            this.ext_exePath.Text = tool.exePath;
+            this.ext_use_cmd.Checked = tool.use_cmd;
+            this.ext_IconPath.Text = tool.IconPath;
+            this.ext_ExeParameter.Text = tool.ExeParameter;
+            this.ext_disp_icon.Checked = tool.disp_icon;
+            this.ext_disp_menu.Checked = tool.disp_menu;
+            this.ext_disp_chatmenu.Checked = tool.disp_chatmenu;
+            this.ext_OnStart.Checked = tool.OnStart;
+            this.ext_OnExtended.Checked = tool.OnExtended;
+            this.ext_OnChange.Checked = tool.OnChange;
+            this.ext_OnComment.Checked = tool.OnComment;
+            this.ext_enabled.Checked = tool.enabled;
             Utility.SwapImage(this.ext_icon, IconSet(this.ext_IconPath.Text, this.ext_exePath.Text));
             // A tool is treated as a plain executable when neither command flag is set.
-            this.exe_radio.Checked = (!ext_tool_item.normCmd && !ext_tool_item.uneiCmd);
-            this.uneiCmd.Checked = ext_tool_item.uneiCmd;
-            this.normCmd.Checked = ext_tool_item.normCmd;
+            this.exe_radio.Checked = (!tool.normCmd && !tool.uneiCmd);
+            this.uneiCmd.Checked = tool.uneiCmd;
+            this.normCmd.Checked = tool.normCmd;
             // Only an exact "POST" selects index 1. A null or any other value shows GET.
-            if (ext_tool_item.webServiceMethod != null && ext_tool_item.webServiceMethod.Equals("POST"))
+            if (tool.webServiceMethod != null && tool.webServiceMethod.Equals("POST"))
             {
                 this.webServiceMethod.SelectedIndex = 1;
             }
@@ -553,7 +553,7 @@ namespace nicoView2
             {
                 this.webServiceMethod.SelectedIndex = 0;
             }
-            this.webServiceResponse.Checked = ext_tool_item.webServiceResponse;
+            this.webServiceResponse.Checked = tool.webServiceResponse;
         }
         internal static Image IconSet(string iconPath, string exePath)
         {
@@ -597,7 +597,7 @@ namespace nicoView2
         private void button8_Click(object sender, EventArgs e)
         {
             int num = 0;
-            ext_tool_item ext_tool_item = new ext_tool_item();
+            ext_tool_item tool = new ext_tool_item();
             if (this.ext_no.Items.Count > 0)
             {
                 // New tool numbers are one above the current highest, so numbers freed by deleting
@@ -605,12 +605,12 @@ namespace nicoView2
                 num = this.ext_no.Items.OfType<ext_tool_item>().Select((ext_tool_item c) => c.no).Max();
             }
             num++;
-            ext_tool_item.no = num;
-            ext_tool_item.title = "無題";
-            ext_tool_item.enabled = true;
+            tool.no = num;
+            tool.title = "無題";
+            tool.enabled = true;
             // Add returns the new index. Selecting it raises SelectedIndexChanged, which loads the
             // new entry into the editor fields.
-            num = this.ext_no.Items.Add(ext_tool_item);
+            num = this.ext_no.Items.Add(tool);
             this.ext_no.SelectedIndex = num;
         }
         private void button9_Click(object sender, EventArgs e)
@@ -619,50 +619,50 @@ namespace nicoView2
             {
                 return;
             }
-            ext_tool_item ext_tool_item = (ext_tool_item)this.ext_no.Items[this.ext_no.SelectedIndex];
-            ext_tool_item.title = this.ext_title.Text;
-            ext_tool_item.description = this.ext_description.Text;
-            ext_tool_item.exePath = this.ext_exePath.Text;
-            ext_tool_item.use_cmd = this.ext_use_cmd.Checked;
-            ext_tool_item.IconPath = this.ext_IconPath.Text;
-            ext_tool_item.ExeParameter = this.ext_ExeParameter.Text;
-            ext_tool_item.disp_icon = this.ext_disp_icon.Checked;
-            ext_tool_item.disp_menu = this.ext_disp_menu.Checked;
-            ext_tool_item.disp_chatmenu = this.ext_disp_chatmenu.Checked;
-            ext_tool_item.OnStart = this.ext_OnStart.Checked;
-            ext_tool_item.OnExtended = this.ext_OnExtended.Checked;
-            ext_tool_item.OnChange = this.ext_OnChange.Checked;
-            ext_tool_item.OnComment = this.ext_OnComment.Checked;
-            ext_tool_item.enabled = this.ext_enabled.Checked;
+            ext_tool_item tool = (ext_tool_item)this.ext_no.Items[this.ext_no.SelectedIndex];
+            tool.title = this.ext_title.Text;
+            tool.description = this.ext_description.Text;
+            tool.exePath = this.ext_exePath.Text;
+            tool.use_cmd = this.ext_use_cmd.Checked;
+            tool.IconPath = this.ext_IconPath.Text;
+            tool.ExeParameter = this.ext_ExeParameter.Text;
+            tool.disp_icon = this.ext_disp_icon.Checked;
+            tool.disp_menu = this.ext_disp_menu.Checked;
+            tool.disp_chatmenu = this.ext_disp_chatmenu.Checked;
+            tool.OnStart = this.ext_OnStart.Checked;
+            tool.OnExtended = this.ext_OnExtended.Checked;
+            tool.OnChange = this.ext_OnChange.Checked;
+            tool.OnComment = this.ext_OnComment.Checked;
+            tool.enabled = this.ext_enabled.Checked;
             // If none of the three mode radios is checked, the stored flags keep their previous
             // values.
             if (this.exe_radio.Checked)
             {
-                ext_tool_item.normCmd = false;
-                ext_tool_item.uneiCmd = false;
+                tool.normCmd = false;
+                tool.uneiCmd = false;
             }
             else if (this.uneiCmd.Checked)
             {
-                ext_tool_item.uneiCmd = true;
-                ext_tool_item.normCmd = false;
+                tool.uneiCmd = true;
+                tool.normCmd = false;
             }
             else if (this.normCmd.Checked)
             {
-                ext_tool_item.normCmd = true;
-                ext_tool_item.uneiCmd = false;
+                tool.normCmd = true;
+                tool.uneiCmd = false;
             }
             // With no method selected (index -1), the stored web method is left as it was.
             if (this.webServiceMethod.SelectedIndex == 0)
             {
-                ext_tool_item.webServiceMethod = "GET";
+                tool.webServiceMethod = "GET";
             }
             else if (this.webServiceMethod.SelectedIndex == 1)
             {
-                ext_tool_item.webServiceMethod = "POST";
+                tool.webServiceMethod = "POST";
             }
-            ext_tool_item.webServiceResponse = this.webServiceResponse.Checked;
+            tool.webServiceResponse = this.webServiceResponse.Checked;
             // Reassigning the item makes the list refresh its displayed text after the edit.
-            this.ext_no.Items[this.ext_no.SelectedIndex] = ext_tool_item;
+            this.ext_no.Items[this.ext_no.SelectedIndex] = tool;
         }
         private void button10_Click(object sender, EventArgs e)
         {
@@ -740,35 +740,35 @@ namespace nicoView2
             }
             // The presence of this file is the setting itself. With the file present, every update
             // is accepted. Without it, only high-impact updates are applied.
-            string text = Path.Combine(Program.ConfigPath, "allowRelVerup.txt");
+            string markerFile = Path.Combine(Program.ConfigPath, "allowRelVerup.txt");
             // Index 0 deletes the file. Any other index creates it. If the file is already in the
             // requested state, nothing happens and no message is shown.
             if (this.allowRelVerup.SelectedIndex == 0)
             {
-                if (File.Exists(text))
+                if (File.Exists(markerFile))
                 {
                     try
                     {
-                        File.Delete(text);
+                        File.Delete(markerFile);
                         MessageBox.Show(this, "影響が大きい場合のみアップデートを行う様に設定しました。", "お知らせ");
                         return;
                     }
                     catch
                     {
-                        MessageBox.Show(this, "無効に出来ませんでした。" + text + "へのアクセス権が無いかもしれません", "エラー");
+                        MessageBox.Show(this, "無効に出来ませんでした。" + markerFile + "へのアクセス権が無いかもしれません", "エラー");
                         return;
                     }
                 }
             }
             else
             {
-                if (!File.Exists(text))
+                if (!File.Exists(markerFile))
                 {
                     try
                     {
                         // The file's content is only a note to the reader. Only its existence is
                         // checked.
-                        StreamWriter streamWriter = File.CreateText(text);
+                        StreamWriter streamWriter = File.CreateText(markerFile);
                         streamWriter.WriteLine("バージョンアップをすべて行う場合、このファイルが必要です");
                         streamWriter.Close();
                         MessageBox.Show(this, "すべてのアップデートを受け入れる様に設定しました。", "お知らせ");
