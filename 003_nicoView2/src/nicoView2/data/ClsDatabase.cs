@@ -26,13 +26,13 @@ namespace nicoView2.data
 
         // テーブルバージョン
         // 変更時変更必須
-        private const int tableVarsion = 3;
+        private const int tableVersion = 3;
 
         // パス取得
         // 経由してるのは、テーブル構成が変わったとき用
         public static string DBpath()
         {
-            return DBpath(tableVarsion);
+            return DBpath(tableVersion);
         }
         public static string DBpath(int version)
         {
@@ -63,20 +63,20 @@ namespace nicoView2.data
                     _sqliteConnection = new SQLiteConnection("Data Source=" + DBpath() + ";Journal Mode=WAL;Synchronous=FULL;");
                     _sqliteConnection.Open();
                 }
-                // Files with user_version 0 are treated as current and stamped with tableVarsion.
+                // Files with user_version 0 are treated as current and stamped with tableVersion.
                 // A newly created file has already been stamped by createTable.
                 var dbVersion = getVersion();
                 if (dbVersion == 0)
                 {
-                    setVersion(tableVarsion);
+                    setVersion(tableVersion);
                     dbVersion = getVersion();
                 }
                 // Any mismatch, whether older or newer, goes through onVersionChange. It renames
                 // to temp_ tables, recreates the tables and copies columns, all inside one
                 // transaction.
-                if (tableVarsion != dbVersion)
+                if (tableVersion != dbVersion)
                 {
-                    onVersionChange(dbVersion, tableVarsion);
+                    onVersionChange(dbVersion, tableVersion);
                 }
             }
         }
@@ -179,7 +179,7 @@ namespace nicoView2.data
                 tran.Dispose();
                 // Stamping the version after Commit means that a failed create leaves user_version
                 // at 0.
-                setVersion(tableVarsion);
+                setVersion(tableVersion);
 
             }
         }

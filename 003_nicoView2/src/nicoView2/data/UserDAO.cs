@@ -55,7 +55,7 @@ namespace nicoView2.data
         "Lastupdate",
         "regdate"};
 
-        const int tableVarsion = 2;
+        const int tableVersion = 2;
         string _datapath;
 
         public void Initialize()
@@ -131,7 +131,7 @@ namespace nicoView2.data
                     transaction.Commit();
                     transaction.Dispose();
                 }
-                setVersion(tableVarsion);
+                setVersion(tableVersion);
             }
         }
 
