@@ -1267,30 +1267,30 @@ namespace nicoView2.data
         {
             Comparison<ManagingData>[] _sortComparisons;
             int _sortMethod = 0;
-            int _sortOder = 0;
+            int _sortOrder = 0;
             public ManagingDataSorter()
             {
                 _sortComparisons = new Comparison<ManagingData>[]
                 {
-                    this.sortIdAcs,
+                    this.sortIdAsc,
                     this.sortIdDes,
-                    this.sortValueAcs,
+                    this.sortValueAsc,
                     this.sortValueDes,
-                    this.sortAttributeAcs,
+                    this.sortAttributeAsc,
                     this.sortAttributeDes
                 };
             }
             public void SetSortColumn(int columnIndex)
             {
                 //通常の並び順
-                if (columnIndex == _sortMethod &&_sortOder ==0)
+                if (columnIndex == _sortMethod &&_sortOrder ==0)
                 {
-                    _sortOder = 1;
+                    _sortOrder = 1;
                 }
                 else
                 {
                     _sortMethod = columnIndex;
-                    _sortOder = 0;
+                    _sortOrder = 0;
                 }
             }
             public Comparison<ManagingData> Comparison
@@ -1300,10 +1300,10 @@ namespace nicoView2.data
                     // Comparisons are stored in ascending/descending pairs, so index = column*2 +
                     // order. Example: column 2 descending gives 2*2+1 = 5, sortAttributeDes. A
                     // column above 2 or an order above 1 indexes past the six entries and throws.
-                    return _sortComparisons[_sortMethod * 2 + _sortOder];
+                    return _sortComparisons[_sortMethod * 2 + _sortOrder];
                 }
             }
-            public int sortAttributeAcs(ManagingData a, ManagingData b)
+            public int sortAttributeAsc(ManagingData a, ManagingData b)
             {
                 try
                 {
@@ -1329,9 +1329,9 @@ namespace nicoView2.data
             }
             public int sortAttributeDes(ManagingData a, ManagingData b)
             {
-                return sortAttributeAcs(b, a);
+                return sortAttributeAsc(b, a);
             }
-            public int sortIdAcs(ManagingData a, ManagingData b)
+            public int sortIdAsc(ManagingData a, ManagingData b)
             {
                 try
                 {
@@ -1362,15 +1362,15 @@ namespace nicoView2.data
             }
             public int sortIdDes(ManagingData a, ManagingData b)
             {
-                return sortIdAcs(b, a);
+                return sortIdAsc(b, a);
             }
-            public int sortValueAcs(ManagingData a, ManagingData b)
+            public int sortValueAsc(ManagingData a, ManagingData b)
             {
                 return a.Value1.CompareTo(b.Value1);
             }
             public int sortValueDes(ManagingData a, ManagingData b)
             {
-                return sortValueAcs(b, a);
+                return sortValueAsc(b, a);
             }
             public int SortMethod
             {
@@ -1383,15 +1383,15 @@ namespace nicoView2.data
                     this._sortMethod = value;
                 }
             }
-            public int SortOder
+            public int SortOrder
             {
                 get
                 {
-                    return this._sortOder;
+                    return this._sortOrder;
                 }
                 set
                 {
-                    this._sortOder = value;
+                    this._sortOrder = value;
                 }
             }
 

@@ -1746,15 +1746,15 @@ namespace nicoView2.data
         {
             private Comparison<ManagingData>[] _sortComparisons;
             private int _sortMethod;
-            private int _sortOder;
+            private int _sortOrder;
             public ManagingDataSorter()
             {
                 _sortComparisons = new Comparison<ManagingData>[]{
-                    new Comparison<ManagingData>(sortIdAcs),
+                    new Comparison<ManagingData>(sortIdAsc),
                     new Comparison<ManagingData>(sortIdDes),
-                    new Comparison<ManagingData>(sortValueAcs),
+                    new Comparison<ManagingData>(sortValueAsc),
                     new Comparison<ManagingData>(sortValueDes),
-                    new Comparison<ManagingData>(sortAttributeAcs),
+                    new Comparison<ManagingData>(sortAttributeAsc),
                     new Comparison<ManagingData>(sortAttributeDes)
 
                 }; ;
@@ -1765,15 +1765,15 @@ namespace nicoView2.data
             /// </summary>
             public void SetSortColumn(int columnIndex)
             {
-                if (columnIndex == _sortMethod && _sortOder == 0)
+                if (columnIndex == _sortMethod && _sortOrder == 0)
                 {
-                    _sortOder = 1;
+                    _sortOrder = 1;
 
                 }
                 else
                 {
                     _sortMethod = columnIndex;
-                    _sortOder = 0;
+                    _sortOrder = 0;
                 }
 
             }
@@ -1781,7 +1781,7 @@ namespace nicoView2.data
             /// Compares the leading digits of Value2 as numbers, so "12人" sorts after "3人". If a
             /// has no leading number, or parsing fails, the full strings are compared.
             /// </summary>
-            public int sortAttributeAcs(ManagingData a, ManagingData b)
+            public int sortAttributeAsc(ManagingData a, ManagingData b)
             {
                 try
                 {
@@ -1799,14 +1799,14 @@ namespace nicoView2.data
             }
             public int sortAttributeDes(ManagingData a, ManagingData b)
             {
-                return this.sortAttributeAcs(b, a);
+                return this.sortAttributeAsc(b, a);
             }
             /// <summary>
             /// Ids starting with "co" or "lv" are compared by the number after those two
             /// characters, and plain numeric ids are compared as ints. Anything else is compared as
             /// a string.
             /// </summary>
-            public int sortIdAcs(ManagingData a, ManagingData b)
+            public int sortIdAsc(ManagingData a, ManagingData b)
             {
                 try
                 {
@@ -1830,16 +1830,16 @@ namespace nicoView2.data
             }
             public int sortIdDes(ManagingData a, ManagingData b)
             {
-                return this.sortIdAcs(b, a);
+                return this.sortIdAsc(b, a);
 
             }
-            public int sortValueAcs(ManagingData a, ManagingData b)
+            public int sortValueAsc(ManagingData a, ManagingData b)
             {
                 return a.Value1.CompareTo(b.Value1);
             }
             public int sortValueDes(ManagingData a, ManagingData b)
             {
-                return this.sortValueAcs(b, a);
+                return this.sortValueAsc(b, a);
 
             }
             public Comparison<ManagingData> Comparison
@@ -1848,7 +1848,7 @@ namespace nicoView2.data
                 {
                     // The index is method * 2 + order. Column 2 in descending order gives index 5,
                     // which is sortAttributeDes.
-                    return _sortComparisons[_sortMethod * 2 + _sortOder];
+                    return _sortComparisons[_sortMethod * 2 + _sortOrder];
                 }
             }
             public int SortMethod
@@ -1862,15 +1862,15 @@ namespace nicoView2.data
                     _sortMethod = value;
                 }
             }
-            public int SortOder
+            public int SortOrder
             {
                 get
                 {
-                    return _sortOder;
+                    return _sortOrder;
                 }
                 set
                 {
-                    _sortOder = value;
+                    _sortOrder = value;
                 }
             }
         }
