@@ -554,7 +554,6 @@ namespace nicoView2.data
                 + "GROUP BY chat.uid, chat.cid", _sqliteConnection);
             cmd.Parameters.Add("uid", DbType.String, 16);
             cmd.Parameters.Add("cid", DbType.String, 16);
-            Stack<ManagingData> managingDatas = new Stack<ManagingData>();
             // The input items are updated in place, and the same array is returned.
             foreach (var l in input)
             {
@@ -1094,8 +1093,7 @@ namespace nicoView2.data
                     // Values are copied as read from the source file. INSERT OR REPLACE overwrites
                     // rows that share a primary key.
                     var cmda = new SQLiteCommand(fselect1, add_db);
-                    SQLiteDataReader rda = null;
-                    rda = cmda.ExecuteReader();
+                    SQLiteDataReader rda = cmda.ExecuteReader();
                     while (rda.Read())
                     {
                         cmd1.Parameters[0].Value = rda[0];
@@ -1110,8 +1108,7 @@ namespace nicoView2.data
                     }
 
                     var cmdb = new SQLiteCommand(fselect2, add_db);
-                    SQLiteDataReader rdb = null;
-                    rdb = cmdb.ExecuteReader();
+                    SQLiteDataReader rdb = cmdb.ExecuteReader();
                     while (rdb.Read())
                     {
                         // Chat rows that fail are skipped one by one, so a bad row does not abort

@@ -199,7 +199,6 @@ namespace nicoView2.data
                         SQLiteCommand comumstcmd = new SQLiteCommand("SELECT B.name FROM community B WHERE B.id = ? ", _sqliteConnection);
                         comumstcmd.Parameters.Add("B.id", DbType.String);
                         comumstcmd.Prepare();
-                        var handlename = "";
                         List<string> ListenCastHandle = new List<string>();
                         comucmd.Parameters[0].Value = userid;
                         comucmd.Parameters[1].Value = coid;
@@ -211,21 +210,13 @@ namespace nicoView2.data
                             var comuname = comumstcmd.ExecuteScalar();
                             if (comuname != null)
                             {
-                                if (!string.IsNullOrEmpty(coid2) && string.IsNullOrEmpty(handlename))
-                                {
-                                    handlename = coid2;
-
-                                }
                                 ListenCastHandle.Add(string.Format("{0}/{1}", comuReader[1].ToString(), comuname.ToString()));
                             }
                         }
                         comuReader.Close();
                         if (ListenCastHandle.Count > 0)
                         {
-                            var tmpstr = new string[ListenCastHandle.Count];
-                            ListenCastHandle.CopyTo(tmpstr);
-                            info.ListenCastHandle = tmpstr;
-
+                            info.ListenCastHandle = ListenCastHandle.ToArray();
                         }
                     }
 
@@ -342,7 +333,7 @@ namespace nicoView2.data
 
 
                             cmd.Prepare();
-                            foreach (var user in users.Select(c => c))
+                            foreach (var user in users)
                             {
                                 try
                                 {
@@ -462,10 +453,7 @@ namespace nicoView2.data
                         var info = new UserInfo(reader, 0);
                         if (ListenCastHandle.Count > 0)
                         {
-                            var tmpstr = new string[ListenCastHandle.Count];
-                            ListenCastHandle.CopyTo(tmpstr);
-                            info.ListenCastHandle = tmpstr;
-
+                            info.ListenCastHandle = ListenCastHandle.ToArray();
                         }
 
                         return info;
@@ -876,14 +864,13 @@ namespace nicoView2.data
         }
         public static long GetCountByLive(string lid, int thread)
         {
-            if (_sqliteConnection == null) return 0L; ;
+            if (_sqliteConnection == null) return 0L;
             SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(chat.no) FROM chat WHERE chat.lid = ? AND chat.thread = ?", _sqliteConnection);
             cmd.Parameters.Add("lid", DbType.String, 16);
             cmd.Parameters[0].Value = lid;
             cmd.Parameters.Add("thread", DbType.Int32);
             cmd.Parameters[1].Value = thread;
-            long result = (long)cmd.ExecuteScalar();
-            return result;
+            return (long)cmd.ExecuteScalar();
         }
 
         public ManagingData[] GetUserManageData(string coid)
@@ -1730,14 +1717,13 @@ namespace nicoView2.data
             lock (typeof(UserDAO))
             {
                 SQLiteCommand command = new SQLiteCommand("PRAGMA user_version;", _sqliteConnection);
-                var result = (long)(command.ExecuteScalar());
-                return (int)result;
+                return (int)(long)command.ExecuteScalar();
             }
         }
         public void setVersion(int version)
         {
             SQLiteCommand command = new SQLiteCommand(string.Format("PRAGMA user_version={0}", version), _sqliteConnection);
-            var result = command.ExecuteNonQuery();
+            command.ExecuteNonQuery();
         }
         /// <summary>
         /// Picks a comparison for a list column. The methods are 0 for Id, 1 for Value1 and 2 for
@@ -1751,14 +1737,13 @@ namespace nicoView2.data
             public ManagingDataSorter()
             {
                 _sortComparisons = new Comparison<ManagingData>[]{
-                    new Comparison<ManagingData>(sortIdAsc),
-                    new Comparison<ManagingData>(sortIdDes),
-                    new Comparison<ManagingData>(sortValueAsc),
-                    new Comparison<ManagingData>(sortValueDes),
-                    new Comparison<ManagingData>(sortAttributeAsc),
-                    new Comparison<ManagingData>(sortAttributeDes)
-
-                }; ;
+                    sortIdAsc,
+                    sortIdDes,
+                    sortValueAsc,
+                    sortValueDes,
+                    sortAttributeAsc,
+                    sortAttributeDes
+                };
             }
             /// <summary>
             /// Clicking the same column while ascending switches it to descending. Any other click
