@@ -1189,10 +1189,10 @@ namespace nicoView2.data
             return (value ?? "").Replace("'", "''");
         }
 
-        public static string[] getColumns(SQLiteConnection _conn, string table)
+        public static string[] getColumns(SQLiteConnection conn, string table)
         {
             var sql = "PRAGMA table_info('" + quoteLiteral(table) + "')";
-            var cmd = new SQLiteCommand(sql, _conn);
+            var cmd = new SQLiteCommand(sql, conn);
             SQLiteDataReader r = cmd.ExecuteReader();
             var columns = new List<string>();
             while (r.Read())
@@ -1206,10 +1206,10 @@ namespace nicoView2.data
         /// <summary>
         /// テーブルに指定したフィールドがあるかどうかを調べるメソッド
         /// </summary>
-        public static bool HasField(SQLiteConnection _conn, string table, string fieldName)
+        public static bool HasField(SQLiteConnection conn, string table, string fieldName)
         {
             var sql = "PRAGMA table_info('" + quoteLiteral(table) + "')";
-            var cmd = new SQLiteCommand(sql, _conn);
+            var cmd = new SQLiteCommand(sql, conn);
             SQLiteDataReader r = cmd.ExecuteReader();
             while (r.Read())
             {

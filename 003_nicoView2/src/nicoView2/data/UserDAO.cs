@@ -708,17 +708,17 @@ namespace nicoView2.data
             while (reader.Read())
             {
                 total++;
-                UserInfo result2 = new UserInfo(reader, 0);
-                if (!Utility.Check184(result2.userid))
+                UserInfo user = new UserInfo(reader, 0);
+                if (!Utility.Check184(user.userid))
                 {
                     no184++;
-                    if (!string.IsNullOrEmpty(result2.CharaName))
+                    if (!string.IsNullOrEmpty(user.CharaName))
                     {
                         named++;
                     }
 
                 }
-                result.Push(result2);
+                result.Push(user);
             }
             reader.Close();
             Utility.printDebug("user load total {0} no184 {1} (Named {2})", total, no184, named);
@@ -985,10 +985,10 @@ namespace nicoView2.data
                     info.port = (int)(long)reader[7];
                 }
                 cmd1.Parameters[0].Value = info.CommunityId;
-                var tmpst = cmd1.ExecuteScalar();
-                if (tmpst != null)
+                var communityName = cmd1.ExecuteScalar();
+                if (communityName != null)
                 {
-                    info.CommunityName = tmpst.ToString();
+                    info.CommunityName = communityName.ToString();
                     result.Add(info.thread.ToString(), info);
                 }
             }
@@ -1058,10 +1058,10 @@ namespace nicoView2.data
                     info.port = (int)(long)reader[7];
                 }
                 cmd1.Parameters[0].Value = info.CommunityId;
-                var tmpst = cmd1.ExecuteScalar();
-                if (tmpst != null)
+                var communityName = cmd1.ExecuteScalar();
+                if (communityName != null)
                 {
-                    info.CommunityName = tmpst.ToString();
+                    info.CommunityName = communityName.ToString();
                     result.Add(info.thread.ToString(), info);
                 }
                 cmd2.Parameters[0].Value = info.LiveId;
@@ -1125,10 +1125,10 @@ namespace nicoView2.data
 
 
                     cmd1.Parameters[0].Value = result.CommunityId;
-                    var tmpst = cmd1.ExecuteScalar();
-                    if (tmpst != null)
+                    var communityName = cmd1.ExecuteScalar();
+                    if (communityName != null)
                     {
-                        result.CommunityName = tmpst.ToString();
+                        result.CommunityName = communityName.ToString();
                     }
                     return result;
                 }
@@ -1146,7 +1146,7 @@ namespace nicoView2.data
         {
             if (_sqliteConnection == null) return new LiveLogInfo[0];
             List<LiveLogInfo> result = new List<LiveLogInfo>();
-            int today = Utility.DateTimeToUnixTime(DateTime.Now.AddDays(-7));
+            int ago = Utility.DateTimeToUnixTime(DateTime.Now.AddDays(-7));
             string livestr1 = "SELECT id, thread, name, start, cid, caster,server,port FROM live WHERE cid = ? and start > ? ORDER BY start";
             string commustr = "SELECT name FROM community WHERE id = ?";
             SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
@@ -1154,12 +1154,12 @@ namespace nicoView2.data
             cmd.Parameters.Add("cid", DbType.String);
             cmd.Parameters.Add("start", DbType.Int32, 4);
             cmd.Parameters[0].Value = cid;
-            cmd.Parameters[1].Value = today;
+            cmd.Parameters[1].Value = ago;
             cmd1.Parameters.Add("id", DbType.String, 16);
             cmd1.Parameters[0].Value = cid;
             SQLiteDataReader reader = cmd.ExecuteReader();
-            var tmpst = cmd1.ExecuteScalar();
-            if (tmpst != null)
+            var communityName = cmd1.ExecuteScalar();
+            if (communityName != null)
             {
                 while (reader.Read())
                 {
@@ -1183,7 +1183,7 @@ namespace nicoView2.data
                         info.port = (int)(long)reader[7];
                     }
                     cmd1.Parameters[0].Value = info.CommunityId;
-                    info.CommunityName = tmpst.ToString();
+                    info.CommunityName = communityName.ToString();
                     result.Add(info);
                 }
                 reader.Close();
@@ -1688,11 +1688,11 @@ namespace nicoView2.data
 
         }
 
-        public static bool HasField(SQLiteConnection _conn, string table, string fieldName)
+        public static bool HasField(SQLiteConnection conn, string table, string fieldName)
         {
 
             string commandSQLText = "PRAGMA table_info('" + table + "')";
-            SQLiteCommand cmd = new SQLiteCommand(commandSQLText, _conn);
+            SQLiteCommand cmd = new SQLiteCommand(commandSQLText, conn);
 
 
 
@@ -1775,9 +1775,9 @@ namespace nicoView2.data
                     var res = reg.Match(a.Value2);
                     if (res.Success)
                     {
-                        var seed = int.Parse(res.Value);
-                        var seed2 = int.Parse(reg.Match(b.Value2).Value);
-                        return seed - seed2;
+                        var va = int.Parse(res.Value);
+                        var vb = int.Parse(reg.Match(b.Value2).Value);
+                        return va - vb;
                     }
                 }
                 catch { }
