@@ -243,7 +243,5 @@ namespace nicoView2.sub
 
         #endregion
 
-
-
     }
 }
