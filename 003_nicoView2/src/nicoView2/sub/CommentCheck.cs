@@ -51,7 +51,7 @@ namespace nicoView2.sub {
                     } catch { }
                 }
             } catch {
-                Utility.LoadSettingError((Control)null, this.GetType().Name, fname);
+                Utility.LoadSettingError(null, this.GetType().Name, fname);
             }
 
             // Only loadList sets this, so rules added through addCheckList after an empty load are
