@@ -360,10 +360,10 @@ namespace nicoView2.sub
 
         private void deleteSelectedItem()
         {
-            Stack<ManagingData> v1 = new Stack<ManagingData>();
-            Stack<ManagingData> v2 = new Stack<ManagingData>();
-            Stack<ManagingData> v3 = new Stack<ManagingData>();
-            Stack<ManagingData> v4 = new Stack<ManagingData>();
+            Stack<ManagingData> communities = new Stack<ManagingData>();
+            Stack<ManagingData> lives = new Stack<ManagingData>();
+            Stack<ManagingData> users = new Stack<ManagingData>();
+            Stack<ManagingData> chats = new Stack<ManagingData>();
 
             foreach (TreeGridNode node in treeGridView1.SelectedRows)
             {
@@ -374,12 +374,12 @@ namespace nicoView2.sub
                 if (node.ImageIndex == 0 || node.ImageIndex == 1)
                 {
                     md.Id = node.Cells[0].Value.ToString();
-                    v1.Push(md);
+                    communities.Push(md);
                 }
                 else if (node.ImageIndex == 4)
                 {
                     md.Id = node.Cells[0].Value.ToString();
-                    v2.Push(md);
+                    lives.Push(md);
                 }
                 else if (node.ImageIndex == 2)
                 {
@@ -387,7 +387,7 @@ namespace nicoView2.sub
                     // A user row keeps its community ID in Value1, taken from the parent row,
                     // because users are listed per community.
                     md.Value1 = node.Parent.Cells[0].Value.ToString();
-                    v3.Push(md);
+                    users.Push(md);
                 }
                 else if (node.ImageIndex == 3)
                 {
@@ -407,7 +407,7 @@ namespace nicoView2.sub
                         md.Id = node.Parent.Cells[0].Value.ToString();
                         md.Value1 = node.Cells[0].Value.ToString();
                     }
-                    v4.Push(md);
+                    chats.Push(md);
                 }
 
             }
@@ -420,12 +420,12 @@ namespace nicoView2.sub
                 {
                     // In user mode the same stacks go to both stores, so user and comment rows are
                     // removed together.
-                    userDAO.DeleteUsersData(v1, v3, v4);
-                    clsDatabase.DeleteUsersData(v1, v3, v4);
+                    userDAO.DeleteUsersData(communities, users, chats);
+                    clsDatabase.DeleteUsersData(communities, users, chats);
                 }
                 else
                 {
-                    clsDatabase.DeleteLivesData(v1, v2, v4);
+                    clsDatabase.DeleteLivesData(communities, lives, chats);
                 }
                 StatusText = "削除が完了しました。";
                 buildNodes();
