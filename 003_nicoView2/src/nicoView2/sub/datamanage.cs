@@ -193,8 +193,6 @@ namespace nicoView2.sub
                     node.ContextMenuStrip = contextMenuStrip1;
                 }
 
-                nodes = treeGridView1.Nodes;
-                findNode = null;
                 // Re-opens the last expanded path level by level, matching each level's ID text.
                 // If an ID is not found, the next level searches the same collection again.
                 for (int i = 0; i < topicPath.Length && nodes != null; i++)
