@@ -654,7 +654,7 @@ namespace nicoView2.data
             // UTC date forward to that Wednesday. On Monday (1) it is 2. On Friday (5) it is -2,
             // which becomes 5, the next Wednesday.
             var day = (int)curdatetimeUTC.DayOfWeek;
-            int addday = 3- day;
+            int addday = (int)DayOfWeek.Wednesday - day;
             // On a Wednesday itself, a curdatetime later than 0:00 of that UTC date moves the end
             // to the following Wednesday.
             if(addday == 0)
