@@ -110,10 +110,10 @@ namespace nicoView2.sub
             }
         }
 
-        public void setCommentCheckListData(CommentCheck CommentCheck)
+        public void setCommentCheckListData(CommentCheck commentCheck)
         {
             this.CommentCheckList.Rows.Clear();
-            foreach (CommentConvRule rule in CommentCheck.getCommentConvRules)
+            foreach (CommentConvRule rule in commentCheck.getCommentConvRules)
             {
                 DataGridViewRow dr = new DataGridViewRow();
                 dr.CreateCells(this.CommentCheckList);
