@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using GartaRex;
 
-namespace nicoView2.sub
+namespace nicoView2.sub 
 {
     public partial class NGmanagerFrm : Form
     {
@@ -215,7 +215,7 @@ namespace nicoView2.sub
             // one: Mono reports IsCurrentRowDirty false once the cell is committed.
             if (e.RowIndex == buffdata.NewRowIndex) { return; }
             //正規表現指定のとき、正規表現として正しいかチェックしてる
-            if (buffdata.Rows[e.RowIndex].Cells["isregx_checkbox"].FormattedValue.ToString() == "True")
+            if (buffdata.Rows[e.RowIndex].Cells["isregx_checkbox"].FormattedValue.ToString() == "True") 
             {
                 try
                 {

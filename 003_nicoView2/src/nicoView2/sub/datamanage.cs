@@ -90,7 +90,7 @@ namespace nicoView2.sub
                 eOpenLive(this, new LogViewEventArgs2(thread, lid, live));
             }
         }
-
+  
         public override Color BackColor
         {
             get
