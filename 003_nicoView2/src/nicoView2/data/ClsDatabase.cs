@@ -680,7 +680,7 @@ namespace nicoView2.data
             {
                 LiveLogInfo info = new LiveLogInfo();
                 info.LiveId = r[0].ToString();
-                info.thread = (int)(long)r[1];
+                info.thread = (int)((long)r[1]);
                 info.LiveName = r[2].ToString();
                 // Values in start come in two encodings. SaveLive writes start_time.ToString(),
                 // which ends in seven zeros when it is a whole-second tick count and is read as
@@ -709,7 +709,7 @@ namespace nicoView2.data
                 liveLogInfos.Add(info.thread.ToString(), info);
                 //これ放送単位でやると遅い　主キーなのに
                 chatSearchCmd.Parameters[0].Value = info.LiveId;
-                chatSearchCmd.Parameters[1].Value = info.thread;
+                chatSearchCmd.Parameters[1].Value = (info.thread);
                 // One count query runs per broadcast, using the lid+thread prefix of the chat
                 // primary key.
                 SQLiteDataReader a = chatSearchCmd.ExecuteReader();

@@ -924,7 +924,7 @@ namespace nicoView2.data
             {
                 var data = new ManagingData();
                 data.Id = reader[3].ToString() + " : no" + reader[0].ToString();
-                data.Value1 = reader[1].ToString();
+                data.Value1 = (reader[1].ToString());
                 data.Value2 = new DateTime((long)reader[2]).ToString();
                 result.Enqueue(data);
             }
@@ -1206,7 +1206,7 @@ namespace nicoView2.data
             reader = cmd2.ExecuteReader();
             while (reader.Read())
             {
-                string commuid = (string)reader[0];
+                string commuid = (string)(reader[0]);
                 if (result.ContainsKey(commuid))
                 {
                     CommunityLogInfo info = result[commuid];

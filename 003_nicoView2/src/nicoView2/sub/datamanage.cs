@@ -577,7 +577,7 @@ namespace nicoView2.sub
                 }
                 else
                 {
-                    node.DefaultCellStyle.BackColor = Color.FromArgb((int)(long)data.Attribute1);
+                    node.DefaultCellStyle.BackColor = Color.FromArgb((int)((long)data.Attribute1));
                 }
 
                 // A stored color equal to Color.Transparent's ARGB falls back to the window
@@ -633,7 +633,7 @@ namespace nicoView2.sub
                 if (data.Attribute1 is long)
                 {
                     node.Cells[0].Style.BackColor = treeGridView1.DefaultCellStyle.BackColor;
-                    node.DefaultCellStyle.BackColor = Color.FromArgb((int)(long)data.Attribute1);
+                    node.DefaultCellStyle.BackColor = Color.FromArgb((int)((long)data.Attribute1));
 
                     if (node.DefaultCellStyle.BackColor.ToArgb() == Color.Transparent.ToArgb())
                     {
