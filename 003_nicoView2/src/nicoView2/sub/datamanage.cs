@@ -48,8 +48,8 @@ namespace nicoView2.sub
             }
         }
 
-        private UserDAO userDAO;
-        public datamanage(UserDAO userDAO)
+        private nicoView2.data.UserDAO userDAO;
+        public datamanage(nicoView2.data.UserDAO userDAO)
         {
             this.userDAO = userDAO;
             _frm = new TitleBarOverrideForm(this);
@@ -65,6 +65,7 @@ namespace nicoView2.sub
         }
         private void コテハンエクスポートToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            running.running_method method = null;
             SaveFileDialog odlg = new SaveFileDialog();
             odlg.DefaultExt = ".ansqlite";
             odlg.FileName = string.Format("{0}_{1:yyyyMMddHHmmss}.ansqlite", "name", DateTime.Now);
@@ -72,13 +73,18 @@ namespace nicoView2.sub
             if (odlg.ShowDialog() == DialogResult.OK)
             {
                 running r = new running("データベースのエクスポート", "エクスポートしてます。しばらくお待ちください。", setting.progressPosition, null);
-                r.Show(this, delegate ()
+                if (method == null)
                 {
-                    // Closing writes the WAL back into the file, so the copy holds every row.
-                    userDAO._Finalize();
-                    File.Copy(userDAO.DBpath(), odlg.FileName, true);
-                    userDAO.Initialize();
-                });
+                    method = delegate ()
+                    {
+                        // Closing writes the WAL back into the file, so the copy holds every row.
+                        userDAO._Finalize();
+                        File.Copy(userDAO.DBpath(), odlg.FileName, true);
+                        userDAO.Initialize();
+                    };
+
+                }
+                r.Show(this, method);
                 StatusText = "おわりました";
             }
         }
@@ -441,19 +447,21 @@ namespace nicoView2.sub
             string charaname = node.Cells[1].Value.ToString();
             string userid = node.Cells[0].Value.ToString();
             string comid = node.Parent.Cells[0].Value.ToString();
-            UserInfo info = userDAO.selectOne(comid, userid, false, false);
-            if (info == null)
-                return;
-
-            userFrm uFrm = new userFrm();
-            uFrm.SetUserInfo(info);
-            // Any result other than Cancel commits, and the row text is updated before the
-            // database write.
-            if (uFrm.ShowDialog(this) != DialogResult.Cancel)
             {
-                uFrm.GetUserInfo(info);
-                node.Cells[1].Value = info.DisplayName == info.CharaName ? info.CharaName : info.DisplayName;
-                userDAO.updateUser(info);
+                GartaRex.UserInfo info = userDAO.selectOne(comid, userid, false, false);
+                if (info == null)
+                    return;
+
+                userFrm uFrm = new userFrm();
+                uFrm.SetUserInfo(info);
+                // Any result other than Cancel commits, and the row text is updated before the
+                // database write.
+                if (uFrm.ShowDialog(this) != System.Windows.Forms.DialogResult.Cancel)
+                {
+                    uFrm.GetUserInfo(info);
+                    node.Cells[1].Value = info.DisplayName == info.CharaName ? info.CharaName : info.DisplayName;
+                    userDAO.updateUser(info);
+                }
             }
         }
 
@@ -505,7 +513,7 @@ namespace nicoView2.sub
         private void treeGridView1_NodeCollapsing(object sender, CollapsingEventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             e.Node.ClearNodes();
         }
 
@@ -528,7 +536,7 @@ namespace nicoView2.sub
             this.Cursor = Cursors.WaitCursor;
             // Lets the wait cursor and status text paint before the synchronous query blocks the
             // UI thread.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             if (e.Node.ImageIndex == 0)
             {
                 this.buildCommunityUChild(e.Node);
@@ -703,6 +711,7 @@ namespace nicoView2.sub
 
         private void エクスポートToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            running.running_method method = null;
             SaveFileDialog odlg = new SaveFileDialog();
             odlg.DefaultExt = ".ansqlite";
             // This default name starts with "database", and the one from the added menu entry
@@ -713,12 +722,17 @@ namespace nicoView2.sub
             if (odlg.ShowDialog() == DialogResult.OK)
             {
                 running r = new running("データベースのエクスポート", "エクスポートしてます。しばらくお待ちください。", setting.progressPosition, null);
-                r.Show(this, delegate ()
+                if (method == null)
                 {
-                    clsDatabase._Finalize();
-                    File.Copy(clsDatabase.DBpath(), odlg.FileName, true);
-                    clsDatabase.Initialize();
-                });
+                    method = delegate ()
+                    {
+                        clsDatabase._Finalize();
+                        File.Copy(clsDatabase.DBpath(), odlg.FileName, true);
+                        clsDatabase.Initialize();
+                    };
+
+                }
+                r.Show(this, method);
                 StatusText = "おわりました";
             }
 
@@ -774,7 +788,7 @@ namespace nicoView2.sub
 
         private void すべてのユーザを削除するToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(this, "本当に削除してもいいですの？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(this, "本当に削除してもいいですの？", "確認", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
                 running r = new running("削除", "削除中です。しばらくお待ちください。", setting.progressPosition, null);
                 r.Show(this, delegate ()
@@ -789,7 +803,7 @@ namespace nicoView2.sub
 
         private void 匿名ユーザを削除するToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(this, "本当に削除してもいいですの？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(this, "本当に削除してもいいですの？", "確認", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
                 running r = new running("削除", "削除中です。しばらくお待ちください。", setting.progressPosition, null);
                 r.Show(this, delegate ()
@@ -804,7 +818,7 @@ namespace nicoView2.sub
 
         private void すべてのコメントを削除するToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(this, "本当に削除してもいいですの？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(this, "本当に削除してもいいですの？", "確認", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
                 running r = new running("削除", "削除中です。しばらくお待ちください。", setting.progressPosition, null);
                 r.Show(this, delegate ()
