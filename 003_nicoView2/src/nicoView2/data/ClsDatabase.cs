@@ -617,6 +617,7 @@ namespace nicoView2.data
             return managingDatas.ToArray();
         }
 
+
         //チャット一覧を取得
         public static ManagingData[] GetChatManageData(string uid, string coid)
         {
@@ -657,6 +658,7 @@ namespace nicoView2.data
             {
                 return new LiveLogInfo[0];
             }
+
 
             Dictionary<string, LiveLogInfo> liveLogInfos = new Dictionary<string, LiveLogInfo>();
             string liveCmd = "SELECT a.id, a.thread, a.name, a.start, a.cid,a.caster,a.server,a.port "
@@ -1084,6 +1086,7 @@ namespace nicoView2.data
                 cmd2.Parameters.Add("thread", DbType.String);
                 cmd2.Parameters.Add("locale", DbType.String);
                 cmd2.Prepare();
+
 
                 try
                 {

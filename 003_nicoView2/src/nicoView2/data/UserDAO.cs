@@ -160,6 +160,7 @@ namespace nicoView2.data
                     sql.Append(" WHERE id = ? and cid = ?");
                 }
 
+
                 SQLiteCommand cmd = new SQLiteCommand(sql.ToString(), _sqliteConnection);
                 cmd.Parameters.Add("id", DbType.String);
                 if (!string.IsNullOrWhiteSpace(coid))
@@ -218,6 +219,8 @@ namespace nicoView2.data
                             info.ListenCastHandle = ListenCastHandle.ToArray();
                         }
                     }
+
+
 
                     return info;
 
@@ -328,6 +331,7 @@ namespace nicoView2.data
                             cmd.Parameters.Add("regdate", DbType.Int64, 8);
                             cmd.Parameters.Add("fcolor", DbType.Int32, 4);
 
+
                             cmd.Prepare();
                             foreach (var user in users)
                             {
@@ -374,6 +378,8 @@ namespace nicoView2.data
                                     Console.WriteLine("保存エラー:" + user.userid + " " + user.CharaName);
                                     Program.ErrorLogging(ex);
                                 }
+
+
 
                             }
                             transaction.Commit();
@@ -753,6 +759,7 @@ namespace nicoView2.data
                 }
             }
 
+
         }
 
         /// <summary>
@@ -1116,6 +1123,7 @@ namespace nicoView2.data
                         result.port = (int)(long)reader[7];
                     }
 
+
                     cmd1.Parameters[0].Value = result.CommunityId;
                     var communityName = cmd1.ExecuteScalar();
                     if (communityName != null)
@@ -1255,6 +1263,7 @@ namespace nicoView2.data
                         info.communityId = item.CommunityId;
                         comuname = reader[1].ToString();
                         info.communityName = comuname;
+
 
                         result.Add(info);
                     }
@@ -1581,6 +1590,7 @@ namespace nicoView2.data
                 cmd.Parameters.Add("owner", DbType.String);
                 cmd.Prepare();
 
+
                 SQLiteCommand cmd2 = new SQLiteCommand(inserttext, _sqliteConnection, transaction);
                 cmd2.Parameters.Add("id", DbType.String);
                 cmd2.Parameters.Add("color", DbType.Int32, 4);
@@ -1663,13 +1673,16 @@ namespace nicoView2.data
         {
             if (_sqliteConnection == null) return;
 
+
             lock (typeof(UserDAO))
             {
 
                 if (HasField(_sqliteConnection, table, fieldName)) return;
 
+
                 SQLiteCommand cmd = new SQLiteCommand("ALTER TABLE " + table + " ADD COLUMN " + fieldName + " " + typestr, _sqliteConnection);
                 cmd.ExecuteNonQuery();
+
 
             }
 
@@ -1680,6 +1693,9 @@ namespace nicoView2.data
 
             string commandSQLText = "PRAGMA table_info('" + table + "')";
             SQLiteCommand cmd = new SQLiteCommand(commandSQLText, conn);
+
+
+
 
             var reader = cmd.ExecuteReader();
             while (reader.Read())

@@ -243,5 +243,7 @@ namespace nicoView2.sub
 
         #endregion
 
+
+
     }
 }

@@ -265,6 +265,7 @@ namespace nicoView2.sub
             }
         }
 
+
         private void button1_Click(object sender, EventArgs e)
         {
             buildNodes();
@@ -486,6 +487,7 @@ namespace nicoView2.sub
             nameをコピーToolStripMenuItem.Enabled = (selectCount == 1);
             dataをコピーToolStripMenuItem.Enabled = (selectCount == 1);
 
+
         }
 
         private void treeGridView1_KeyUp(object sender, KeyEventArgs e)
@@ -642,6 +644,7 @@ namespace nicoView2.sub
                 {
                     node.Cells[0].Style.BackColor = treeGridView1.DefaultCellStyle.BackColor;
                     node.DefaultCellStyle.BackColor = Color.FromArgb((int)((long)data.Attribute1));
+
 
                     if (node.DefaultCellStyle.BackColor.ToArgb() == Color.Transparent.ToArgb())
                     {
@@ -839,6 +842,7 @@ namespace nicoView2.sub
                 StatusText = "処理中…";
                 clsDatabase._Finalize();
                 userDAO._Finalize();
+
 
                 string file = clsDatabase.DBpath();
                 // The copy goes next to the main file, named as the main file plus "_" and a
