@@ -357,7 +357,7 @@ namespace nicoView2.data
                                 + "FROM chat "
                                 + "WHERE chat.lid = ? and chat.thread = ? "
                                 + "ORDER BY chat.no desc", _sqliteConnection);
-            cmd.Parameters.Add("lid", DbType.String);
+            cmd.Parameters.Add("lid", System.Data.DbType.String);
             cmd.Parameters.Add("thread", DbType.Int32, 4);
             cmd.Parameters[0].Value = cast.liveid;
             cmd.Parameters[1].Value = cast.ms_thread;
@@ -387,8 +387,8 @@ namespace nicoView2.data
                                 + "FROM chat "
                                 + "WHERE cid = ? AND uid = ? "
                                 + "ORDER BY lid DESC, no DESC", _sqliteConnection);
-            cmd.Parameters.Add("cid", DbType.String, 16);
-            cmd.Parameters.Add("uid", DbType.String, 16);
+            cmd.Parameters.Add("cid", System.Data.DbType.String, 16);
+            cmd.Parameters.Add("uid", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = coid;
             cmd.Parameters[1].Value = uid;
             SQLiteDataReader r = cmd.ExecuteReader();
@@ -421,7 +421,7 @@ namespace nicoView2.data
                                 + "FROM chat "
                                 + "WHERE chat.message like ? "
                                 + "ORDER BY chat.no desc", _sqliteConnection);
-            cmd.Parameters.Add("message", DbType.String);
+            cmd.Parameters.Add("message", System.Data.DbType.String);
             // The search text is wrapped as %text%. Any % or _ typed by the user also acts as a
             // wildcard. SQLite LIKE ignores case only for ASCII letters.
             cmd.Parameters[0].Value = string.Format("%{0}%", c);
@@ -496,7 +496,7 @@ namespace nicoView2.data
                   "SELECT DISTINCT live.thread,live.id , live.name  "
                 + "FROM live "
                 + "WHERE live.cid = ?", _sqliteConnection);
-            cmd.Parameters.Add("id", DbType.String, 16);
+            cmd.Parameters.Add("id", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = coid;
             SQLiteDataReader r = cmd.ExecuteReader();
             Stack<ManagingData> managingDatas = new Stack<ManagingData>();
@@ -530,7 +530,7 @@ namespace nicoView2.data
             var cmd = new SQLiteCommand("SELECT COUNT(chat.no) "
                                 + "FROM chat "
                                 + "WHERE chat.lid = ? AND chat.thread = ?", _sqliteConnection);
-            cmd.Parameters.Add("lid", DbType.String, 16);
+            cmd.Parameters.Add("lid", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = lid;
             cmd.Parameters.Add("thread",DbType.Int32);
             cmd.Parameters[1].Value = thread;
@@ -552,8 +552,8 @@ namespace nicoView2.data
                 + "FROM chat "
                 + "WHERE chat.uid = ? AND chat.cid = ? "
                 + "GROUP BY chat.uid, chat.cid", _sqliteConnection);
-            cmd.Parameters.Add("uid", DbType.String, 16);
-            cmd.Parameters.Add("cid", DbType.String, 16);
+            cmd.Parameters.Add("uid", System.Data.DbType.String, 16);
+            cmd.Parameters.Add("cid", System.Data.DbType.String, 16);
             // The input items are updated in place, and the same array is returned.
             foreach (var l in input)
             {
@@ -588,8 +588,8 @@ namespace nicoView2.data
                 + "WHERE chat.thread = ? and chat.lid = ? "
                 + "ORDER BY chat.no DESC "
                 + "LIMIT 50", _sqliteConnection);
-            cmd.Parameters.Add("thread", DbType.Int32, 4);
-            cmd.Parameters.Add("lid", DbType.String, 16);
+            cmd.Parameters.Add("thread", System.Data.DbType.Int32, 4);
+            cmd.Parameters.Add("lid", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = thread;
             cmd.Parameters[1].Value = lid;
             SQLiteDataReader r = cmd.ExecuteReader();
@@ -632,8 +632,8 @@ namespace nicoView2.data
                 + "WHERE cid = ? AND uid = ? "
                 + "ORDER BY lid DESC, no DESC "
                 +"LIMIT 50", _sqliteConnection);
-            cmd.Parameters.Add("cid", DbType.String, 16);
-            cmd.Parameters.Add("uid", DbType.String, 16);
+            cmd.Parameters.Add("cid", System.Data.DbType.String, 16);
+            cmd.Parameters.Add("uid", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = coid;
             cmd.Parameters[1].Value = uid;
             SQLiteDataReader r = cmd.ExecuteReader();
@@ -673,8 +673,8 @@ namespace nicoView2.data
             liveSearchCommand.Parameters[0].Value = startdate;
             liveSearchCommand.Parameters[1].Value = enddate;
             var chatSearchCmd = new SQLiteCommand(chatCmd, _sqliteConnection);
-            chatSearchCmd.Parameters.Add("lid", DbType.String, 16);
-            chatSearchCmd.Parameters.Add("thread", DbType.Int32, 16);
+            chatSearchCmd.Parameters.Add("lid", System.Data.DbType.String, 16);
+            chatSearchCmd.Parameters.Add("thread", System.Data.DbType.Int32, 16);
             chatSearchCmd.Prepare();
 
             SQLiteDataReader r = liveSearchCommand.ExecuteReader();
@@ -740,7 +740,7 @@ namespace nicoView2.data
                   "SELECT id, thread, name, start, cid, caster,server,port "
                 + "FROM live "
                 + "WHERE id = ? and thread = ?", _sqliteConnection);
-            cmd.Parameters.Add("id", DbType.String);
+            cmd.Parameters.Add("id", System.Data.DbType.String);
             cmd.Parameters.Add("thread", DbType.Int32, 4);//postgresではintじゃないと0で落ちる
             cmd.Parameters[0].Value = lid;
             cmd.Parameters[1].Value = thread;
@@ -794,7 +794,7 @@ namespace nicoView2.data
                 + "FROM live "
                 + "WHERE cid = ? and start > ? "
                 + "ORDER BY start", _sqliteConnection);
-            cmd.Parameters.Add("cid", DbType.String);
+            cmd.Parameters.Add("cid", System.Data.DbType.String);
             cmd.Parameters.Add("start", DbType.Int32, 4);//postgresではintじゃないと0で落ちる
             cmd.Parameters[0].Value = cid;
             cmd.Parameters[1].Value = ago;
@@ -860,8 +860,8 @@ namespace nicoView2.data
             // Every command gets two parameters, id and value. Statements with a single ? use only
             // id, and Value1 is ignored.
             var idCmd = new SQLiteCommand(commandStr, _sqliteConnection, transaction);
-            idCmd.Parameters.Add("id", DbType.String, 16);
-            idCmd.Parameters.Add("value", DbType.String, 16);
+            idCmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            idCmd.Parameters.Add("value", System.Data.DbType.String, 16);
             idCmd.Prepare();
 
             foreach (var l in managingDatas)
@@ -973,8 +973,8 @@ namespace nicoView2.data
                             // The command is not tied to transaction t. With System.Data.SQLite it
                             // is still enlisted in the connection's open transaction.
                             var idCmd = new SQLiteCommand("DELETE FROM chat WHERE lid = ? and thread = ?", _sqliteConnection);
-                            idCmd.Parameters.Add("lid", DbType.String, 16);
-                            idCmd.Parameters.Add("thread", DbType.String, 16);
+                            idCmd.Parameters.Add("lid", System.Data.DbType.String, 16);
+                            idCmd.Parameters.Add("thread", System.Data.DbType.String, 16);
                             idCmd.Prepare();
                             idCmd.Parameters[0].Value = lid;
                             idCmd.Parameters[1].Value = thread;
@@ -1063,28 +1063,28 @@ namespace nicoView2.data
                 SQLiteTransaction t = _sqliteConnection.BeginTransaction();
                 SQLiteCommand cmd1 = new SQLiteCommand(finsert1, _sqliteConnection, t);
 
-                cmd1.Parameters.Add("id", DbType.String);
-                cmd1.Parameters.Add("thread", DbType.Int32);
-                cmd1.Parameters.Add("name", DbType.String);
-                cmd1.Parameters.Add("start", DbType.String);
-                cmd1.Parameters.Add("cid", DbType.String);
-                cmd1.Parameters.Add("caster", DbType.String);
-                cmd1.Parameters.Add("server", DbType.String);
-                cmd1.Parameters.Add("port", DbType.String);
+                cmd1.Parameters.Add("id", System.Data.DbType.String);
+                cmd1.Parameters.Add("thread", System.Data.DbType.Int32);
+                cmd1.Parameters.Add("name", System.Data.DbType.String);
+                cmd1.Parameters.Add("start", System.Data.DbType.String);
+                cmd1.Parameters.Add("cid", System.Data.DbType.String);
+                cmd1.Parameters.Add("caster", System.Data.DbType.String);
+                cmd1.Parameters.Add("server", System.Data.DbType.String);
+                cmd1.Parameters.Add("port", System.Data.DbType.String);
                 cmd1.Prepare();
                 SQLiteCommand cmd2 = new SQLiteCommand(finsert2, _sqliteConnection, t);
-                cmd2.Parameters.Add("no", DbType.Int64);
-                cmd2.Parameters.Add("lid", DbType.String);
-                cmd2.Parameters.Add("uid", DbType.String);
-                cmd2.Parameters.Add("cid", DbType.String);
-                cmd2.Parameters.Add("message", DbType.String);
-                cmd2.Parameters.Add("mail", DbType.String);
-                cmd2.Parameters.Add("vpos", DbType.Int32);
-                cmd2.Parameters.Add("date", DbType.Int64);
-                cmd2.Parameters.Add("premium", DbType.Int32, 2); //smallintになんで32入れてんの?
-                cmd2.Parameters.Add("anonymity", DbType.Int32, 2);
-                cmd2.Parameters.Add("thread", DbType.String);
-                cmd2.Parameters.Add("locale", DbType.String);
+                cmd2.Parameters.Add("no", System.Data.DbType.Int64);
+                cmd2.Parameters.Add("lid", System.Data.DbType.String);
+                cmd2.Parameters.Add("uid", System.Data.DbType.String);
+                cmd2.Parameters.Add("cid", System.Data.DbType.String);
+                cmd2.Parameters.Add("message", System.Data.DbType.String);
+                cmd2.Parameters.Add("mail", System.Data.DbType.String);
+                cmd2.Parameters.Add("vpos", System.Data.DbType.Int32);
+                cmd2.Parameters.Add("date", System.Data.DbType.Int64);
+                cmd2.Parameters.Add("premium", System.Data.DbType.Int32, 2); //smallintになんで32入れてんの?
+                cmd2.Parameters.Add("anonymity", System.Data.DbType.Int32, 2);
+                cmd2.Parameters.Add("thread", System.Data.DbType.String);
+                cmd2.Parameters.Add("locale", System.Data.DbType.String);
                 cmd2.Prepare();
 
 

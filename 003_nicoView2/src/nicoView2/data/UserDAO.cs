@@ -1,12 +1,11 @@
 using GartaRex;
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using ImportResult = nicoView2.data.clsDatabase.ImportResult;
 
 namespace nicoView2.data
@@ -162,10 +161,10 @@ namespace nicoView2.data
 
 
                 SQLiteCommand cmd = new SQLiteCommand(sql.ToString(), _sqliteConnection);
-                cmd.Parameters.Add("id", DbType.String);
+                cmd.Parameters.Add("id", System.Data.DbType.String);
                 if (!string.IsNullOrWhiteSpace(coid))
                 {
-                    cmd.Parameters.Add("cid", DbType.String);
+                    cmd.Parameters.Add("cid", System.Data.DbType.String);
                 }
                 cmd.Prepare();
                 cmd.Parameters[0].Value = userid;
@@ -193,11 +192,11 @@ namespace nicoView2.data
                         // row are kept, each as "handle/community name", for example
                         // "taro/SomeCommunity".
                         SQLiteCommand comucmd = new SQLiteCommand("SELECT A.cid,A.permhandlename,A.Lastupdate FROM user A WHERE A.id = ? and A.cid != ? and A.Lastupdate!=0", _sqliteConnection);
-                        comucmd.Parameters.Add("A.id", DbType.String);
-                        comucmd.Parameters.Add("A.cid", DbType.String);
+                        comucmd.Parameters.Add("A.id", System.Data.DbType.String);
+                        comucmd.Parameters.Add("A.cid", System.Data.DbType.String);
                         comucmd.Prepare();
                         SQLiteCommand comumstcmd = new SQLiteCommand("SELECT B.name FROM community B WHERE B.id = ? ", _sqliteConnection);
-                        comumstcmd.Parameters.Add("B.id", DbType.String);
+                        comumstcmd.Parameters.Add("B.id", System.Data.DbType.String);
                         comumstcmd.Prepare();
                         List<string> ListenCastHandle = new List<string>();
                         comucmd.Parameters[0].Value = userid;
@@ -249,9 +248,9 @@ namespace nicoView2.data
                         try
                         {
                             SQLiteCommand cmd = new SQLiteCommand("INSERT OR REPLACE INTO community(id, name, owner) VALUES(?,?,?) ", _sqliteConnection);
-                            cmd.Parameters.Add("id", DbType.String);
-                            cmd.Parameters.Add("name", DbType.String);
-                            cmd.Parameters.Add("owner", DbType.String);
+                            cmd.Parameters.Add("id", System.Data.DbType.String);
+                            cmd.Parameters.Add("name", System.Data.DbType.String);
+                            cmd.Parameters.Add("owner", System.Data.DbType.String);
                             cmd.Parameters[0].Value = Coid;
                             cmd.Parameters[1].Value = name;
                             cmd.Parameters[2].Value = owner;
@@ -312,24 +311,24 @@ namespace nicoView2.data
                                 ",regdate" +
                                 ",fcolor) VALUES(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?) "
                             , _sqliteConnection);
-                            cmd.Parameters.Add("id", DbType.String);
-                            cmd.Parameters.Add("color", DbType.Int32, 4);
-                            cmd.Parameters.Add("profilename", DbType.String);
-                            cmd.Parameters.Add("permhandlename", DbType.String);
-                            cmd.Parameters.Add("cid", DbType.String);
-                            cmd.Parameters.Add("status", DbType.Int32, 4);
-                            cmd.Parameters.Add("force", DbType.Int32, 4);
-                            cmd.Parameters.Add("memo1", DbType.String);
-                            cmd.Parameters.Add("memo2", DbType.String);
-                            cmd.Parameters.Add("memo3", DbType.String);
-                            cmd.Parameters.Add("icon", DbType.String);
-                            cmd.Parameters.Add("bouyomi", DbType.Int16, 2);
-                            cmd.Parameters.Add("count1", DbType.Int32, 4);
-                            cmd.Parameters.Add("isMember", DbType.Int32, 4);
-                            cmd.Parameters.Add("lid", DbType.String);
-                            cmd.Parameters.Add("lastupdate", DbType.Int64, 8);
-                            cmd.Parameters.Add("regdate", DbType.Int64, 8);
-                            cmd.Parameters.Add("fcolor", DbType.Int32, 4);
+                            cmd.Parameters.Add("id", System.Data.DbType.String);
+                            cmd.Parameters.Add("color", System.Data.DbType.Int32, 4);
+                            cmd.Parameters.Add("profilename", System.Data.DbType.String);
+                            cmd.Parameters.Add("permhandlename", System.Data.DbType.String);
+                            cmd.Parameters.Add("cid", System.Data.DbType.String);
+                            cmd.Parameters.Add("status", System.Data.DbType.Int32, 4);
+                            cmd.Parameters.Add("force", System.Data.DbType.Int32, 4);
+                            cmd.Parameters.Add("memo1", System.Data.DbType.String);
+                            cmd.Parameters.Add("memo2", System.Data.DbType.String);
+                            cmd.Parameters.Add("memo3", System.Data.DbType.String);
+                            cmd.Parameters.Add("icon", System.Data.DbType.String);
+                            cmd.Parameters.Add("bouyomi", System.Data.DbType.Int16, 2);
+                            cmd.Parameters.Add("count1", System.Data.DbType.Int32, 4);
+                            cmd.Parameters.Add("isMember", System.Data.DbType.Int32, 4);
+                            cmd.Parameters.Add("lid", System.Data.DbType.String);
+                            cmd.Parameters.Add("lastupdate", System.Data.DbType.Int64, 8);
+                            cmd.Parameters.Add("regdate", System.Data.DbType.Int64, 8);
+                            cmd.Parameters.Add("fcolor", System.Data.DbType.Int32, 4);
 
 
                             cmd.Prepare();
@@ -412,10 +411,10 @@ namespace nicoView2.data
                 {
                     //コミュニティー配信受信
                     SQLiteCommand comucmd = new SQLiteCommand("SELECT A.cid,A.permhandlename,A.Lastupdate FROM user A WHERE A.id = ? and A.Lastupdate!=0", _sqliteConnection);
-                    comucmd.Parameters.Add("A.id", DbType.String);
+                    comucmd.Parameters.Add("A.id", System.Data.DbType.String);
                     comucmd.Prepare();
                     SQLiteCommand comumstcmd = new SQLiteCommand("SELECT B.name FROM community B WHERE B.id = ? ", _sqliteConnection);
-                    comumstcmd.Parameters.Add("B.id", DbType.String);
+                    comumstcmd.Parameters.Add("B.id", System.Data.DbType.String);
                     comumstcmd.Prepare();
                     var referencecoid = "";
                     List<string> ListenCastHandle = new List<string>();
@@ -442,8 +441,8 @@ namespace nicoView2.data
                     //ユーザ情報
                     SQLiteCommand cmd = new SQLiteCommand("SELECT DISTINCT id, color,profilename,permhandlename,user.cid,status,force, memo1, memo2, memo3 ,icon,bouyomi,count1,isMember,user.lid,lastupdate,regdate,fcolor FROM user " +
                            " WHERE user.id = ? and user.cid = ? GROUP BY user.id, user.cid", _sqliteConnection);
-                    cmd.Parameters.Add("user.id", DbType.String);
-                    cmd.Parameters.Add("user.cid", DbType.String);
+                    cmd.Parameters.Add("user.id", System.Data.DbType.String);
+                    cmd.Parameters.Add("user.cid", System.Data.DbType.String);
                     cmd.Parameters[0].Value = id;
                     cmd.Parameters[1].Value = referencecoid;
                     SQLiteDataReader reader = cmd.ExecuteReader();
@@ -479,7 +478,7 @@ namespace nicoView2.data
                 SQLiteCommand cmd = new SQLiteCommand("SELECT community.id, community.name, user.id,permhandlename as username FROM user "
                     + "INNER JOIN community ON community.id = user.cid "
                     + "WHERE user.id = ?", _sqliteConnection);
-                cmd.Parameters.Add("user.id", DbType.String);
+                cmd.Parameters.Add("user.id", System.Data.DbType.String);
                 cmd.Prepare();
                 cmd.Parameters[0].Value = id;
                 SQLiteDataReader reader = cmd.ExecuteReader();
@@ -511,23 +510,23 @@ namespace nicoView2.data
                                 // conflicting (cid, id) row before inserting, the row written here
                                 // has lid NULL.
                                 SQLiteCommand cmd = new SQLiteCommand("INSERT OR REPLACE INTO user(id, color,profilename,permhandlename,cid,status,force, memo1, memo2 ,memo3, icon,bouyomi,count1,isMember,lastupdate,regdate,fcolor) VALUES(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?) ", _sqliteConnection);
-                                cmd.Parameters.Add("id", DbType.String);
-                                cmd.Parameters.Add("color", DbType.Int32, 4);
-                                cmd.Parameters.Add("profilename", DbType.String);
-                                cmd.Parameters.Add("permhandlename", DbType.String);
-                                cmd.Parameters.Add("cid", DbType.String);
-                                cmd.Parameters.Add("status", DbType.Int32, 4);
-                                cmd.Parameters.Add("force", DbType.Int32, 4);
-                                cmd.Parameters.Add("memo1", DbType.String);
-                                cmd.Parameters.Add("memo2", DbType.String);
-                                cmd.Parameters.Add("memo3", DbType.String);
-                                cmd.Parameters.Add("icon", DbType.String);
-                                cmd.Parameters.Add("bouyomi", DbType.Int16, 2);
-                                cmd.Parameters.Add("count1", DbType.Int32, 4);
-                                cmd.Parameters.Add("isMember", DbType.Int32, 4);
-                                cmd.Parameters.Add("lastupdate", DbType.Int64, 8);
-                                cmd.Parameters.Add("regdate", DbType.Int64, 8);
-                                cmd.Parameters.Add("fcolor", DbType.Int32, 4);
+                                cmd.Parameters.Add("id", System.Data.DbType.String);
+                                cmd.Parameters.Add("color", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("profilename", System.Data.DbType.String);
+                                cmd.Parameters.Add("permhandlename", System.Data.DbType.String);
+                                cmd.Parameters.Add("cid", System.Data.DbType.String);
+                                cmd.Parameters.Add("status", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("force", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("memo1", System.Data.DbType.String);
+                                cmd.Parameters.Add("memo2", System.Data.DbType.String);
+                                cmd.Parameters.Add("memo3", System.Data.DbType.String);
+                                cmd.Parameters.Add("icon", System.Data.DbType.String);
+                                cmd.Parameters.Add("bouyomi", System.Data.DbType.Int16, 2);
+                                cmd.Parameters.Add("count1", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("isMember", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("lastupdate", System.Data.DbType.Int64, 8);
+                                cmd.Parameters.Add("regdate", System.Data.DbType.Int64, 8);
+                                cmd.Parameters.Add("fcolor", System.Data.DbType.Int32, 4);
                                 cmd.Prepare();
                                 // For a user marked delete, nothing is written, but the empty
                                 // transaction still commits.
@@ -559,7 +558,7 @@ namespace nicoView2.data
                             {
                                 // Rollback is attempted only while the connection is not closed.
                                 // Any exception from the rollback is absorbed by the outer catch.
-                                if (transaction.Connection.State != ConnectionState.Closed)
+                                if (transaction.Connection.State != System.Data.ConnectionState.Closed)
                                 {
                                     transaction.Rollback();
                                 }
@@ -592,17 +591,17 @@ namespace nicoView2.data
                             try
                             {
                                 SQLiteCommand cmd = new SQLiteCommand("INSERT OR REPLACE INTO user(id, permhandlename,cid,color,status,force,bouyomi,count1,isMember,Lastupdate,regdate) VALUES(?,?,?,?,?,?,?,?,?,?,?) ", _sqliteConnection);
-                                cmd.Parameters.Add("id", DbType.String);
-                                cmd.Parameters.Add("permhandlename", DbType.String);
-                                cmd.Parameters.Add("cid", DbType.String);
-                                cmd.Parameters.Add("color", DbType.Int32, 4);
-                                cmd.Parameters.Add("status", DbType.Int32, 4);
-                                cmd.Parameters.Add("force", DbType.Int32, 4);
-                                cmd.Parameters.Add("bouyomi", DbType.Int16, 2);
-                                cmd.Parameters.Add("count1", DbType.Int32, 4);
-                                cmd.Parameters.Add("isMember", DbType.Int32, 4);
-                                cmd.Parameters.Add("lastupdate", DbType.Int64, 8);
-                                cmd.Parameters.Add("regdate", DbType.Int64, 8);
+                                cmd.Parameters.Add("id", System.Data.DbType.String);
+                                cmd.Parameters.Add("permhandlename", System.Data.DbType.String);
+                                cmd.Parameters.Add("cid", System.Data.DbType.String);
+                                cmd.Parameters.Add("color", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("status", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("force", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("bouyomi", System.Data.DbType.Int16, 2);
+                                cmd.Parameters.Add("count1", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("isMember", System.Data.DbType.Int32, 4);
+                                cmd.Parameters.Add("lastupdate", System.Data.DbType.Int64, 8);
+                                cmd.Parameters.Add("regdate", System.Data.DbType.Int64, 8);
                                 cmd.Prepare();
                                 cmd.Parameters[0].Value = user.user_id.ToString();
                                 cmd.Parameters[1].Value = user.name;
@@ -621,7 +620,7 @@ namespace nicoView2.data
                             }
                             catch
                             {
-                                if (transaction.Connection.State != ConnectionState.Closed)
+                                if (transaction.Connection.State != System.Data.ConnectionState.Closed)
                                 {
                                     transaction.Rollback();
 
@@ -694,13 +693,13 @@ namespace nicoView2.data
             SQLiteCommand cmd = new SQLiteCommand("SELECT id, color,profilename,permhandlename,user.cid,status,force, memo1, memo2, memo3 ,icon,bouyomi,count1,isMember,user.lid,lastupdate,regdate,fcolor FROM user" +
                    " WHERE (((user.status & 1) = 0) or ((user.status & 1) > 0 and regdate >= ? and regdate <= ?)) "+
                    " and user.cid = ? GROUP BY user.id, user.cid", _sqliteConnection);
-            cmd.Parameters.Add("sdate", DbType.Int64, 8);
-            cmd.Parameters.Add("edate", DbType.Int64, 8);
+            cmd.Parameters.Add("sdate", System.Data.DbType.Int64, 8);
+            cmd.Parameters.Add("edate", System.Data.DbType.Int64, 8);
             // The bounds are compared with regdate as raw ToBinary integers, so the order of
             // parameters must match the two ? placeholders before the cid one.
             cmd.Parameters[0].Value = startdateUTC.ToBinary();
             cmd.Parameters[1].Value = enddateUTC.ToBinary();
-            cmd.Parameters.Add("user.cid", DbType.String);
+            cmd.Parameters.Add("user.cid", System.Data.DbType.String);
 
             cmd.Parameters[2].Value = communityId;
             SQLiteDataReader reader = cmd.ExecuteReader();
@@ -740,9 +739,9 @@ namespace nicoView2.data
                         try
                         {
                             SQLiteCommand cmd = new SQLiteCommand("UPDATE user SET color = ? WHERE cid = ? AND id = ?", _sqliteConnection, transaction);
-                            cmd.Parameters.Add("color", DbType.String);
-                            cmd.Parameters.Add("cid", DbType.String);
-                            cmd.Parameters.Add("id", DbType.String);
+                            cmd.Parameters.Add("color", System.Data.DbType.String);
+                            cmd.Parameters.Add("cid", System.Data.DbType.String);
+                            cmd.Parameters.Add("id", System.Data.DbType.String);
 
                             cmd.Parameters[0].Value = color;
                             cmd.Parameters[1].Value = cid;
@@ -770,7 +769,7 @@ namespace nicoView2.data
         {
             if (_sqliteConnection == null) return inputData;
             SQLiteCommand cmd = new SQLiteCommand("SELECT community.name FROM community where community.id = ? ", _sqliteConnection);
-            cmd.Parameters.Add("id", DbType.String, 16);
+            cmd.Parameters.Add("id", System.Data.DbType.String, 16);
             foreach (var data in inputData)
             {
 
@@ -846,7 +845,7 @@ namespace nicoView2.data
             // Id is the thread number and Value1 is "liveid:name". Value2 is that live's comment
             // count with "コメント" appended. The thread column text must parse as an int.
             SQLiteCommand cmd = new SQLiteCommand("SELECT DISTINCT live.thread,live.id , live.name  FROM live WHERE live.cid = ?", _sqliteConnection);
-            cmd.Parameters.Add("id", DbType.String, 16);
+            cmd.Parameters.Add("id", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = coid;
             SQLiteDataReader reader = cmd.ExecuteReader();
             Stack<ManagingData> result = new Stack<ManagingData>();
@@ -866,9 +865,9 @@ namespace nicoView2.data
         {
             if (_sqliteConnection == null) return 0L;
             SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(chat.no) FROM chat WHERE chat.lid = ? AND chat.thread = ?", _sqliteConnection);
-            cmd.Parameters.Add("lid", DbType.String, 16);
+            cmd.Parameters.Add("lid", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = lid;
-            cmd.Parameters.Add("thread", DbType.Int32);
+            cmd.Parameters.Add("thread", System.Data.DbType.Int32);
             cmd.Parameters[1].Value = thread;
             return (long)cmd.ExecuteScalar();
         }
@@ -880,7 +879,7 @@ namespace nicoView2.data
             // LIKE is used, so % and _ in coid act as wildcards, and several communities can
             // match.
             SQLiteCommand cmd = new SQLiteCommand("SELECT user.id, user.permhandlename, user.color  FROM user WHERE user.cid LIKE ?", _sqliteConnection);
-            cmd.Parameters.Add("id", DbType.String, 16);
+            cmd.Parameters.Add("id", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = coid;
             SQLiteDataReader reader = cmd.ExecuteReader();
             Stack<ManagingData> result = new Stack<ManagingData>();
@@ -921,8 +920,8 @@ namespace nicoView2.data
             // then comment number, both descending. The Queue keeps that order. The date column
             // holds DateTime ticks.
             SQLiteCommand cmd = new SQLiteCommand("SELECT no, message, date, thread ,lid FROM chat WHERE cid = ? AND uid = ? ORDER BY lid DESC, no DESC LIMIT 50", _sqliteConnection);
-            cmd.Parameters.Add("cid", DbType.String, 16);
-            cmd.Parameters.Add("uid", DbType.String, 16);
+            cmd.Parameters.Add("cid", System.Data.DbType.String, 16);
+            cmd.Parameters.Add("uid", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = coid;
             cmd.Parameters[1].Value = uid;
             SQLiteDataReader reader = cmd.ExecuteReader();
@@ -956,7 +955,7 @@ namespace nicoView2.data
             SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
             SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
             SQLiteCommand cmd2 = new SQLiteCommand(chatstr, _sqliteConnection);
-            cmd1.Parameters.Add("id", DbType.String, 16);
+            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
             cmd1.Prepare();
             SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
@@ -1023,17 +1022,17 @@ namespace nicoView2.data
             string commustr = "SELECT name FROM community WHERE id = ?";
             string chatstr = "SELECT thread, COUNT(*), COUNT(DISTINCT uid) FROM chat where lid = ? and thread = ? GROUP BY(thread)";
             SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
-            cmd.Parameters.Add("startdate", DbType.Int32);
-            cmd.Parameters.Add("enddate", DbType.Int32);
+            cmd.Parameters.Add("startdate", System.Data.DbType.Int32);
+            cmd.Parameters.Add("enddate", System.Data.DbType.Int32);
             cmd.Prepare();
             cmd.Parameters[0].Value = startdate;
             cmd.Parameters[1].Value = enddate;
             SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
             SQLiteCommand cmd2 = new SQLiteCommand(chatstr, _sqliteConnection);
-            cmd1.Parameters.Add("id", DbType.String, 16);
+            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
             cmd1.Prepare();
-            cmd2.Parameters.Add("lid", DbType.String, 16);
-            cmd2.Parameters.Add("thread", DbType.Int32, 16);
+            cmd2.Parameters.Add("lid", System.Data.DbType.String, 16);
+            cmd2.Parameters.Add("thread", System.Data.DbType.Int32, 16);
             cmd2.Prepare();
             SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
@@ -1091,11 +1090,11 @@ namespace nicoView2.data
             string commustr = "SELECT name FROM community WHERE id = ?";
             SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
             SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
-            cmd.Parameters.Add("id", DbType.String);
-            cmd.Parameters.Add("thread", DbType.Int32, 4);
+            cmd.Parameters.Add("id", System.Data.DbType.String);
+            cmd.Parameters.Add("thread", System.Data.DbType.Int32, 4);
             cmd.Parameters[0].Value = lid;
             cmd.Parameters[1].Value = thread;
-            cmd1.Parameters.Add("id", DbType.String, 16);
+            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
             cmd1.Prepare();
 
             using (var reader = cmd.ExecuteReader())
@@ -1151,11 +1150,11 @@ namespace nicoView2.data
             string commustr = "SELECT name FROM community WHERE id = ?";
             SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
             SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
-            cmd.Parameters.Add("cid", DbType.String);
-            cmd.Parameters.Add("start", DbType.Int32, 4);
+            cmd.Parameters.Add("cid", System.Data.DbType.String);
+            cmd.Parameters.Add("start", System.Data.DbType.Int32, 4);
             cmd.Parameters[0].Value = cid;
             cmd.Parameters[1].Value = ago;
-            cmd1.Parameters.Add("id", DbType.String, 16);
+            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
             cmd1.Parameters[0].Value = cid;
             SQLiteDataReader reader = cmd.ExecuteReader();
             var communityName = cmd1.ExecuteScalar();
@@ -1247,7 +1246,7 @@ namespace nicoView2.data
             if (_sqliteConnection == null) return new CommunityLogInfo[0];
             List<CommunityLogInfo> result = new List<CommunityLogInfo>();
             SQLiteCommand cmd = new SQLiteCommand("SELECT id, name, owner FROM community  where id = ?", _sqliteConnection);
-            cmd.Parameters.Add("cid", DbType.String);
+            cmd.Parameters.Add("cid", System.Data.DbType.String);
 
             cmd.Prepare();
             var comuname = "";
@@ -1334,8 +1333,8 @@ namespace nicoView2.data
         static void exeManagedCommand(IEnumerable<ManagingData> managingDatas, SQLiteTransaction transaction, string commandStr)
         {
             SQLiteCommand cmd = new SQLiteCommand(commandStr, _sqliteConnection, transaction);
-            cmd.Parameters.Add("id", DbType.String, 16);
-            cmd.Parameters.Add("value", DbType.String, 16);
+            cmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            cmd.Parameters.Add("value", System.Data.DbType.String, 16);
 
             cmd.Prepare();
             foreach (var data in managingDatas)
@@ -1398,8 +1397,8 @@ namespace nicoView2.data
                             var reader = cmd.ExecuteReader();
                             SQLiteCommand cmddel = new SQLiteCommand("DELETE FROM user WHERE cid = ? AND id = ?", _sqliteConnection, transaction);
 
-                            cmddel.Parameters.Add("cid", DbType.String, 16);
-                            cmddel.Parameters.Add("id", DbType.String, 16);
+                            cmddel.Parameters.Add("cid", System.Data.DbType.String, 16);
+                            cmddel.Parameters.Add("id", System.Data.DbType.String, 16);
                             cmddel.Prepare();
                             while (reader.Read())
                             {
@@ -1440,8 +1439,8 @@ namespace nicoView2.data
                             var reader = cmd.ExecuteReader();
                             SQLiteCommand cmddel = new SQLiteCommand("DELETE FROM user WHERE cid = ? AND id = ?", _sqliteConnection, transaction);
 
-                            cmddel.Parameters.Add("cid", DbType.String, 16);
-                            cmddel.Parameters.Add("id", DbType.String, 16);
+                            cmddel.Parameters.Add("cid", System.Data.DbType.String, 16);
+                            cmddel.Parameters.Add("id", System.Data.DbType.String, 16);
                             cmddel.Prepare();
                             while (reader.Read())
                             {
@@ -1585,31 +1584,31 @@ namespace nicoView2.data
                 SQLiteTransaction transaction = _sqliteConnection.BeginTransaction();
 
                 SQLiteCommand cmd = new SQLiteCommand(commuinsertsql, _sqliteConnection, transaction);
-                cmd.Parameters.Add("id", DbType.String);
-                cmd.Parameters.Add("name", DbType.String);
-                cmd.Parameters.Add("owner", DbType.String);
+                cmd.Parameters.Add("id", System.Data.DbType.String);
+                cmd.Parameters.Add("name", System.Data.DbType.String);
+                cmd.Parameters.Add("owner", System.Data.DbType.String);
                 cmd.Prepare();
 
 
                 SQLiteCommand cmd2 = new SQLiteCommand(inserttext, _sqliteConnection, transaction);
-                cmd2.Parameters.Add("id", DbType.String);
-                cmd2.Parameters.Add("color", DbType.Int32, 4);
-                cmd2.Parameters.Add("profilename", DbType.String);
-                cmd2.Parameters.Add("permhandlename", DbType.String);
-                cmd2.Parameters.Add("cid", DbType.String);
-                cmd2.Parameters.Add("status", DbType.Int32, 4);
-                cmd2.Parameters.Add("force", DbType.Int32, 4);
-                cmd2.Parameters.Add("memo1", DbType.String);
-                cmd2.Parameters.Add("memo2", DbType.String);
-                cmd2.Parameters.Add("memo3", DbType.String);
-                cmd2.Parameters.Add("icon", DbType.String);
-                cmd2.Parameters.Add("bouyomi", DbType.Int16, 2);
-                cmd2.Parameters.Add("count1", DbType.Int32, 4);
-                cmd2.Parameters.Add("isMember", DbType.Int32, 4);
-                cmd2.Parameters.Add("lid", DbType.String);
-                cmd2.Parameters.Add("lastupdate", DbType.Int64, 8);
-                cmd2.Parameters.Add("regdate", DbType.Int64, 8);
-                cmd2.Parameters.Add("fcolor", DbType.Int32, 4);
+                cmd2.Parameters.Add("id", System.Data.DbType.String);
+                cmd2.Parameters.Add("color", System.Data.DbType.Int32, 4);
+                cmd2.Parameters.Add("profilename", System.Data.DbType.String);
+                cmd2.Parameters.Add("permhandlename", System.Data.DbType.String);
+                cmd2.Parameters.Add("cid", System.Data.DbType.String);
+                cmd2.Parameters.Add("status", System.Data.DbType.Int32, 4);
+                cmd2.Parameters.Add("force", System.Data.DbType.Int32, 4);
+                cmd2.Parameters.Add("memo1", System.Data.DbType.String);
+                cmd2.Parameters.Add("memo2", System.Data.DbType.String);
+                cmd2.Parameters.Add("memo3", System.Data.DbType.String);
+                cmd2.Parameters.Add("icon", System.Data.DbType.String);
+                cmd2.Parameters.Add("bouyomi", System.Data.DbType.Int16, 2);
+                cmd2.Parameters.Add("count1", System.Data.DbType.Int32, 4);
+                cmd2.Parameters.Add("isMember", System.Data.DbType.Int32, 4);
+                cmd2.Parameters.Add("lid", System.Data.DbType.String);
+                cmd2.Parameters.Add("lastupdate", System.Data.DbType.Int64, 8);
+                cmd2.Parameters.Add("regdate", System.Data.DbType.Int64, 8);
+                cmd2.Parameters.Add("fcolor", System.Data.DbType.Int32, 4);
                 cmd2.Prepare();
 
                 try
@@ -1771,7 +1770,7 @@ namespace nicoView2.data
             {
                 try
                 {
-                    Regex reg = new Regex(@"^\d+", RegexOptions.Compiled);
+                    System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"^\d+", System.Text.RegularExpressions.RegexOptions.Compiled);
                     var res = reg.Match(a.Value2);
                     if (res.Success)
                     {
