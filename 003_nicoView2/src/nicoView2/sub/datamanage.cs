@@ -65,7 +65,6 @@ namespace nicoView2.sub
         }
         private void コテハンエクスポートToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            running.running_method method = null;
             SaveFileDialog odlg = new SaveFileDialog();
             odlg.DefaultExt = ".ansqlite";
             odlg.FileName = string.Format("{0}_{1:yyyyMMddHHmmss}.ansqlite", "name", DateTime.Now);
@@ -73,18 +72,13 @@ namespace nicoView2.sub
             if (odlg.ShowDialog() == DialogResult.OK)
             {
                 running r = new running("データベースのエクスポート", "エクスポートしてます。しばらくお待ちください。", setting.progressPosition, null);
-                if (method == null)
+                r.Show(this, delegate ()
                 {
-                    method = delegate ()
-                    {
-                        // Closing writes the WAL back into the file, so the copy holds every row.
-                        userDAO._Finalize();
-                        File.Copy(userDAO.DBpath(), odlg.FileName, true);
-                        userDAO.Initialize();
-                    };
-
-                }
-                r.Show(this, method);
+                    // Closing writes the WAL back into the file, so the copy holds every row.
+                    userDAO._Finalize();
+                    File.Copy(userDAO.DBpath(), odlg.FileName, true);
+                    userDAO.Initialize();
+                });
                 StatusText = "おわりました";
             }
         }
@@ -714,7 +708,6 @@ namespace nicoView2.sub
 
         private void エクスポートToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            running.running_method method = null;
             SaveFileDialog odlg = new SaveFileDialog();
             odlg.DefaultExt = ".ansqlite";
             // This default name starts with "database", and the one from the added menu entry
@@ -725,17 +718,12 @@ namespace nicoView2.sub
             if (odlg.ShowDialog() == DialogResult.OK)
             {
                 running r = new running("データベースのエクスポート", "エクスポートしてます。しばらくお待ちください。", setting.progressPosition, null);
-                if (method == null)
+                r.Show(this, delegate ()
                 {
-                    method = delegate ()
-                    {
-                        clsDatabase._Finalize();
-                        File.Copy(clsDatabase.DBpath(), odlg.FileName, true);
-                        clsDatabase.Initialize();
-                    };
-
-                }
-                r.Show(this, method);
+                    clsDatabase._Finalize();
+                    File.Copy(clsDatabase.DBpath(), odlg.FileName, true);
+                    clsDatabase.Initialize();
+                });
                 StatusText = "おわりました";
             }
 
