@@ -82,7 +82,7 @@ namespace nicoView2
         #region データベース管理
         private void データベース管理ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var f = new datamanage(userDAO) { setting = _setting, VaccumEnable = true, newStyle = _setting.newStyle };
+            var f = new datamanage(userDAO) { setting = _setting, VacuumEnable = true, newStyle = _setting.newStyle };
             f.eOpenLive += datamanage_eOpenLive;
             f.Show(this);
         }

@@ -23,7 +23,7 @@ namespace nicoView2.sub
         /// <summary>
         /// Set by the owner; when false, the compaction menu only shows a notice.
         /// </summary>
-        public bool VaccumEnable;
+        public bool VacuumEnable;
         private TitleBarOverrideForm _frm;
         public Color BorderColor
         {
@@ -268,9 +268,9 @@ namespace nicoView2.sub
 
         private void データベース容量圧縮ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Compaction is refused unless the owner set VaccumEnable; the message asks the user
+            // Compaction is refused unless the owner set VacuumEnable; the message asks the user
             // to turn off plugin use and restart first.
-            if (!this.VaccumEnable)
+            if (!this.VacuumEnable)
             {
                 MessageBox.Show(this, "この機能を使うには、本体のプラグイン＞プラグインを使用するから✔を外したあとに再起動してからご利用ください", "ご注意");
                 return;
