@@ -139,7 +139,7 @@ namespace nicoView2.data
                 //caster 放送者
                 //server  付与サーバー
                 //port 付与ポート
-                string command1 = "CREATE TABLE IF NOT EXISTS live ("
+                string createLive = "CREATE TABLE IF NOT EXISTS live ("
                     + "thread INTEGER NOT NULL,"
                     + "id VARCHAR(12) NOT NULL , "
                     + "name VARCHAR(128) NOT NULL, "
@@ -150,7 +150,7 @@ namespace nicoView2.data
                     + "port INTEGER NOT NULL,"
                     + "PRIMARY KEY (thread)"
                     + ")";
-                string command2 = "CREATE TABLE IF NOT EXISTS chat ("
+                string createChat = "CREATE TABLE IF NOT EXISTS chat ("
                     + "no INTEGER NOT NULL,"
                     + "lid VARCHAR(12) NOT NULL, "
                     + "uid VARCHAR(32) NOT NULL, "
@@ -165,16 +165,16 @@ namespace nicoView2.data
                     + "locale VARCHAR(16),"
                     + "PRIMARY KEY (lid,thread, no)"
                     + ")";
-                string command3 = "CREATE INDEX IF NOT EXISTS chat_uid_index ON chat (cid, uid)";
-                string command4 = "CREATE INDEX IF NOT EXISTS live_cid_index ON live (cid)";
+                string createChatIndex = "CREATE INDEX IF NOT EXISTS chat_uid_index ON chat (cid, uid)";
+                string createLiveIndex = "CREATE INDEX IF NOT EXISTS live_cid_index ON live (cid)";
 
                 // All four statements are applied in one transaction, so the tables and their
                 // indexes are created together.
                 var tran = sqlConnection.BeginTransaction();
-                new SQLiteCommand(command1, sqlConnection, tran).ExecuteNonQuery();
-                new SQLiteCommand(command2, sqlConnection, tran).ExecuteNonQuery();
-                new SQLiteCommand(command3, sqlConnection, tran).ExecuteNonQuery();
-                new SQLiteCommand(command4, sqlConnection, tran).ExecuteNonQuery();
+                new SQLiteCommand(createLive, sqlConnection, tran).ExecuteNonQuery();
+                new SQLiteCommand(createChat, sqlConnection, tran).ExecuteNonQuery();
+                new SQLiteCommand(createChatIndex, sqlConnection, tran).ExecuteNonQuery();
+                new SQLiteCommand(createLiveIndex, sqlConnection, tran).ExecuteNonQuery();
                 tran.Commit();
                 tran.Dispose();
                 // Stamping the version after Commit means that a failed create leaves user_version
@@ -886,8 +886,8 @@ namespace nicoView2.data
                         {
                             // Only chat entries are deleted. The community and user arguments are
                             // not used.
-                            string commandStr2 = "DELETE FROM chat WHERE thread = ? AND no = ?";
-                            exeManagedCommand(chat, t, commandStr2);
+                            string chatByNo = "DELETE FROM chat WHERE thread = ? AND no = ?";
+                            exeManagedCommand(chat, t, chatByNo);
 
                             t.Commit();
                         }
@@ -934,19 +934,19 @@ namespace nicoView2.data
                     {
                         try
                         {
-                            string commandStr1 = "DELETE FROM live WHERE cid = ?";
-                            string commandStr2 = "DELETE FROM chat WHERE cid = ?";
-                            string commandStr3 = "DELETE FROM live WHERE thread = ?";
-                            string commandStr4 = "DELETE FROM chat WHERE thread = ?";
-                            string commandStr5 = "DELETE FROM chat WHERE thread = ? AND no = ?";
+                            string liveByCommunity = "DELETE FROM live WHERE cid = ?";
+                            string chatByCommunity = "DELETE FROM chat WHERE cid = ?";
+                            string liveByThread = "DELETE FROM live WHERE thread = ?";
+                            string chatByThread = "DELETE FROM chat WHERE thread = ?";
+                            string chatByNo = "DELETE FROM chat WHERE thread = ? AND no = ?";
                             // Community deletes run before broadcast deletes, which run before
                             // single-chat deletes. Each command uses the Id of its ManagingData as
                             // the first ?, and Value1 as the second where one is present.
-                            exeManagedCommand(community, t, commandStr1);
-                            exeManagedCommand(community, t, commandStr2);
-                            exeManagedCommand(live, t, commandStr3);
-                            exeManagedCommand(live, t, commandStr4);
-                            exeManagedCommand(chat, t, commandStr5);
+                            exeManagedCommand(community, t, liveByCommunity);
+                            exeManagedCommand(community, t, chatByCommunity);
+                            exeManagedCommand(live, t, liveByThread);
+                            exeManagedCommand(live, t, chatByThread);
+                            exeManagedCommand(chat, t, chatByNo);
 
                             t.Commit();
                         }
@@ -1048,86 +1048,86 @@ namespace nicoView2.data
                     return ImportResult.CannotOpenOldDatabase;
                 }
 
-                string fselect1 = "SELECT id, thread, name , start, cid , caster ,server ,port  FROM live";
-                string fselect2 = "SELECT no , lid , uid , cid , message , mail , vpos , date , premium , anonymity , thread , locale" +
+                string selectLive = "SELECT id, thread, name , start, cid , caster ,server ,port  FROM live";
+                string selectChat = "SELECT no , lid , uid , cid , message , mail , vpos , date , premium , anonymity , thread , locale" +
                               " FROM chat" +
                               " ORDER BY lid,thread";
 
-                string finsert1 = "INSERT OR REPLACE INTO " +
+                string insertLive = "INSERT OR REPLACE INTO " +
                                "live(id, thread, name , start, cid , caster ,server ,port) "
                                  + "VALUES(?,?,?,?,?,?,?,?) ";
-                string finsert2 = "INSERT OR REPLACE INTO chat(no , lid , uid , cid , message , mail , vpos , date , premium , anonymity , thread , locale) "
+                string insertChat = "INSERT OR REPLACE INTO chat(no , lid , uid , cid , message , mail , vpos , date , premium , anonymity , thread , locale) "
                                   + "VALUES(?,?,?,?,?,?,?,?,?,?,?,?) ";
                 // The whole import runs in one transaction on the main database, so live and chat
                 // rows are committed together or rolled back together.
                 SQLiteTransaction t = _sqliteConnection.BeginTransaction();
-                SQLiteCommand cmd1 = new SQLiteCommand(finsert1, _sqliteConnection, t);
+                SQLiteCommand insertLiveCmd = new SQLiteCommand(insertLive, _sqliteConnection, t);
 
-                cmd1.Parameters.Add("id", System.Data.DbType.String);
-                cmd1.Parameters.Add("thread", System.Data.DbType.Int32);
-                cmd1.Parameters.Add("name", System.Data.DbType.String);
-                cmd1.Parameters.Add("start", System.Data.DbType.String);
-                cmd1.Parameters.Add("cid", System.Data.DbType.String);
-                cmd1.Parameters.Add("caster", System.Data.DbType.String);
-                cmd1.Parameters.Add("server", System.Data.DbType.String);
-                cmd1.Parameters.Add("port", System.Data.DbType.String);
-                cmd1.Prepare();
-                SQLiteCommand cmd2 = new SQLiteCommand(finsert2, _sqliteConnection, t);
-                cmd2.Parameters.Add("no", System.Data.DbType.Int64);
-                cmd2.Parameters.Add("lid", System.Data.DbType.String);
-                cmd2.Parameters.Add("uid", System.Data.DbType.String);
-                cmd2.Parameters.Add("cid", System.Data.DbType.String);
-                cmd2.Parameters.Add("message", System.Data.DbType.String);
-                cmd2.Parameters.Add("mail", System.Data.DbType.String);
-                cmd2.Parameters.Add("vpos", System.Data.DbType.Int32);
-                cmd2.Parameters.Add("date", System.Data.DbType.Int64);
-                cmd2.Parameters.Add("premium", System.Data.DbType.Int32, 2); //smallintになんで32入れてんの?
-                cmd2.Parameters.Add("anonymity", System.Data.DbType.Int32, 2);
-                cmd2.Parameters.Add("thread", System.Data.DbType.String);
-                cmd2.Parameters.Add("locale", System.Data.DbType.String);
-                cmd2.Prepare();
+                insertLiveCmd.Parameters.Add("id", System.Data.DbType.String);
+                insertLiveCmd.Parameters.Add("thread", System.Data.DbType.Int32);
+                insertLiveCmd.Parameters.Add("name", System.Data.DbType.String);
+                insertLiveCmd.Parameters.Add("start", System.Data.DbType.String);
+                insertLiveCmd.Parameters.Add("cid", System.Data.DbType.String);
+                insertLiveCmd.Parameters.Add("caster", System.Data.DbType.String);
+                insertLiveCmd.Parameters.Add("server", System.Data.DbType.String);
+                insertLiveCmd.Parameters.Add("port", System.Data.DbType.String);
+                insertLiveCmd.Prepare();
+                SQLiteCommand insertChatCmd = new SQLiteCommand(insertChat, _sqliteConnection, t);
+                insertChatCmd.Parameters.Add("no", System.Data.DbType.Int64);
+                insertChatCmd.Parameters.Add("lid", System.Data.DbType.String);
+                insertChatCmd.Parameters.Add("uid", System.Data.DbType.String);
+                insertChatCmd.Parameters.Add("cid", System.Data.DbType.String);
+                insertChatCmd.Parameters.Add("message", System.Data.DbType.String);
+                insertChatCmd.Parameters.Add("mail", System.Data.DbType.String);
+                insertChatCmd.Parameters.Add("vpos", System.Data.DbType.Int32);
+                insertChatCmd.Parameters.Add("date", System.Data.DbType.Int64);
+                insertChatCmd.Parameters.Add("premium", System.Data.DbType.Int32, 2); //smallintになんで32入れてんの?
+                insertChatCmd.Parameters.Add("anonymity", System.Data.DbType.Int32, 2);
+                insertChatCmd.Parameters.Add("thread", System.Data.DbType.String);
+                insertChatCmd.Parameters.Add("locale", System.Data.DbType.String);
+                insertChatCmd.Prepare();
 
 
                 try
                 {
                     // Values are copied as read from the source file. INSERT OR REPLACE overwrites
                     // rows that share a primary key.
-                    var cmda = new SQLiteCommand(fselect1, add_db);
-                    SQLiteDataReader rda = cmda.ExecuteReader();
-                    while (rda.Read())
+                    var selectLiveCmd = new SQLiteCommand(selectLive, add_db);
+                    SQLiteDataReader liveReader = selectLiveCmd.ExecuteReader();
+                    while (liveReader.Read())
                     {
-                        cmd1.Parameters[0].Value = rda[0];
-                        cmd1.Parameters[1].Value = rda[1];
-                        cmd1.Parameters[2].Value = rda[2];
-                        cmd1.Parameters[3].Value = rda[3];
-                        cmd1.Parameters[4].Value = rda[4];
-                        cmd1.Parameters[5].Value = rda[5];
-                        cmd1.Parameters[6].Value = rda[6];
-                        cmd1.Parameters[7].Value = rda[7];
-                        cmd1.ExecuteNonQuery();
+                        insertLiveCmd.Parameters[0].Value = liveReader[0];
+                        insertLiveCmd.Parameters[1].Value = liveReader[1];
+                        insertLiveCmd.Parameters[2].Value = liveReader[2];
+                        insertLiveCmd.Parameters[3].Value = liveReader[3];
+                        insertLiveCmd.Parameters[4].Value = liveReader[4];
+                        insertLiveCmd.Parameters[5].Value = liveReader[5];
+                        insertLiveCmd.Parameters[6].Value = liveReader[6];
+                        insertLiveCmd.Parameters[7].Value = liveReader[7];
+                        insertLiveCmd.ExecuteNonQuery();
                     }
 
-                    var cmdb = new SQLiteCommand(fselect2, add_db);
-                    SQLiteDataReader rdb = cmdb.ExecuteReader();
-                    while (rdb.Read())
+                    var selectChatCmd = new SQLiteCommand(selectChat, add_db);
+                    SQLiteDataReader chatReader = selectChatCmd.ExecuteReader();
+                    while (chatReader.Read())
                     {
                         // Chat rows that fail are skipped one by one, so a bad row does not abort
                         // the import. A failure while reading live rows rolls everything back.
                         try
                         {
-                            cmd2.Parameters[0].Value = rdb[0];
-                            cmd2.Parameters[1].Value = rdb[1];
-                            cmd2.Parameters[2].Value = rdb[2];
-                            cmd2.Parameters[3].Value = rdb[3];
-                            cmd2.Parameters[4].Value = rdb[4];
-                            cmd2.Parameters[5].Value = rdb[5];
-                            cmd2.Parameters[6].Value = rdb[6];
-                            cmd2.Parameters[7].Value = rdb[7];
-                            cmd2.Parameters[8].Value = rdb[8];
-                            cmd2.Parameters[9].Value = rdb[9];
-                            cmd2.Parameters[10].Value = rdb[10];
-                            cmd2.Parameters[11].Value = rdb[11];
-                            cmd2.ExecuteNonQuery();
+                            insertChatCmd.Parameters[0].Value = chatReader[0];
+                            insertChatCmd.Parameters[1].Value = chatReader[1];
+                            insertChatCmd.Parameters[2].Value = chatReader[2];
+                            insertChatCmd.Parameters[3].Value = chatReader[3];
+                            insertChatCmd.Parameters[4].Value = chatReader[4];
+                            insertChatCmd.Parameters[5].Value = chatReader[5];
+                            insertChatCmd.Parameters[6].Value = chatReader[6];
+                            insertChatCmd.Parameters[7].Value = chatReader[7];
+                            insertChatCmd.Parameters[8].Value = chatReader[8];
+                            insertChatCmd.Parameters[9].Value = chatReader[9];
+                            insertChatCmd.Parameters[10].Value = chatReader[10];
+                            insertChatCmd.Parameters[11].Value = chatReader[11];
+                            insertChatCmd.ExecuteNonQuery();
                         }
                         catch
                         {
