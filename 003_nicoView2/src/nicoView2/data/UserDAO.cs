@@ -947,16 +947,16 @@ namespace nicoView2.data
             if (_sqliteConnection == null) return new LiveLogInfo[0];
 
             Dictionary<string, LiveLogInfo> result = new Dictionary<string, LiveLogInfo>();
-            string livestr1 = "SELECT id, thread, name, start, cid, caster,server,port FROM live";
+            string livestr = "SELECT id, thread, name, start, cid, caster,server,port FROM live";
             string commustr = "SELECT name FROM community WHERE id = ?";
             // Comment and distinct-user counts are taken over all chat rows grouped only by
             // thread, then attached to the live with that thread.
             string chatstr = "SELECT thread, COUNT(*), COUNT(DISTINCT uid) FROM chat GROUP BY(thread)";
-            SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
-            SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
-            SQLiteCommand cmd2 = new SQLiteCommand(chatstr, _sqliteConnection);
-            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
-            cmd1.Prepare();
+            SQLiteCommand cmd = new SQLiteCommand(livestr, _sqliteConnection);
+            SQLiteCommand communityCmd = new SQLiteCommand(commustr, _sqliteConnection);
+            SQLiteCommand chatCmd = new SQLiteCommand(chatstr, _sqliteConnection);
+            communityCmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            communityCmd.Prepare();
             SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
@@ -983,8 +983,8 @@ namespace nicoView2.data
                     info.server = reader[6].ToString();
                     info.port = (int)(long)reader[7];
                 }
-                cmd1.Parameters[0].Value = info.CommunityId;
-                var communityName = cmd1.ExecuteScalar();
+                communityCmd.Parameters[0].Value = info.CommunityId;
+                var communityName = communityCmd.ExecuteScalar();
                 if (communityName != null)
                 {
                     info.CommunityName = communityName.ToString();
@@ -992,7 +992,7 @@ namespace nicoView2.data
                 }
             }
             reader.Close();
-            reader = cmd2.ExecuteReader();
+            reader = chatCmd.ExecuteReader();
             while (reader.Read())
             {
                 string thread = reader[0].ToString();
@@ -1017,23 +1017,23 @@ namespace nicoView2.data
         {
             if (_sqliteConnection == null) return new LiveLogInfo[0];
             Dictionary<string, LiveLogInfo> result = new Dictionary<string, LiveLogInfo>();
-            string livestr1 = "SELECT a.id, a.thread, a.name, a.start, a.cid,a.caster,a.server,a.port FROM live a " +
+            string livestr = "SELECT a.id, a.thread, a.name, a.start, a.cid,a.caster,a.server,a.port FROM live a " +
                 " where start >= ? and start <= ?";
             string commustr = "SELECT name FROM community WHERE id = ?";
             string chatstr = "SELECT thread, COUNT(*), COUNT(DISTINCT uid) FROM chat where lid = ? and thread = ? GROUP BY(thread)";
-            SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
+            SQLiteCommand cmd = new SQLiteCommand(livestr, _sqliteConnection);
             cmd.Parameters.Add("startdate", System.Data.DbType.Int32);
             cmd.Parameters.Add("enddate", System.Data.DbType.Int32);
             cmd.Prepare();
             cmd.Parameters[0].Value = startdate;
             cmd.Parameters[1].Value = enddate;
-            SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
-            SQLiteCommand cmd2 = new SQLiteCommand(chatstr, _sqliteConnection);
-            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
-            cmd1.Prepare();
-            cmd2.Parameters.Add("lid", System.Data.DbType.String, 16);
-            cmd2.Parameters.Add("thread", System.Data.DbType.Int32, 16);
-            cmd2.Prepare();
+            SQLiteCommand communityCmd = new SQLiteCommand(commustr, _sqliteConnection);
+            SQLiteCommand chatCmd = new SQLiteCommand(chatstr, _sqliteConnection);
+            communityCmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            communityCmd.Prepare();
+            chatCmd.Parameters.Add("lid", System.Data.DbType.String, 16);
+            chatCmd.Parameters.Add("thread", System.Data.DbType.Int32, 16);
+            chatCmd.Prepare();
             SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
@@ -1056,16 +1056,16 @@ namespace nicoView2.data
                     info.server = reader[6].ToString();
                     info.port = (int)(long)reader[7];
                 }
-                cmd1.Parameters[0].Value = info.CommunityId;
-                var communityName = cmd1.ExecuteScalar();
+                communityCmd.Parameters[0].Value = info.CommunityId;
+                var communityName = communityCmd.ExecuteScalar();
                 if (communityName != null)
                 {
                     info.CommunityName = communityName.ToString();
                     result.Add(info.thread.ToString(), info);
                 }
-                cmd2.Parameters[0].Value = info.LiveId;
-                cmd2.Parameters[1].Value = info.thread;
-                var chatreader = cmd2.ExecuteReader();
+                chatCmd.Parameters[0].Value = info.LiveId;
+                chatCmd.Parameters[1].Value = info.thread;
+                var chatreader = chatCmd.ExecuteReader();
                 if (chatreader.Read())
                 {
                     info.Comment = (long)chatreader[1];
@@ -1086,16 +1086,16 @@ namespace nicoView2.data
         public static LiveLogInfo GetLiveInfo(string lid, int thread)
         {
             if (_sqliteConnection == null) return new LiveLogInfo();
-            string livestr1 = "SELECT id, thread, name, start, cid, caster,server,port FROM live WHERE id = ? and thread = ?";
+            string livestr = "SELECT id, thread, name, start, cid, caster,server,port FROM live WHERE id = ? and thread = ?";
             string commustr = "SELECT name FROM community WHERE id = ?";
-            SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
-            SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
+            SQLiteCommand cmd = new SQLiteCommand(livestr, _sqliteConnection);
+            SQLiteCommand communityCmd = new SQLiteCommand(commustr, _sqliteConnection);
             cmd.Parameters.Add("id", System.Data.DbType.String);
             cmd.Parameters.Add("thread", System.Data.DbType.Int32, 4);
             cmd.Parameters[0].Value = lid;
             cmd.Parameters[1].Value = thread;
-            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
-            cmd1.Prepare();
+            communityCmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            communityCmd.Prepare();
 
             using (var reader = cmd.ExecuteReader())
             {
@@ -1123,8 +1123,8 @@ namespace nicoView2.data
                     }
 
 
-                    cmd1.Parameters[0].Value = result.CommunityId;
-                    var communityName = cmd1.ExecuteScalar();
+                    communityCmd.Parameters[0].Value = result.CommunityId;
+                    var communityName = communityCmd.ExecuteScalar();
                     if (communityName != null)
                     {
                         result.CommunityName = communityName.ToString();
@@ -1146,18 +1146,18 @@ namespace nicoView2.data
             if (_sqliteConnection == null) return new LiveLogInfo[0];
             List<LiveLogInfo> result = new List<LiveLogInfo>();
             int ago = Utility.DateTimeToUnixTime(DateTime.Now.AddDays(-7));
-            string livestr1 = "SELECT id, thread, name, start, cid, caster,server,port FROM live WHERE cid = ? and start > ? ORDER BY start";
+            string livestr = "SELECT id, thread, name, start, cid, caster,server,port FROM live WHERE cid = ? and start > ? ORDER BY start";
             string commustr = "SELECT name FROM community WHERE id = ?";
-            SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
-            SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
+            SQLiteCommand cmd = new SQLiteCommand(livestr, _sqliteConnection);
+            SQLiteCommand communityCmd = new SQLiteCommand(commustr, _sqliteConnection);
             cmd.Parameters.Add("cid", System.Data.DbType.String);
             cmd.Parameters.Add("start", System.Data.DbType.Int32, 4);
             cmd.Parameters[0].Value = cid;
             cmd.Parameters[1].Value = ago;
-            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
-            cmd1.Parameters[0].Value = cid;
+            communityCmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            communityCmd.Parameters[0].Value = cid;
             SQLiteDataReader reader = cmd.ExecuteReader();
-            var communityName = cmd1.ExecuteScalar();
+            var communityName = communityCmd.ExecuteScalar();
             if (communityName != null)
             {
                 while (reader.Read())
@@ -1181,7 +1181,7 @@ namespace nicoView2.data
                         info.server = reader[6].ToString();
                         info.port = (int)(long)reader[7];
                     }
-                    cmd1.Parameters[0].Value = info.CommunityId;
+                    communityCmd.Parameters[0].Value = info.CommunityId;
                     info.CommunityName = communityName.ToString();
                     result.Add(info);
                 }
@@ -1199,7 +1199,7 @@ namespace nicoView2.data
             // the name of the latest live of each community.
             string livestr = "SELECT cid, MAX(start), COUNT(id), name FROM live GROUP BY(cid)";
             SQLiteCommand cmd = new SQLiteCommand(comustr, _sqliteConnection);
-            SQLiteCommand cmd2 = new SQLiteCommand(livestr, _sqliteConnection);
+            SQLiteCommand liveCmd = new SQLiteCommand(livestr, _sqliteConnection);
             SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
@@ -1210,7 +1210,7 @@ namespace nicoView2.data
                 result.Add(info.communityId, info);
             }
             reader.Close();
-            reader = cmd2.ExecuteReader();
+            reader = liveCmd.ExecuteReader();
             while (reader.Read())
             {
                 string commuid = (string)(reader[0]);
@@ -1583,67 +1583,67 @@ namespace nicoView2.data
 
                 SQLiteTransaction transaction = _sqliteConnection.BeginTransaction();
 
-                SQLiteCommand cmd = new SQLiteCommand(commuinsertsql, _sqliteConnection, transaction);
-                cmd.Parameters.Add("id", System.Data.DbType.String);
-                cmd.Parameters.Add("name", System.Data.DbType.String);
-                cmd.Parameters.Add("owner", System.Data.DbType.String);
-                cmd.Prepare();
+                SQLiteCommand communityCmd = new SQLiteCommand(commuinsertsql, _sqliteConnection, transaction);
+                communityCmd.Parameters.Add("id", System.Data.DbType.String);
+                communityCmd.Parameters.Add("name", System.Data.DbType.String);
+                communityCmd.Parameters.Add("owner", System.Data.DbType.String);
+                communityCmd.Prepare();
 
 
-                SQLiteCommand cmd2 = new SQLiteCommand(inserttext, _sqliteConnection, transaction);
-                cmd2.Parameters.Add("id", System.Data.DbType.String);
-                cmd2.Parameters.Add("color", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("profilename", System.Data.DbType.String);
-                cmd2.Parameters.Add("permhandlename", System.Data.DbType.String);
-                cmd2.Parameters.Add("cid", System.Data.DbType.String);
-                cmd2.Parameters.Add("status", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("force", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("memo1", System.Data.DbType.String);
-                cmd2.Parameters.Add("memo2", System.Data.DbType.String);
-                cmd2.Parameters.Add("memo3", System.Data.DbType.String);
-                cmd2.Parameters.Add("icon", System.Data.DbType.String);
-                cmd2.Parameters.Add("bouyomi", System.Data.DbType.Int16, 2);
-                cmd2.Parameters.Add("count1", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("isMember", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("lid", System.Data.DbType.String);
-                cmd2.Parameters.Add("lastupdate", System.Data.DbType.Int64, 8);
-                cmd2.Parameters.Add("regdate", System.Data.DbType.Int64, 8);
-                cmd2.Parameters.Add("fcolor", System.Data.DbType.Int32, 4);
-                cmd2.Prepare();
+                SQLiteCommand userCmd = new SQLiteCommand(inserttext, _sqliteConnection, transaction);
+                userCmd.Parameters.Add("id", System.Data.DbType.String);
+                userCmd.Parameters.Add("color", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("profilename", System.Data.DbType.String);
+                userCmd.Parameters.Add("permhandlename", System.Data.DbType.String);
+                userCmd.Parameters.Add("cid", System.Data.DbType.String);
+                userCmd.Parameters.Add("status", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("force", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("memo1", System.Data.DbType.String);
+                userCmd.Parameters.Add("memo2", System.Data.DbType.String);
+                userCmd.Parameters.Add("memo3", System.Data.DbType.String);
+                userCmd.Parameters.Add("icon", System.Data.DbType.String);
+                userCmd.Parameters.Add("bouyomi", System.Data.DbType.Int16, 2);
+                userCmd.Parameters.Add("count1", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("isMember", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("lid", System.Data.DbType.String);
+                userCmd.Parameters.Add("lastupdate", System.Data.DbType.Int64, 8);
+                userCmd.Parameters.Add("regdate", System.Data.DbType.Int64, 8);
+                userCmd.Parameters.Add("fcolor", System.Data.DbType.Int32, 4);
+                userCmd.Prepare();
 
                 try
                 {
                     SQLiteDataReader reader = new SQLiteCommand(comuselectsql, OldSqlconnection).ExecuteReader();
                     while (reader.Read())
                     {
-                        cmd.Parameters[0].Value = reader[0];
-                        cmd.Parameters[1].Value = reader[1];
-                        cmd.Parameters[2].Value = reader[2];
-                        cmd.ExecuteNonQuery();
+                        communityCmd.Parameters[0].Value = reader[0];
+                        communityCmd.Parameters[1].Value = reader[1];
+                        communityCmd.Parameters[2].Value = reader[2];
+                        communityCmd.ExecuteNonQuery();
                     }
                     reader = new SQLiteCommand(sqlcommandtext, OldSqlconnection).ExecuteReader();
                     while (reader.Read())
                     {
-                        cmd2.Parameters[0].Value = reader[0];
-                        cmd2.Parameters[1].Value = reader[1];
-                        cmd2.Parameters[2].Value = reader[2];
-                        cmd2.Parameters[3].Value = reader[3];
-                        cmd2.Parameters[4].Value = reader[4];
-                        cmd2.Parameters[5].Value = reader[5];
-                        cmd2.Parameters[6].Value = reader[6];
-                        cmd2.Parameters[7].Value = reader[7];
-                        cmd2.Parameters[8].Value = reader[8];
-                        cmd2.Parameters[9].Value = reader[9];
-                        cmd2.Parameters[10].Value = reader[10];
-                        cmd2.Parameters[11].Value = reader[11];
-                        cmd2.Parameters[12].Value = reader[12];
-                        cmd2.Parameters[13].Value = reader[13];
-                        cmd2.Parameters[14].Value = reader[14];
-                        cmd2.Parameters[15].Value = reader[15];
-                        cmd2.Parameters[16].Value = reader[16];
+                        userCmd.Parameters[0].Value = reader[0];
+                        userCmd.Parameters[1].Value = reader[1];
+                        userCmd.Parameters[2].Value = reader[2];
+                        userCmd.Parameters[3].Value = reader[3];
+                        userCmd.Parameters[4].Value = reader[4];
+                        userCmd.Parameters[5].Value = reader[5];
+                        userCmd.Parameters[6].Value = reader[6];
+                        userCmd.Parameters[7].Value = reader[7];
+                        userCmd.Parameters[8].Value = reader[8];
+                        userCmd.Parameters[9].Value = reader[9];
+                        userCmd.Parameters[10].Value = reader[10];
+                        userCmd.Parameters[11].Value = reader[11];
+                        userCmd.Parameters[12].Value = reader[12];
+                        userCmd.Parameters[13].Value = reader[13];
+                        userCmd.Parameters[14].Value = reader[14];
+                        userCmd.Parameters[15].Value = reader[15];
+                        userCmd.Parameters[16].Value = reader[16];
                         if (hasfcolor)
-                            cmd2.Parameters[17].Value = reader[17];
-                        cmd2.ExecuteNonQuery();
+                            userCmd.Parameters[17].Value = reader[17];
+                        userCmd.ExecuteNonQuery();
                     }
 
                     transaction.Commit();
