@@ -55,7 +55,7 @@ namespace nicoView2.data
         "Lastupdate",
         "regdate"};
 
-        const int tableVarsion = 2;
+        const int tableVersion = 2;
         string _datapath;
 
         public void Initialize()
@@ -131,7 +131,7 @@ namespace nicoView2.data
                     transaction.Commit();
                     transaction.Dispose();
                 }
-                setVersion(tableVarsion);
+                setVersion(tableVersion);
             }
         }
 
@@ -198,7 +198,6 @@ namespace nicoView2.data
                         SQLiteCommand comumstcmd = new SQLiteCommand("SELECT B.name FROM community B WHERE B.id = ? ", _sqliteConnection);
                         comumstcmd.Parameters.Add("B.id", System.Data.DbType.String);
                         comumstcmd.Prepare();
-                        var handlename = "";
                         List<string> ListenCastHandle = new List<string>();
                         comucmd.Parameters[0].Value = userid;
                         comucmd.Parameters[1].Value = coid;
@@ -210,21 +209,13 @@ namespace nicoView2.data
                             var comuname = comumstcmd.ExecuteScalar();
                             if (comuname != null)
                             {
-                                if (!string.IsNullOrEmpty(coid2) && string.IsNullOrEmpty(handlename))
-                                {
-                                    handlename = coid2;
-
-                                }
                                 ListenCastHandle.Add(string.Format("{0}/{1}", comuReader[1].ToString(), comuname.ToString()));
                             }
                         }
                         comuReader.Close();
                         if (ListenCastHandle.Count > 0)
                         {
-                            var tmpstr = new string[ListenCastHandle.Count];
-                            ListenCastHandle.CopyTo(tmpstr);
-                            info.ListenCastHandle = tmpstr;
-
+                            info.ListenCastHandle = ListenCastHandle.ToArray();
                         }
                     }
 
@@ -341,7 +332,7 @@ namespace nicoView2.data
 
 
                             cmd.Prepare();
-                            foreach (var user in users.Select(c => c))
+                            foreach (var user in users)
                             {
                                 try
                                 {
@@ -461,10 +452,7 @@ namespace nicoView2.data
                         var info = new UserInfo(reader, 0);
                         if (ListenCastHandle.Count > 0)
                         {
-                            var tmpstr = new string[ListenCastHandle.Count];
-                            ListenCastHandle.CopyTo(tmpstr);
-                            info.ListenCastHandle = tmpstr;
-
+                            info.ListenCastHandle = ListenCastHandle.ToArray();
                         }
 
                         return info;
@@ -671,7 +659,7 @@ namespace nicoView2.data
             // UTC date forward to that Wednesday. On Monday (1) it is 2. On Friday (5) it is -2,
             // which becomes 5, the next Wednesday.
             var day = (int)curdatetimeUTC.DayOfWeek;
-            int addday = 3- day;
+            int addday = (int)DayOfWeek.Wednesday - day;
             // On a Wednesday itself, a curdatetime later than 0:00 of that UTC date moves the end
             // to the following Wednesday.
             if(addday == 0)
@@ -719,17 +707,17 @@ namespace nicoView2.data
             while (reader.Read())
             {
                 total++;
-                UserInfo result2 = new UserInfo(reader, 0);
-                if (!Utility.Check184(result2.userid))
+                UserInfo user = new UserInfo(reader, 0);
+                if (!Utility.Check184(user.userid))
                 {
                     no184++;
-                    if (!string.IsNullOrEmpty(result2.CharaName))
+                    if (!string.IsNullOrEmpty(user.CharaName))
                     {
                         named++;
                     }
 
                 }
-                result.Push(result2);
+                result.Push(user);
             }
             reader.Close();
             Utility.printDebug("user load total {0} no184 {1} (Named {2})", total, no184, named);
@@ -875,14 +863,13 @@ namespace nicoView2.data
         }
         public static long GetCountByLive(string lid, int thread)
         {
-            if (_sqliteConnection == null) return 0L; ;
+            if (_sqliteConnection == null) return 0L;
             SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(chat.no) FROM chat WHERE chat.lid = ? AND chat.thread = ?", _sqliteConnection);
             cmd.Parameters.Add("lid", System.Data.DbType.String, 16);
             cmd.Parameters[0].Value = lid;
             cmd.Parameters.Add("thread", System.Data.DbType.Int32);
             cmd.Parameters[1].Value = thread;
-            long result = (long)cmd.ExecuteScalar();
-            return result;
+            return (long)cmd.ExecuteScalar();
         }
 
         public ManagingData[] GetUserManageData(string coid)
@@ -960,16 +947,16 @@ namespace nicoView2.data
             if (_sqliteConnection == null) return new LiveLogInfo[0];
 
             Dictionary<string, LiveLogInfo> result = new Dictionary<string, LiveLogInfo>();
-            string livestr1 = "SELECT id, thread, name, start, cid, caster,server,port FROM live";
+            string livestr = "SELECT id, thread, name, start, cid, caster,server,port FROM live";
             string commustr = "SELECT name FROM community WHERE id = ?";
             // Comment and distinct-user counts are taken over all chat rows grouped only by
             // thread, then attached to the live with that thread.
             string chatstr = "SELECT thread, COUNT(*), COUNT(DISTINCT uid) FROM chat GROUP BY(thread)";
-            SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
-            SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
-            SQLiteCommand cmd2 = new SQLiteCommand(chatstr, _sqliteConnection);
-            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
-            cmd1.Prepare();
+            SQLiteCommand cmd = new SQLiteCommand(livestr, _sqliteConnection);
+            SQLiteCommand communityCmd = new SQLiteCommand(commustr, _sqliteConnection);
+            SQLiteCommand chatCmd = new SQLiteCommand(chatstr, _sqliteConnection);
+            communityCmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            communityCmd.Prepare();
             SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
@@ -996,16 +983,16 @@ namespace nicoView2.data
                     info.server = reader[6].ToString();
                     info.port = (int)(long)reader[7];
                 }
-                cmd1.Parameters[0].Value = info.CommunityId;
-                var tmpst = cmd1.ExecuteScalar();
-                if (tmpst != null)
+                communityCmd.Parameters[0].Value = info.CommunityId;
+                var communityName = communityCmd.ExecuteScalar();
+                if (communityName != null)
                 {
-                    info.CommunityName = tmpst.ToString();
+                    info.CommunityName = communityName.ToString();
                     result.Add(info.thread.ToString(), info);
                 }
             }
             reader.Close();
-            reader = cmd2.ExecuteReader();
+            reader = chatCmd.ExecuteReader();
             while (reader.Read())
             {
                 string thread = reader[0].ToString();
@@ -1030,23 +1017,23 @@ namespace nicoView2.data
         {
             if (_sqliteConnection == null) return new LiveLogInfo[0];
             Dictionary<string, LiveLogInfo> result = new Dictionary<string, LiveLogInfo>();
-            string livestr1 = "SELECT a.id, a.thread, a.name, a.start, a.cid,a.caster,a.server,a.port FROM live a " +
+            string livestr = "SELECT a.id, a.thread, a.name, a.start, a.cid,a.caster,a.server,a.port FROM live a " +
                 " where start >= ? and start <= ?";
             string commustr = "SELECT name FROM community WHERE id = ?";
             string chatstr = "SELECT thread, COUNT(*), COUNT(DISTINCT uid) FROM chat where lid = ? and thread = ? GROUP BY(thread)";
-            SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
+            SQLiteCommand cmd = new SQLiteCommand(livestr, _sqliteConnection);
             cmd.Parameters.Add("startdate", System.Data.DbType.Int32);
             cmd.Parameters.Add("enddate", System.Data.DbType.Int32);
             cmd.Prepare();
             cmd.Parameters[0].Value = startdate;
             cmd.Parameters[1].Value = enddate;
-            SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
-            SQLiteCommand cmd2 = new SQLiteCommand(chatstr, _sqliteConnection);
-            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
-            cmd1.Prepare();
-            cmd2.Parameters.Add("lid", System.Data.DbType.String, 16);
-            cmd2.Parameters.Add("thread", System.Data.DbType.Int32, 16);
-            cmd2.Prepare();
+            SQLiteCommand communityCmd = new SQLiteCommand(commustr, _sqliteConnection);
+            SQLiteCommand chatCmd = new SQLiteCommand(chatstr, _sqliteConnection);
+            communityCmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            communityCmd.Prepare();
+            chatCmd.Parameters.Add("lid", System.Data.DbType.String, 16);
+            chatCmd.Parameters.Add("thread", System.Data.DbType.Int32, 16);
+            chatCmd.Prepare();
             SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
@@ -1069,16 +1056,16 @@ namespace nicoView2.data
                     info.server = reader[6].ToString();
                     info.port = (int)(long)reader[7];
                 }
-                cmd1.Parameters[0].Value = info.CommunityId;
-                var tmpst = cmd1.ExecuteScalar();
-                if (tmpst != null)
+                communityCmd.Parameters[0].Value = info.CommunityId;
+                var communityName = communityCmd.ExecuteScalar();
+                if (communityName != null)
                 {
-                    info.CommunityName = tmpst.ToString();
+                    info.CommunityName = communityName.ToString();
                     result.Add(info.thread.ToString(), info);
                 }
-                cmd2.Parameters[0].Value = info.LiveId;
-                cmd2.Parameters[1].Value = info.thread;
-                var chatreader = cmd2.ExecuteReader();
+                chatCmd.Parameters[0].Value = info.LiveId;
+                chatCmd.Parameters[1].Value = info.thread;
+                var chatreader = chatCmd.ExecuteReader();
                 if (chatreader.Read())
                 {
                     info.Comment = (long)chatreader[1];
@@ -1099,16 +1086,16 @@ namespace nicoView2.data
         public static LiveLogInfo GetLiveInfo(string lid, int thread)
         {
             if (_sqliteConnection == null) return new LiveLogInfo();
-            string livestr1 = "SELECT id, thread, name, start, cid, caster,server,port FROM live WHERE id = ? and thread = ?";
+            string livestr = "SELECT id, thread, name, start, cid, caster,server,port FROM live WHERE id = ? and thread = ?";
             string commustr = "SELECT name FROM community WHERE id = ?";
-            SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
-            SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
+            SQLiteCommand cmd = new SQLiteCommand(livestr, _sqliteConnection);
+            SQLiteCommand communityCmd = new SQLiteCommand(commustr, _sqliteConnection);
             cmd.Parameters.Add("id", System.Data.DbType.String);
             cmd.Parameters.Add("thread", System.Data.DbType.Int32, 4);
             cmd.Parameters[0].Value = lid;
             cmd.Parameters[1].Value = thread;
-            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
-            cmd1.Prepare();
+            communityCmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            communityCmd.Prepare();
 
             using (var reader = cmd.ExecuteReader())
             {
@@ -1136,11 +1123,11 @@ namespace nicoView2.data
                     }
 
 
-                    cmd1.Parameters[0].Value = result.CommunityId;
-                    var tmpst = cmd1.ExecuteScalar();
-                    if (tmpst != null)
+                    communityCmd.Parameters[0].Value = result.CommunityId;
+                    var communityName = communityCmd.ExecuteScalar();
+                    if (communityName != null)
                     {
-                        result.CommunityName = tmpst.ToString();
+                        result.CommunityName = communityName.ToString();
                     }
                     return result;
                 }
@@ -1158,20 +1145,20 @@ namespace nicoView2.data
         {
             if (_sqliteConnection == null) return new LiveLogInfo[0];
             List<LiveLogInfo> result = new List<LiveLogInfo>();
-            int today = Utility.DateTimeToUnixTime(DateTime.Now.AddDays(-7));
-            string livestr1 = "SELECT id, thread, name, start, cid, caster,server,port FROM live WHERE cid = ? and start > ? ORDER BY start";
+            int ago = Utility.DateTimeToUnixTime(DateTime.Now.AddDays(-7));
+            string livestr = "SELECT id, thread, name, start, cid, caster,server,port FROM live WHERE cid = ? and start > ? ORDER BY start";
             string commustr = "SELECT name FROM community WHERE id = ?";
-            SQLiteCommand cmd = new SQLiteCommand(livestr1, _sqliteConnection);
-            SQLiteCommand cmd1 = new SQLiteCommand(commustr, _sqliteConnection);
+            SQLiteCommand cmd = new SQLiteCommand(livestr, _sqliteConnection);
+            SQLiteCommand communityCmd = new SQLiteCommand(commustr, _sqliteConnection);
             cmd.Parameters.Add("cid", System.Data.DbType.String);
             cmd.Parameters.Add("start", System.Data.DbType.Int32, 4);
             cmd.Parameters[0].Value = cid;
-            cmd.Parameters[1].Value = today;
-            cmd1.Parameters.Add("id", System.Data.DbType.String, 16);
-            cmd1.Parameters[0].Value = cid;
+            cmd.Parameters[1].Value = ago;
+            communityCmd.Parameters.Add("id", System.Data.DbType.String, 16);
+            communityCmd.Parameters[0].Value = cid;
             SQLiteDataReader reader = cmd.ExecuteReader();
-            var tmpst = cmd1.ExecuteScalar();
-            if (tmpst != null)
+            var communityName = communityCmd.ExecuteScalar();
+            if (communityName != null)
             {
                 while (reader.Read())
                 {
@@ -1194,8 +1181,8 @@ namespace nicoView2.data
                         info.server = reader[6].ToString();
                         info.port = (int)(long)reader[7];
                     }
-                    cmd1.Parameters[0].Value = info.CommunityId;
-                    info.CommunityName = tmpst.ToString();
+                    communityCmd.Parameters[0].Value = info.CommunityId;
+                    info.CommunityName = communityName.ToString();
                     result.Add(info);
                 }
                 reader.Close();
@@ -1212,7 +1199,7 @@ namespace nicoView2.data
             // the name of the latest live of each community.
             string livestr = "SELECT cid, MAX(start), COUNT(id), name FROM live GROUP BY(cid)";
             SQLiteCommand cmd = new SQLiteCommand(comustr, _sqliteConnection);
-            SQLiteCommand cmd2 = new SQLiteCommand(livestr, _sqliteConnection);
+            SQLiteCommand liveCmd = new SQLiteCommand(livestr, _sqliteConnection);
             SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
@@ -1223,7 +1210,7 @@ namespace nicoView2.data
                 result.Add(info.communityId, info);
             }
             reader.Close();
-            reader = cmd2.ExecuteReader();
+            reader = liveCmd.ExecuteReader();
             while (reader.Read())
             {
                 string commuid = (string)(reader[0]);
@@ -1596,67 +1583,67 @@ namespace nicoView2.data
 
                 SQLiteTransaction transaction = _sqliteConnection.BeginTransaction();
 
-                SQLiteCommand cmd = new SQLiteCommand(commuinsertsql, _sqliteConnection, transaction);
-                cmd.Parameters.Add("id", System.Data.DbType.String);
-                cmd.Parameters.Add("name", System.Data.DbType.String);
-                cmd.Parameters.Add("owner", System.Data.DbType.String);
-                cmd.Prepare();
+                SQLiteCommand communityCmd = new SQLiteCommand(commuinsertsql, _sqliteConnection, transaction);
+                communityCmd.Parameters.Add("id", System.Data.DbType.String);
+                communityCmd.Parameters.Add("name", System.Data.DbType.String);
+                communityCmd.Parameters.Add("owner", System.Data.DbType.String);
+                communityCmd.Prepare();
 
 
-                SQLiteCommand cmd2 = new SQLiteCommand(inserttext, _sqliteConnection, transaction);
-                cmd2.Parameters.Add("id", System.Data.DbType.String);
-                cmd2.Parameters.Add("color", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("profilename", System.Data.DbType.String);
-                cmd2.Parameters.Add("permhandlename", System.Data.DbType.String);
-                cmd2.Parameters.Add("cid", System.Data.DbType.String);
-                cmd2.Parameters.Add("status", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("force", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("memo1", System.Data.DbType.String);
-                cmd2.Parameters.Add("memo2", System.Data.DbType.String);
-                cmd2.Parameters.Add("memo3", System.Data.DbType.String);
-                cmd2.Parameters.Add("icon", System.Data.DbType.String);
-                cmd2.Parameters.Add("bouyomi", System.Data.DbType.Int16, 2);
-                cmd2.Parameters.Add("count1", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("isMember", System.Data.DbType.Int32, 4);
-                cmd2.Parameters.Add("lid", System.Data.DbType.String);
-                cmd2.Parameters.Add("lastupdate", System.Data.DbType.Int64, 8);
-                cmd2.Parameters.Add("regdate", System.Data.DbType.Int64, 8);
-                cmd2.Parameters.Add("fcolor", System.Data.DbType.Int32, 4);
-                cmd2.Prepare();
+                SQLiteCommand userCmd = new SQLiteCommand(inserttext, _sqliteConnection, transaction);
+                userCmd.Parameters.Add("id", System.Data.DbType.String);
+                userCmd.Parameters.Add("color", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("profilename", System.Data.DbType.String);
+                userCmd.Parameters.Add("permhandlename", System.Data.DbType.String);
+                userCmd.Parameters.Add("cid", System.Data.DbType.String);
+                userCmd.Parameters.Add("status", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("force", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("memo1", System.Data.DbType.String);
+                userCmd.Parameters.Add("memo2", System.Data.DbType.String);
+                userCmd.Parameters.Add("memo3", System.Data.DbType.String);
+                userCmd.Parameters.Add("icon", System.Data.DbType.String);
+                userCmd.Parameters.Add("bouyomi", System.Data.DbType.Int16, 2);
+                userCmd.Parameters.Add("count1", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("isMember", System.Data.DbType.Int32, 4);
+                userCmd.Parameters.Add("lid", System.Data.DbType.String);
+                userCmd.Parameters.Add("lastupdate", System.Data.DbType.Int64, 8);
+                userCmd.Parameters.Add("regdate", System.Data.DbType.Int64, 8);
+                userCmd.Parameters.Add("fcolor", System.Data.DbType.Int32, 4);
+                userCmd.Prepare();
 
                 try
                 {
                     SQLiteDataReader reader = new SQLiteCommand(comuselectsql, OldSqlconnection).ExecuteReader();
                     while (reader.Read())
                     {
-                        cmd.Parameters[0].Value = reader[0];
-                        cmd.Parameters[1].Value = reader[1];
-                        cmd.Parameters[2].Value = reader[2];
-                        cmd.ExecuteNonQuery();
+                        communityCmd.Parameters[0].Value = reader[0];
+                        communityCmd.Parameters[1].Value = reader[1];
+                        communityCmd.Parameters[2].Value = reader[2];
+                        communityCmd.ExecuteNonQuery();
                     }
                     reader = new SQLiteCommand(sqlcommandtext, OldSqlconnection).ExecuteReader();
                     while (reader.Read())
                     {
-                        cmd2.Parameters[0].Value = reader[0];
-                        cmd2.Parameters[1].Value = reader[1];
-                        cmd2.Parameters[2].Value = reader[2];
-                        cmd2.Parameters[3].Value = reader[3];
-                        cmd2.Parameters[4].Value = reader[4];
-                        cmd2.Parameters[5].Value = reader[5];
-                        cmd2.Parameters[6].Value = reader[6];
-                        cmd2.Parameters[7].Value = reader[7];
-                        cmd2.Parameters[8].Value = reader[8];
-                        cmd2.Parameters[9].Value = reader[9];
-                        cmd2.Parameters[10].Value = reader[10];
-                        cmd2.Parameters[11].Value = reader[11];
-                        cmd2.Parameters[12].Value = reader[12];
-                        cmd2.Parameters[13].Value = reader[13];
-                        cmd2.Parameters[14].Value = reader[14];
-                        cmd2.Parameters[15].Value = reader[15];
-                        cmd2.Parameters[16].Value = reader[16];
+                        userCmd.Parameters[0].Value = reader[0];
+                        userCmd.Parameters[1].Value = reader[1];
+                        userCmd.Parameters[2].Value = reader[2];
+                        userCmd.Parameters[3].Value = reader[3];
+                        userCmd.Parameters[4].Value = reader[4];
+                        userCmd.Parameters[5].Value = reader[5];
+                        userCmd.Parameters[6].Value = reader[6];
+                        userCmd.Parameters[7].Value = reader[7];
+                        userCmd.Parameters[8].Value = reader[8];
+                        userCmd.Parameters[9].Value = reader[9];
+                        userCmd.Parameters[10].Value = reader[10];
+                        userCmd.Parameters[11].Value = reader[11];
+                        userCmd.Parameters[12].Value = reader[12];
+                        userCmd.Parameters[13].Value = reader[13];
+                        userCmd.Parameters[14].Value = reader[14];
+                        userCmd.Parameters[15].Value = reader[15];
+                        userCmd.Parameters[16].Value = reader[16];
                         if (hasfcolor)
-                            cmd2.Parameters[17].Value = reader[17];
-                        cmd2.ExecuteNonQuery();
+                            userCmd.Parameters[17].Value = reader[17];
+                        userCmd.ExecuteNonQuery();
                     }
 
                     transaction.Commit();
@@ -1700,11 +1687,11 @@ namespace nicoView2.data
 
         }
 
-        public static bool HasField(SQLiteConnection _conn, string table, string fieldName)
+        public static bool HasField(SQLiteConnection conn, string table, string fieldName)
         {
 
             string commandSQLText = "PRAGMA table_info('" + table + "')";
-            SQLiteCommand cmd = new SQLiteCommand(commandSQLText, _conn);
+            SQLiteCommand cmd = new SQLiteCommand(commandSQLText, conn);
 
 
 
@@ -1729,14 +1716,13 @@ namespace nicoView2.data
             lock (typeof(UserDAO))
             {
                 SQLiteCommand command = new SQLiteCommand("PRAGMA user_version;", _sqliteConnection);
-                var result = (long)(command.ExecuteScalar());
-                return (int)result;
+                return (int)(long)command.ExecuteScalar();
             }
         }
         public void setVersion(int version)
         {
             SQLiteCommand command = new SQLiteCommand(string.Format("PRAGMA user_version={0}", version), _sqliteConnection);
-            var result = command.ExecuteNonQuery();
+            command.ExecuteNonQuery();
         }
         /// <summary>
         /// Picks a comparison for a list column. The methods are 0 for Id, 1 for Value1 and 2 for
@@ -1746,18 +1732,17 @@ namespace nicoView2.data
         {
             private Comparison<ManagingData>[] _sortComparisons;
             private int _sortMethod;
-            private int _sortOder;
+            private int _sortOrder;
             public ManagingDataSorter()
             {
                 _sortComparisons = new Comparison<ManagingData>[]{
-                    new Comparison<ManagingData>(sortIdAcs),
-                    new Comparison<ManagingData>(sortIdDes),
-                    new Comparison<ManagingData>(sortValueAcs),
-                    new Comparison<ManagingData>(sortValueDes),
-                    new Comparison<ManagingData>(sortAttributeAcs),
-                    new Comparison<ManagingData>(sortAttributeDes)
-
-                }; ;
+                    sortIdAsc,
+                    sortIdDes,
+                    sortValueAsc,
+                    sortValueDes,
+                    sortAttributeAsc,
+                    sortAttributeDes
+                };
             }
             /// <summary>
             /// Clicking the same column while ascending switches it to descending. Any other click
@@ -1765,15 +1750,15 @@ namespace nicoView2.data
             /// </summary>
             public void SetSortColumn(int columnIndex)
             {
-                if (columnIndex == _sortMethod && _sortOder == 0)
+                if (columnIndex == _sortMethod && _sortOrder == 0)
                 {
-                    _sortOder = 1;
+                    _sortOrder = 1;
 
                 }
                 else
                 {
                     _sortMethod = columnIndex;
-                    _sortOder = 0;
+                    _sortOrder = 0;
                 }
 
             }
@@ -1781,7 +1766,7 @@ namespace nicoView2.data
             /// Compares the leading digits of Value2 as numbers, so "12人" sorts after "3人". If a
             /// has no leading number, or parsing fails, the full strings are compared.
             /// </summary>
-            public int sortAttributeAcs(ManagingData a, ManagingData b)
+            public int sortAttributeAsc(ManagingData a, ManagingData b)
             {
                 try
                 {
@@ -1789,9 +1774,9 @@ namespace nicoView2.data
                     var res = reg.Match(a.Value2);
                     if (res.Success)
                     {
-                        var seed = int.Parse(res.Value);
-                        var seed2 = int.Parse(reg.Match(b.Value2).Value);
-                        return seed - seed2;
+                        var va = int.Parse(res.Value);
+                        var vb = int.Parse(reg.Match(b.Value2).Value);
+                        return va - vb;
                     }
                 }
                 catch { }
@@ -1799,14 +1784,14 @@ namespace nicoView2.data
             }
             public int sortAttributeDes(ManagingData a, ManagingData b)
             {
-                return this.sortAttributeAcs(b, a);
+                return this.sortAttributeAsc(b, a);
             }
             /// <summary>
             /// Ids starting with "co" or "lv" are compared by the number after those two
             /// characters, and plain numeric ids are compared as ints. Anything else is compared as
             /// a string.
             /// </summary>
-            public int sortIdAcs(ManagingData a, ManagingData b)
+            public int sortIdAsc(ManagingData a, ManagingData b)
             {
                 try
                 {
@@ -1830,16 +1815,16 @@ namespace nicoView2.data
             }
             public int sortIdDes(ManagingData a, ManagingData b)
             {
-                return this.sortIdAcs(b, a);
+                return this.sortIdAsc(b, a);
 
             }
-            public int sortValueAcs(ManagingData a, ManagingData b)
+            public int sortValueAsc(ManagingData a, ManagingData b)
             {
                 return a.Value1.CompareTo(b.Value1);
             }
             public int sortValueDes(ManagingData a, ManagingData b)
             {
-                return this.sortValueAcs(b, a);
+                return this.sortValueAsc(b, a);
 
             }
             public Comparison<ManagingData> Comparison
@@ -1848,7 +1833,7 @@ namespace nicoView2.data
                 {
                     // The index is method * 2 + order. Column 2 in descending order gives index 5,
                     // which is sortAttributeDes.
-                    return _sortComparisons[_sortMethod * 2 + _sortOder];
+                    return _sortComparisons[_sortMethod * 2 + _sortOrder];
                 }
             }
             public int SortMethod
@@ -1862,15 +1847,15 @@ namespace nicoView2.data
                     _sortMethod = value;
                 }
             }
-            public int SortOder
+            public int SortOrder
             {
                 get
                 {
-                    return _sortOder;
+                    return _sortOrder;
                 }
                 set
                 {
-                    _sortOder = value;
+                    _sortOrder = value;
                 }
             }
         }

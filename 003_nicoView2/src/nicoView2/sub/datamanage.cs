@@ -23,7 +23,7 @@ namespace nicoView2.sub
         /// <summary>
         /// Set by the owner; when false, the compaction menu only shows a notice.
         /// </summary>
-        public bool VaccumEnable;
+        public bool VacuumEnable;
         private TitleBarOverrideForm _frm;
         public Color BorderColor
         {
@@ -65,7 +65,6 @@ namespace nicoView2.sub
         }
         private void コテハンエクスポートToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            running.running_method method = null;
             SaveFileDialog odlg = new SaveFileDialog();
             odlg.DefaultExt = ".ansqlite";
             odlg.FileName = string.Format("{0}_{1:yyyyMMddHHmmss}.ansqlite", "name", DateTime.Now);
@@ -73,18 +72,13 @@ namespace nicoView2.sub
             if (odlg.ShowDialog() == DialogResult.OK)
             {
                 running r = new running("データベースのエクスポート", "エクスポートしてます。しばらくお待ちください。", setting.progressPosition, null);
-                if (method == null)
+                r.Show(this, delegate ()
                 {
-                    method = delegate ()
-                    {
-                        // Closing writes the WAL back into the file, so the copy holds every row.
-                        userDAO._Finalize();
-                        File.Copy(userDAO.DBpath(), odlg.FileName, true);
-                        userDAO.Initialize();
-                    };
-
-                }
-                r.Show(this, method);
+                    // Closing writes the WAL back into the file, so the copy holds every row.
+                    userDAO._Finalize();
+                    File.Copy(userDAO.DBpath(), odlg.FileName, true);
+                    userDAO.Initialize();
+                });
                 StatusText = "おわりました";
             }
         }
@@ -199,8 +193,6 @@ namespace nicoView2.sub
                     node.ContextMenuStrip = contextMenuStrip1;
                 }
 
-                nodes = treeGridView1.Nodes;
-                findNode = null;
                 // Re-opens the last expanded path level by level, matching each level's ID text.
                 // If an ID is not found, the next level searches the same collection again.
                 for (int i = 0; i < topicPath.Length && nodes != null; i++)
@@ -276,9 +268,9 @@ namespace nicoView2.sub
 
         private void データベース容量圧縮ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Compaction is refused unless the owner set VaccumEnable; the message asks the user
+            // Compaction is refused unless the owner set VacuumEnable; the message asks the user
             // to turn off plugin use and restart first.
-            if (!this.VaccumEnable)
+            if (!this.VacuumEnable)
             {
                 MessageBox.Show(this, "この機能を使うには、本体のプラグイン＞プラグインを使用するから✔を外したあとに再起動してからご利用ください", "ご注意");
                 return;
@@ -361,10 +353,10 @@ namespace nicoView2.sub
 
         private void deleteSelectedItem()
         {
-            Stack<ManagingData> v1 = new Stack<ManagingData>();
-            Stack<ManagingData> v2 = new Stack<ManagingData>();
-            Stack<ManagingData> v3 = new Stack<ManagingData>();
-            Stack<ManagingData> v4 = new Stack<ManagingData>();
+            Stack<ManagingData> communities = new Stack<ManagingData>();
+            Stack<ManagingData> lives = new Stack<ManagingData>();
+            Stack<ManagingData> users = new Stack<ManagingData>();
+            Stack<ManagingData> chats = new Stack<ManagingData>();
 
             foreach (TreeGridNode node in treeGridView1.SelectedRows)
             {
@@ -375,12 +367,12 @@ namespace nicoView2.sub
                 if (node.ImageIndex == 0 || node.ImageIndex == 1)
                 {
                     md.Id = node.Cells[0].Value.ToString();
-                    v1.Push(md);
+                    communities.Push(md);
                 }
                 else if (node.ImageIndex == 4)
                 {
                     md.Id = node.Cells[0].Value.ToString();
-                    v2.Push(md);
+                    lives.Push(md);
                 }
                 else if (node.ImageIndex == 2)
                 {
@@ -388,7 +380,7 @@ namespace nicoView2.sub
                     // A user row keeps its community ID in Value1, taken from the parent row,
                     // because users are listed per community.
                     md.Value1 = node.Parent.Cells[0].Value.ToString();
-                    v3.Push(md);
+                    users.Push(md);
                 }
                 else if (node.ImageIndex == 3)
                 {
@@ -408,7 +400,7 @@ namespace nicoView2.sub
                         md.Id = node.Parent.Cells[0].Value.ToString();
                         md.Value1 = node.Cells[0].Value.ToString();
                     }
-                    v4.Push(md);
+                    chats.Push(md);
                 }
 
             }
@@ -421,12 +413,12 @@ namespace nicoView2.sub
                 {
                     // In user mode the same stacks go to both stores, so user and comment rows are
                     // removed together.
-                    userDAO.DeleteUsersData(v1, v3, v4);
-                    clsDatabase.DeleteUsersData(v1, v3, v4);
+                    userDAO.DeleteUsersData(communities, users, chats);
+                    clsDatabase.DeleteUsersData(communities, users, chats);
                 }
                 else
                 {
-                    clsDatabase.DeleteLivesData(v1, v2, v4);
+                    clsDatabase.DeleteLivesData(communities, lives, chats);
                 }
                 StatusText = "削除が完了しました。";
                 buildNodes();
@@ -716,7 +708,6 @@ namespace nicoView2.sub
 
         private void エクスポートToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            running.running_method method = null;
             SaveFileDialog odlg = new SaveFileDialog();
             odlg.DefaultExt = ".ansqlite";
             // This default name starts with "database", and the one from the added menu entry
@@ -727,17 +718,12 @@ namespace nicoView2.sub
             if (odlg.ShowDialog() == DialogResult.OK)
             {
                 running r = new running("データベースのエクスポート", "エクスポートしてます。しばらくお待ちください。", setting.progressPosition, null);
-                if (method == null)
+                r.Show(this, delegate ()
                 {
-                    method = delegate ()
-                    {
-                        clsDatabase._Finalize();
-                        File.Copy(clsDatabase.DBpath(), odlg.FileName, true);
-                        clsDatabase.Initialize();
-                    };
-
-                }
-                r.Show(this, method);
+                    clsDatabase._Finalize();
+                    File.Copy(clsDatabase.DBpath(), odlg.FileName, true);
+                    clsDatabase.Initialize();
+                });
                 StatusText = "おわりました";
             }
 
