@@ -412,7 +412,7 @@ namespace nicoView2
                 _host.Disconnect(thread);
             }
 
-            Utility.DoInvoke(() => { btn開始.Text = TASKSUFIX_START; }, this);
+            Utility.DoInvoke(() => { btn開始.Text = "開始"; }, this);
             processing = false;
 
             if (!String.IsNullOrWhiteSpace(message))
@@ -746,7 +746,7 @@ namespace nicoView2
         {
             if (解除監視タイマー.Enabled)
             {
-                解除時間に開始btn.Text = TASKSUFIX_START;
+                解除時間に開始btn.Text = "開始";
                 解除監視タイマー.Enabled = false;
                 label1.Text = "00:00:00";
             }
@@ -770,7 +770,7 @@ namespace nicoView2
                 if (MessageBox.Show("自動捨て星開始時刻を待っています。キャンセルしますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     自動捨て星タイマー.Enabled = false;
-                    button3.Text = TASKSUFIX_START;
+                    button3.Text = "開始";
                 }
             }
             else
@@ -796,7 +796,7 @@ namespace nicoView2
             {
                 if (DateTime.Parse(freegift_reactive.Text).AddSeconds(30) < DateTime.Now)
                 {
-                    解除時間に開始btn.Text = TASKSUFIX_START;
+                    解除時間に開始btn.Text = "開始";
                     freegift_reactive.Text = "00:00";
                     label1.Text = "00:00:00";
                     解除監視タイマー.Enabled = false;
@@ -819,7 +819,7 @@ namespace nicoView2
                 if (dateTimePicker1.Value < DateTime.Now)
                 {
                     自動捨て星タイマー.Enabled = false;
-                    button3.Text = TASKSUFIX_START;
+                    button3.Text = "開始";
 
 
 
