@@ -42,8 +42,8 @@ namespace nicoView2
         const string SETTING_FILE_NAME = "AutoScanForm.json";
 
         const string TASKFOLDERNAME = "SRCV";
-        const string TASKSUFIX_KITEN = "開始起点";
-        const string TASKSUFIX_START = "開始";
+        const string TASKSUFFIX_KITEN = "開始起点";
+        const string TASKSUFFIX_START = "開始";
 
         public AccountList_user user;
         EventScheduler eventSetting;
@@ -55,7 +55,7 @@ namespace nicoView2
 
         public ListView plv;
         public followInfo[] followerlist;
-        public int currntItem;
+        public int currentItem;
 
         AppSetting _setting;
         bool processing = false; //処理中
@@ -114,7 +114,7 @@ namespace nicoView2
             lastInput = Environment.TickCount;
 
             ShowStatus("カテゴリータブを選んだあと開始ボタンを押すと自動巡回をはじめます");
-            currntItem = 0;
+            currentItem = 0;
 
             tabControl1.Dock = DockStyle.Fill;
             tabControl1.TabPages[0].Controls.Add(OptionPanel);
@@ -519,7 +519,7 @@ namespace nicoView2
 
         bool checkListItem(bool manual = false)
         {
-            if (plv.Items.Count <= currntItem)
+            if (plv.Items.Count <= currentItem)
             {
                 if (scanAll.Checked)
                 {
@@ -536,7 +536,7 @@ namespace nicoView2
                         }
                         return false;
                     }
-                    currntItem = 0;
+                    currentItem = 0;
 
                     _ボーナスタイマー.Enabled = true;
                     ボーナスタイマー時間 = 10;
@@ -570,7 +570,7 @@ namespace nicoView2
             if (last)
             {
                 //最後から開始する
-                currntItem = plv.Items.Count - 1;
+                currentItem = plv.Items.Count - 1;
             }
 
             ListViewItem li = null;
@@ -581,7 +581,7 @@ namespace nicoView2
                     return;
                 }
 
-                Utility.DoInvoke(() => { li = plv.Items[currntItem]; }, this);
+                Utility.DoInvoke(() => { li = plv.Items[currentItem]; }, this);
                 var fi = ((followInfo)li.Tag);
 
                 if (fi.visited == false)
@@ -648,7 +648,7 @@ namespace nicoView2
                     }
                 }
 
-                currntItem++;
+                currentItem++;
             }
         }
 
@@ -665,7 +665,7 @@ namespace nicoView2
 
             processing = true;
 
-            currntItem = 0;
+            currentItem = 0;
             ((frmFollow)Owner).catloopcount = 0;
             if (reloadEvent != null)
             {
@@ -727,7 +727,7 @@ namespace nicoView2
             {
                 processing = true;
 
-                currntItem = 0;
+                currentItem = 0;
                 ((frmFollow)Owner).catloopcount = 0;
                 reloadEvent.Invoke(this, null);
 
@@ -825,7 +825,7 @@ namespace nicoView2
 
                     label4.Text = "00:00:00";
 
-                    currntItem = 0;
+                    currentItem = 0;
                     ((frmFollow)Owner).catloopcount = 0;
 
                     processing = true;
@@ -1348,7 +1348,7 @@ namespace nicoView2
 
         private void button8_Click(object sender, EventArgs e)
         {
-            currntItem = 0;
+            currentItem = 0;
             ((frmFollow)Owner).catloopcount = 0;
 
             processing = true;
@@ -1489,7 +1489,7 @@ namespace nicoView2
 
         
 
-        void clearTaskSchesuler()
+        void clearTaskScheduler()
         {
             var reg = false;
             //タスク登録
@@ -1517,7 +1517,7 @@ namespace nicoView2
 
         void checkTaskScheduler()
         {
-            clearTaskSchesuler();
+            clearTaskScheduler();
 
             var ts = new TaskService();
             UpdateStartTime();
@@ -1528,9 +1528,9 @@ namespace nicoView2
                 if(schedule.StartTime >= DateTime.Now)
                 { 
                     RegisterTask(ts, schedule.StartTime, schedule.DummyStarDispose, sleepnow, string.Format("/run /shutdown /p\"/catアイドル /releasetime{0} /scanall /autoscanopt{1}\"",
-                        schedule.DummyStarDispose.ToString("HHmm"), afterCollectAction.SelectedIndex), TASKSUFIX_KITEN, -OFFSET);
+                        schedule.DummyStarDispose.ToString("HHmm"), afterCollectAction.SelectedIndex), TASKSUFFIX_KITEN, -OFFSET);
 
-                    RegisterTask(ts, schedule.StartTime, schedule.StartTime, sleepnow, "/shutdown /run /p\"/catアイドル /scanall\"", TASKSUFIX_START, -OFFSET);
+                    RegisterTask(ts, schedule.StartTime, schedule.StartTime, sleepnow, "/shutdown /run /p\"/catアイドル /scanall\"", TASKSUFFIX_START, -OFFSET);
                 }
          
             }

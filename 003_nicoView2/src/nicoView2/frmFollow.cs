@@ -50,7 +50,7 @@ namespace nicoView2 {
         /// SelectNextTab find tabs by these strings, so a genre with no entry here is never visited
         /// by SelectNextTab.
         /// </summary>
-        private string[] star_categorys = new string[] { "アイドル", "タレント・モデル", "バーチャル", "ミュージック", "声優・アニメ", "お笑い・トーク" };
+        private string[] star_categories = new string[] { "アイドル", "タレント・モデル", "バーチャル", "ミュージック", "声優・アニメ", "お笑い・トーク" };
         private AccountList_user _user;
         private IPluginHost _host;
         private followInfo[] followerlist;
@@ -87,12 +87,12 @@ namespace nicoView2 {
         }
 
         /// <summary>
-        /// Returns the position in star_categorys, or -1 for the follow tab or any genre not in the
+        /// Returns the position in star_categories, or -1 for the follow tab or any genre not in the
         /// list.
         /// </summary>
         private int checkCategory(string catname) {
-            for (int a = 0; a < star_categorys.Length; a++) {
-                if (star_categorys[a] == catname) {
+            for (int a = 0; a < star_categories.Length; a++) {
+                if (star_categories[a] == catname) {
                     return a;
                 }
             }
@@ -121,8 +121,8 @@ namespace nicoView2 {
             // スタートタブ指定
             if (!string.IsNullOrEmpty(_starttab_cat)) {
                 // 入力値からインデックス番号を取得する
-                for (int a = 0; a < star_categorys.Length; a++) {
-                    if (star_categorys[a] == _starttab_cat) {
+                for (int a = 0; a < star_categories.Length; a++) {
+                    if (star_categories[a] == _starttab_cat) {
                         CurCategoryIndex = a;
                         break;
                     }
@@ -250,7 +250,7 @@ namespace nicoView2 {
             // 配信がなくタブのないジャンルは飛ばす
             do {
                 CurCategoryIndex++;
-                if (CurCategoryIndex >= star_categorys.Length) {
+                if (CurCategoryIndex >= star_categories.Length) {
                     CurCategoryIndex = 0;
                     catloopcount++;
 
@@ -259,17 +259,17 @@ namespace nicoView2 {
                         return false;
                     }
                 }
-            } while (cat_tabControl.TabPages[star_categorys[CurCategoryIndex]] == null);
+            } while (cat_tabControl.TabPages[star_categories[CurCategoryIndex]] == null);
 
             // カテゴリ名を取得(debug)
             string nextcat = "";
-            Utility.DoInvoke(() => { nextcat = star_categorys[CurCategoryIndex]; }, this);
+            Utility.DoInvoke(() => { nextcat = star_categories[CurCategoryIndex]; }, this);
 
             Utility.printDebug("SelectNextTab {0}→{1}", curcat, nextcat);
 
             Utility.DoInvoke(() => {
                 // 次のカテゴリのタブを開く
-                cat_tabControl.SelectedIndex = cat_tabControl.TabPages.IndexOf(cat_tabControl.TabPages[star_categorys[CurCategoryIndex]]);
+                cat_tabControl.SelectedIndex = cat_tabControl.TabPages.IndexOf(cat_tabControl.TabPages[star_categories[CurCategoryIndex]]);
                 cat_tabControl.Update();
 
                 // ログに表示
