@@ -422,7 +422,7 @@ namespace nicoView2
 
             if (afterCollect.Checked && lastflag)
             {
-                checkTaskScheduler();
+                registerStartTasks();
                 await System.Threading.Tasks.Task.Delay(5000);
 
                 afterCollect.Checked = false;
@@ -1484,7 +1484,7 @@ namespace nicoView2
             tabControl1.SelectedIndex = 0;
             saveSettings();
 
-            checkTaskScheduler();
+            registerStartTasks();
         }
 
         
@@ -1515,7 +1515,7 @@ namespace nicoView2
             }
         }
 
-        void checkTaskScheduler()
+        void registerStartTasks()
         {
             clearTaskScheduler();
 
