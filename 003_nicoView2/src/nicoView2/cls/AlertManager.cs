@@ -37,7 +37,7 @@ namespace nicoView2.cls
         public async Task<followInfo[]> getFollowList(bool onlive)
         {
             await Refresh();
-            List<followInfo> _cast = new List<followInfo>();
+            List<followInfo> _liveRooms = new List<followInfo>();
             if (followerlist != null)
             {
                 foreach (var _f in followerlist)
@@ -47,8 +47,8 @@ namespace nicoView2.cls
                         // Only rooms not already flagged live are queried. A room is marked live
                         // when live_status is 2, and that flag is set on the shared followerlist
                         // entry.
-                        var s = await GartaRex.Utility.getRoomStatusAsync(_f.room_url, GartaRex.Utility.pubcookieContainer);
-                        if (s != null && s.live_status == 2)
+                        var status = await GartaRex.Utility.getRoomStatusAsync(_f.room_url, GartaRex.Utility.pubcookieContainer);
+                        if (status != null && status.live_status == 2)
                         {
                             _f.islive = true;
                         }
@@ -59,7 +59,7 @@ namespace nicoView2.cls
                     {
                         // The copy carries newitem = true without changing followerlist. Its
                         // lastcheck is left at the default.
-                        _cast.Add(new followInfo()
+                        _liveRooms.Add(new followInfo()
                         {
                             room_id = _f.room_id,
                             room_url = _f.room_url,
@@ -78,9 +78,9 @@ namespace nicoView2.cls
                         GartaRex.Utility.printDebug("配信中 {0} {1}", _f.room_url, _f.room_info);
                     }
                 }
-                GartaRex.Utility.printDebug("配信中 {0}中 {1}件", followerlist.Count(), _cast.Count());
+                GartaRex.Utility.printDebug("配信中 {0}中 {1}件", followerlist.Count(), _liveRooms.Count());
             }
-            return _cast.ToArray();
+            return _liveRooms.ToArray();
 
         }
         /// <summary>
@@ -108,7 +108,7 @@ namespace nicoView2.cls
                 }
                 foreach (var _o in json_alertonlives.onlives)
                 {
-                    categoryInfo items = null;
+                    categoryInfo category = null;
                     // Genre 0 is skipped with all of its lives.
                     if (_o.genre_id != 0)
                     {
@@ -117,14 +117,14 @@ namespace nicoView2.cls
                         var k = rooms.IndexOf(new categoryInfo(_o.genre_id.ToString(), ""));
                         if (k > -1)
                         {
-                            items = rooms[k];
+                            category = rooms[k];
                         }
                         else
                         {
                             // A genre keeps the name from its first poll; later polls never update
                             // it.
-                            items = new categoryInfo(_o.genre_id.ToString(), _o.genre_name);
-                            rooms.Add(items);
+                            category = new categoryInfo(_o.genre_id.ToString(), _o.genre_name);
+                            rooms.Add(category);
                         }
                         foreach (var _l in _o.lives)
                         {
@@ -133,12 +133,12 @@ namespace nicoView2.cls
                             // excludes 0 and 7.
                             if (_l.cell_type != 0 && _l.cell_type != 7 && _l.cell_type >= 100)
                             {
-                                var i = items.roomlist.IndexOf(new followInfo(_l.room_id.ToString()));
+                                var i = category.roomlist.IndexOf(new followInfo(_l.room_id.ToString()));
                                 followInfo _info;
                                 if (i > -1)
                                 {
                                     //反映しない
-                                    _info = items.roomlist[i];
+                                    _info = category.roomlist[i];
                                     // For a known room only lastcheck and newitem change. Image,
                                     // name and view count stay as they were first seen.
                                     _info.lastcheck = _now;
@@ -169,7 +169,7 @@ namespace nicoView2.cls
                                     {
                                         _rooms.Add(_info);
                                     }
-                                    items.roomlist.Add(_info);
+                                    category.roomlist.Add(_info);
 
                                 }
 
@@ -179,13 +179,13 @@ namespace nicoView2.cls
                 }
                 // Iterates over a copy because Remove changes roomlist. Genres with no live room
                 // in this poll are pruned too, so a room that ends there is new when it comes back.
-                foreach (var items in rooms)
+                foreach (var category in rooms)
                 {
-                    foreach (var _item in items.roomlist.ToArray())
+                    foreach (var _item in category.roomlist.ToArray())
                     {
                         if (_item.lastcheck != _now)
                         {
-                            items.roomlist.Remove(_item);
+                            category.roomlist.Remove(_item);
                         }
                     }
                 }
