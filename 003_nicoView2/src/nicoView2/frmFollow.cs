@@ -77,13 +77,13 @@ namespace nicoView2 {
         }
 
         private int getCurrentCategory() {
-            int res = -1;
+            int categoryIndex = -1;
             Utility.DoInvoke(() => {
                 // This is marshalled to the UI thread because SelectNextTab can be called from
                 // outside it. The local is read only after DoInvoke returns.
-                res = checkCategory(cat_tabControl.SelectedTab.Name);
+                categoryIndex = checkCategory(cat_tabControl.SelectedTab.Name);
             }, this);
-            return res;
+            return categoryIndex;
         }
 
         /// <summary>
@@ -494,17 +494,17 @@ namespace nicoView2 {
             }
 
             // This joins the base address and room_url with exactly one slash.
-            string s = Const.showroomliveUrl.TrimEnd('/');
+            string url = Const.showroomliveUrl.TrimEnd('/');
             if (followinfo.room_url.StartsWith("/")) {
-                s += followinfo.room_url;
+                url += followinfo.room_url;
             }
             else {
-                s += "/";
-                s += followinfo.room_url;
+                url += "/";
+                url += followinfo.room_url;
             }
 
             // A tile is marked visited only when the connection is accepted.
-            if (_host.ConnectLivestream(s, user, false)) {
+            if (_host.ConnectLivestream(url, user, false)) {
                 followinfo.visited = true;
                 cat_tabControl.Refresh();
             }
@@ -986,30 +986,30 @@ namespace nicoView2 {
 
                         // サーバーからデータを取得し表示
                         var url = String.Format(Const.showroomliveUrl + "api/live/onlives?_={0}", Utility.DateTimeToUnixTime(DateTime.Now));
-                        var res = await client.GetAsync(url);
-                        if (res.StatusCode == System.Net.HttpStatusCode.OK) {
+                        var response = await client.GetAsync(url);
+                        if (response.StatusCode == System.Net.HttpStatusCode.OK) {
 
-                            String j = await res.Content.ReadAsStringAsync();
+                            String json = await response.Content.ReadAsStringAsync();
 
                             // {"onlives":[{"genre_id":102,"genre_name":"アイドル","lives":[{"cell_type":0}, ... ]}]}
 
                             System.Runtime.Serialization.Json.DataContractJsonSerializer serializer =
                                 new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(AlertOnlives));
 
-                            AlertOnlives al;
-                            using (var ms = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(j), false)) {
-                                al = serializer.ReadObject(ms) as AlertOnlives;
+                            AlertOnlives alertOnlives;
+                            using (var ms = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(json), false)) {
+                                alertOnlives = serializer.ReadObject(ms) as AlertOnlives;
                             }
 
-                            var res2 = new List<categoryInfo>();
+                            var categories = new List<categoryInfo>();
 
                             // If the body parses to null or has no onlives, the exception is
                             // swallowed and the genres collected so far are returned.
                             try {
-                                foreach (var b in al.onlives) {
+                                foreach (var b in alertOnlives.onlives) {
                                     var a = new categoryInfo(b.genre_id.ToString(), b.genre_name);
 
-                                    var res3 = new List<followInfo>();
+                                    var roomlist = new List<followInfo>();
                                     foreach (var c in b.lives) {
                                         // Only entries whose cell_type is 100 or more become
                                         // tiles. The checks against 0 and 7 never reject anything
@@ -1033,7 +1033,7 @@ namespace nicoView2 {
                                                     d.room_memo = c.telop;
                                                 }
 
-                                                res3.Add(d);
+                                                roomlist.Add(d);
                                             }
                                             catch {
                                                 // A live entry that throws while being copied is
@@ -1045,14 +1045,14 @@ namespace nicoView2 {
                                         }
                                     }
 
-                                    a.roomlist = res3;
-                                    res2.Add(a);
+                                    a.roomlist = roomlist;
+                                    categories.Add(a);
                                 }
                             }
                             catch {
                             }
 
-                            return res2.ToArray();
+                            return categories.ToArray();
                         }
 
                     }
