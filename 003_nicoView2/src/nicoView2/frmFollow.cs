@@ -56,7 +56,7 @@ namespace nicoView2 {
         private followInfo[] followerlist;
         private categoryInfo[] rooms;
         private string _starttab_cat = "";
-        private followInfo followinfo;
+        private followInfo clickedRoom;
         private FrmAutoScan frmScan;
         private readonly SemaphoreSlim UPDsemaphoreSlim = new SemaphoreSlim(initialCount: 1, maxCount: 1);
         private AppSetting _setting;
@@ -489,41 +489,41 @@ namespace nicoView2 {
 
         private void 開くToolStripMenuItem_Click(object sender, EventArgs e) {
 
-            if (followinfo == null) {
+            if (clickedRoom == null) {
                 return;
             }
 
             // This joins the base address and room_url with exactly one slash.
             string url = Const.showroomliveUrl.TrimEnd('/');
-            if (followinfo.room_url.StartsWith("/")) {
-                url += followinfo.room_url;
+            if (clickedRoom.room_url.StartsWith("/")) {
+                url += clickedRoom.room_url;
             }
             else {
                 url += "/";
-                url += followinfo.room_url;
+                url += clickedRoom.room_url;
             }
 
             // A tile is marked visited only when the connection is accepted.
             if (_host.ConnectLivestream(url, user, false)) {
-                followinfo.visited = true;
+                clickedRoom.visited = true;
                 cat_tabControl.Refresh();
             }
         }
 
         private void 自動ギフトカウントで開くToolStripMenuItem_Click(object sender, EventArgs e) {
-            if (followinfo == null) {
+            if (clickedRoom == null) {
                 return;
             }
 
             var sb = new StringBuilder(Const.showroomliveUrl);
-            sb.Append(followinfo.room_url);
+            sb.Append(clickedRoom.room_url);
 
             // 放送ページを開いたとき開くタブを指定する
             sb.Append("?alert");
             sb.Append("&autocount");
 
             if (_host.ConnectLivestream(sb.ToString(), user, _setting.ra_connect_action == 1)) {
-                followinfo.visited = true;
+                clickedRoom.visited = true;
                 cat_tabControl.Refresh();
             }
         }
@@ -750,7 +750,7 @@ namespace nicoView2 {
             }
 
             var info = ((followInfo)item.Tag);
-            followinfo = info;
+            clickedRoom = info;
 
             // These hit boxes must match the positions used in lvFollow_DrawItem. With ButtonSize
             // 22 and ButtonSpace 4, the follow button covers x from Left+4 to Left+26 and y from
@@ -760,13 +760,13 @@ namespace nicoView2 {
 
                     // fxxkﾎﾞﾀﾝ
                     Console.WriteLine("follow");
-                    if (followinfo.follow) {
-                        followinfo.follow = false;
-                        Utility.ChangeFollowStatus(followinfo.room_id, 0, csrfToken);
+                    if (clickedRoom.follow) {
+                        clickedRoom.follow = false;
+                        Utility.ChangeFollowStatus(clickedRoom.room_id, 0, csrfToken);
                     }
                     else {
-                        followinfo.follow = true;
-                        Utility.ChangeFollowStatus(followinfo.room_id, 1, csrfToken);
+                        clickedRoom.follow = true;
+                        Utility.ChangeFollowStatus(clickedRoom.room_id, 1, csrfToken);
                     }
                     lvFollow.Refresh();
                     return;
@@ -778,16 +778,16 @@ namespace nicoView2 {
                     if (item.Bounds.Top + item.Bounds.Height - ButtonSize - ButtonSpace < e.Y && item.Bounds.Top + item.Bounds.Height - ButtonSpace > e.Y) {
 
                         // fxxkﾎﾞﾀﾝ
-                        if (followinfo.alert) {
-                            followinfo.alert = false;
+                        if (clickedRoom.alert) {
+                            clickedRoom.alert = false;
                             // Turning an alert off adds the room to alertInfoList, and turning it
                             // on removes it. This is the reverse of what the flag name suggests,
                             // and the same rule applies in the two bulk menu handlers.
-                            alertInfoList.Add(followinfo);
+                            alertInfoList.Add(clickedRoom);
                         }
                         else {
-                            alertInfoList.Remove(followinfo);
-                            followinfo.alert = true;
+                            alertInfoList.Remove(clickedRoom);
+                            clickedRoom.alert = true;
                         }
                         lvFollow.Refresh();
                         return;
@@ -800,9 +800,9 @@ namespace nicoView2 {
                         // fxxkﾎﾞﾀﾝ
                         Console.WriteLine("自動星投げ,カウント");
 
-                        if (followinfo.oshi) {
-                            followinfo.oshi = false;
-                            alertInfoList.oshiRemove(followinfo);
+                        if (clickedRoom.oshi) {
+                            clickedRoom.oshi = false;
+                            alertInfoList.oshiRemove(clickedRoom);
                         }
                         else {
 
@@ -813,8 +813,8 @@ namespace nicoView2 {
                                     return;
                                 }
                             }
-                            alertInfoList.oshiAdd(followinfo);
-                            followinfo.oshi = true;
+                            alertInfoList.oshiAdd(clickedRoom);
+                            clickedRoom.oshi = true;
                         }
                         lvFollow.Refresh();
                         return;
