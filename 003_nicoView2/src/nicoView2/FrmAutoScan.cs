@@ -60,11 +60,11 @@ namespace nicoView2
         AppSetting _setting;
         bool processing = false; //処理中
         bool 巡回once; //init１週　イベント用
-        bool lastflag; //星取得終了
+        bool collectFinished; //星取得終了
         System.Timers.Timer _ボーナスタイマー;
         System.Timers.Timer _時間監視タイマー;
         System.Timers.Timer _星数監視timer;
-        Size original;
+        Size collapsedSize;
         private Label StatusMessage;
         private int ボーナスタイマー時間;
         private IContainer components;
@@ -128,7 +128,7 @@ namespace nicoView2
             suspendmode.SelectedIndex = _setting.suspendmode;
 
             Size = new Size(592, 190);
-            original = Size;
+            collapsedSize = Size;
             loadSettings();
             eventSetting.EventSchedule.Sort((a, b) => a.StartTime.CompareTo(b.StartTime));
             ScheduleList.RowCount = eventSetting.EventSchedule.Count + 1;
@@ -334,11 +334,11 @@ namespace nicoView2
                         {
                             解除時間に開始btn.Text = "取り消し";
                             解除監視タイマー.Enabled = true;
-                            lastflag = false;
+                            collectFinished = false;
                         }
                         else
                         {
-                            lastflag = true;
+                            collectFinished = true;
                         }
                     }
                 }
@@ -350,7 +350,7 @@ namespace nicoView2
                     System.Threading.Thread.Sleep(1000);
 
                     ShowStatus(e.Chat.Message);
-                    lastflag = true;
+                    collectFinished = true;
 
                     自動巡回停止(e.Chat.Thread, "自動巡回を停止しました。");
 
@@ -375,7 +375,7 @@ namespace nicoView2
                             Console.WriteLine("ギフト数 {0}", giftnum);
                         }
                     }
-                    lastflag = true;
+                    collectFinished = true;
                     自動巡回停止(e.Chat.Thread, "自動巡回を停止しました。");
 
                     return;
@@ -420,7 +420,7 @@ namespace nicoView2
                 ShowStatus(message);
             }
 
-            if (afterCollect.Checked && lastflag)
+            if (afterCollect.Checked && collectFinished)
             {
                 registerStartTasks();
                 await System.Threading.Tasks.Task.Delay(5000);
@@ -874,12 +874,12 @@ namespace nicoView2
             if (tabControl1.Visible)
             {
                 button7.Text = "▲";
-                Size = new Size(original.Width, original.Height + 210);
+                Size = new Size(collapsedSize.Width, collapsedSize.Height + 210);
             }
             else
             {
                 button7.Text = "▼";
-                Size = new Size(original.Width, original.Height);
+                Size = new Size(collapsedSize.Width, collapsedSize.Height);
             }
 
         }
