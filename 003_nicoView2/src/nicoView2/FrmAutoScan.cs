@@ -241,19 +241,19 @@ namespace nicoView2
 
         void createTaskScheduler()
         {
-            var reg = false;
+            var folderExists = false;
             //タスク登録
             var ts = new TaskService();
-            foreach (var td in ts.RootFolder.EnumerateFolders())
+            foreach (var folder in ts.RootFolder.EnumerateFolders())
             {
-                if (td.Name.Equals(TASKFOLDERNAME))
+                if (folder.Name.Equals(TASKFOLDERNAME))
                 {
-                    reg = true;
+                    folderExists = true;
                     break;
                 }
             }
 
-            if (!reg)
+            if (!folderExists)
             {
                 ts.RootFolder.CreateFolder(TASKFOLDERNAME);
             }
@@ -309,10 +309,10 @@ namespace nicoView2
                         }
                     }
 
-                    var re = DateTime.Parse(m.Groups[1].Value) - DateTime.Now;
-                    if (re < TimeSpan.Zero) re += TimeSpan.FromDays(1); // 過ぎた時刻は明日の解除
+                    var untilRelease = DateTime.Parse(m.Groups[1].Value) - DateTime.Now;
+                    if (untilRelease < TimeSpan.Zero) untilRelease += TimeSpan.FromDays(1); // 過ぎた時刻は明日の解除
 
-                    if (巡回once && giftnum >= 450 && re.TotalMinutes <= 10)
+                    if (巡回once && giftnum >= 450 && untilRelease.TotalMinutes <= 10)
                     {
                         dateTimePicker1.Value = DateTime.Parse(m.Groups[1].Value);
                         if (dateTimePicker1.Value < DateTime.Now)
@@ -1161,11 +1161,11 @@ namespace nicoView2
                 ScheduleList["Column_捨て星", e.RowIndex].Value != null &&
                 ScheduleList["Column_２周時間", e.RowIndex].Value != null)
             {
-                var vs = ScheduleList["Column_２周時間", e.RowIndex].Value.ToString().Split(':');
+                var roundTimeParts = ScheduleList["Column_２周時間", e.RowIndex].Value.ToString().Split(':');
 
                 try
                 {
-                    eventSetting.EventSchedule[e.RowIndex].DummyStarDispose = DateTime.Parse(ScheduleList["Column_開始日時", e.RowIndex].Value.ToString()) - new TimeSpan(1, 0, 0) + new TimeSpan(int.Parse(vs[0]), int.Parse(vs[1]), 0);
+                    eventSetting.EventSchedule[e.RowIndex].DummyStarDispose = DateTime.Parse(ScheduleList["Column_開始日時", e.RowIndex].Value.ToString()) - new TimeSpan(1, 0, 0) + new TimeSpan(int.Parse(roundTimeParts[0]), int.Parse(roundTimeParts[1]), 0);
                     if (ScheduleList.Columns[e.ColumnIndex].Name == "Column_捨て星") // 書式設定中にセルへ書くと描き直しが続くので表示する値だけ
                         e.Value = eventSetting.EventSchedule[e.RowIndex].DummyStarDispose.ToString("HH:mm");
                 }
@@ -1491,19 +1491,19 @@ namespace nicoView2
 
         void clearTaskScheduler()
         {
-            var reg = false;
+            var folderExists = false;
             //タスク登録
             var ts = new TaskService();
-            foreach (var td in ts.RootFolder.EnumerateFolders())
+            foreach (var folder in ts.RootFolder.EnumerateFolders())
             {
-                if (td.Name.Equals(TASKFOLDERNAME))
+                if (folder.Name.Equals(TASKFOLDERNAME))
                 {
-                    reg = true;
+                    folderExists = true;
                     break;
                 }
             }
 
-            if (!reg)
+            if (!folderExists)
             {
                 ts.RootFolder.CreateFolder(TASKFOLDERNAME);
             }
