@@ -7,9 +7,9 @@ namespace nicoView2
     public class browserEventArg : EventArgs
     {
         private string browserName;
-        public browserEventArg(string browsename)
+        public browserEventArg(string name)
         {
-            browserName = browsename;
+            browserName = name;
         }
     }
 
@@ -35,7 +35,7 @@ namespace nicoView2
             this.repeat_weeks = new List<bool>() { false, false, false, false, false, false, false};
             this.repeat = "1回";
         }
-        public EventScheduler_Schedule(DateTime startTime, DateTime dummyStarDispose, string roundTime, string repeat, List<bool> repeat_weeks, DateTime endtime)
+        public EventScheduler_Schedule(DateTime startTime, DateTime dummyStarDispose, string roundTime, string repeat, List<bool> repeat_weeks, DateTime endTime)
         {
             this.StartTime = startTime;
             this.DummyStarDispose = dummyStarDispose;
@@ -46,7 +46,7 @@ namespace nicoView2
             this.repeat_weeks = repeat_weeks;
             // Starts empty here, whereas the parameterless constructor leaves it null.
             this.BaseExecuteTime = "";
-            this.EndTime = endtime;
+            this.EndTime = endTime;
         }
         [DataMember]
         public DateTime StartTime { get; set; }
