@@ -99,10 +99,10 @@ namespace nicoView2.cls
             try
             {
                 // The _ parameter is the current Unix time, so each request URL differs.
-                var onlines = GartaRex.Utility.GetResponseText2(string.Format(GartaRex.Const.showroomliveUrl + "api/live/onlives?_={0}", GartaRex.Utility.DateTimeToUnixTime(DateTime.Now)));
+                var onlivesJson = GartaRex.Utility.GetResponseText2(string.Format(GartaRex.Const.showroomliveUrl + "api/live/onlives?_={0}", GartaRex.Utility.DateTimeToUnixTime(DateTime.Now)));
                 var jsonSerializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(GartaRex.AlertOnlives));
                 GartaRex.AlertOnlives json_alertonlives;
-                using (var ms = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(onlines), false))
+                using (var ms = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(onlivesJson), false))
                 {
                     json_alertonlives = jsonSerializer.ReadObject(ms) as GartaRex.AlertOnlives;
                 }
