@@ -42,8 +42,8 @@ namespace nicoView2
         const string SETTING_FILE_NAME = "AutoScanForm.json";
 
         const string TASKFOLDERNAME = "SRCV";
-        const string TASKSUFIX_KITEN = "開始起点";
-        const string TASKSUFIX_START = "開始";
+        const string TASKSUFFIX_KITEN = "開始起点";
+        const string TASKSUFFIX_START = "開始";
 
         public AccountList_user user;
         EventScheduler eventSetting;
@@ -55,16 +55,16 @@ namespace nicoView2
 
         public ListView plv;
         public followInfo[] followerlist;
-        public int currntItem;
+        public int currentItem;
 
         AppSetting _setting;
         bool processing = false; //処理中
         bool 巡回once; //init１週　イベント用
-        bool lastflag; //星取得終了
+        bool collectFinished; //星取得終了
         System.Timers.Timer _ボーナスタイマー;
         System.Timers.Timer _時間監視タイマー;
         System.Timers.Timer _星数監視timer;
-        Size original;
+        Size collapsedSize;
         private Label StatusMessage;
         private int ボーナスタイマー時間;
         private IContainer components;
@@ -114,7 +114,7 @@ namespace nicoView2
             lastInput = Environment.TickCount;
 
             ShowStatus("カテゴリータブを選んだあと開始ボタンを押すと自動巡回をはじめます");
-            currntItem = 0;
+            currentItem = 0;
 
             tabControl1.Dock = DockStyle.Fill;
             tabControl1.TabPages[0].Controls.Add(OptionPanel);
@@ -128,7 +128,7 @@ namespace nicoView2
             suspendmode.SelectedIndex = _setting.suspendmode;
 
             Size = new Size(592, 190);
-            original = Size;
+            collapsedSize = Size;
             loadSettings();
             eventSetting.EventSchedule.Sort((a, b) => a.StartTime.CompareTo(b.StartTime));
             ScheduleList.RowCount = eventSetting.EventSchedule.Count + 1;
@@ -241,19 +241,19 @@ namespace nicoView2
 
         void createTaskScheduler()
         {
-            var reg = false;
+            var folderExists = false;
             //タスク登録
             var ts = new TaskService();
-            foreach (var td in ts.RootFolder.EnumerateFolders())
+            foreach (var folder in ts.RootFolder.EnumerateFolders())
             {
-                if (td.Name.Equals(TASKFOLDERNAME))
+                if (folder.Name.Equals(TASKFOLDERNAME))
                 {
-                    reg = true;
+                    folderExists = true;
                     break;
                 }
             }
 
-            if (!reg)
+            if (!folderExists)
             {
                 ts.RootFolder.CreateFolder(TASKFOLDERNAME);
             }
@@ -309,10 +309,10 @@ namespace nicoView2
                         }
                     }
 
-                    var re = DateTime.Parse(m.Groups[1].Value) - DateTime.Now;
-                    if (re < TimeSpan.Zero) re += TimeSpan.FromDays(1); // 過ぎた時刻は明日の解除
+                    var untilRelease = DateTime.Parse(m.Groups[1].Value) - DateTime.Now;
+                    if (untilRelease < TimeSpan.Zero) untilRelease += TimeSpan.FromDays(1); // 過ぎた時刻は明日の解除
 
-                    if (巡回once && giftnum >= 450 && re.TotalMinutes <= 10)
+                    if (巡回once && giftnum >= 450 && untilRelease.TotalMinutes <= 10)
                     {
                         dateTimePicker1.Value = DateTime.Parse(m.Groups[1].Value);
                         if (dateTimePicker1.Value < DateTime.Now)
@@ -334,11 +334,11 @@ namespace nicoView2
                         {
                             解除時間に開始btn.Text = "取り消し";
                             解除監視タイマー.Enabled = true;
-                            lastflag = false;
+                            collectFinished = false;
                         }
                         else
                         {
-                            lastflag = true;
+                            collectFinished = true;
                         }
                     }
                 }
@@ -350,7 +350,7 @@ namespace nicoView2
                     System.Threading.Thread.Sleep(1000);
 
                     ShowStatus(e.Chat.Message);
-                    lastflag = true;
+                    collectFinished = true;
 
                     自動巡回停止(e.Chat.Thread, "自動巡回を停止しました。");
 
@@ -375,7 +375,7 @@ namespace nicoView2
                             Console.WriteLine("ギフト数 {0}", giftnum);
                         }
                     }
-                    lastflag = true;
+                    collectFinished = true;
                     自動巡回停止(e.Chat.Thread, "自動巡回を停止しました。");
 
                     return;
@@ -412,7 +412,7 @@ namespace nicoView2
                 _host.Disconnect(thread);
             }
 
-            Utility.DoInvoke(() => { btn開始.Text = TASKSUFIX_START; }, this);
+            Utility.DoInvoke(() => { btn開始.Text = "開始"; }, this);
             processing = false;
 
             if (!String.IsNullOrWhiteSpace(message))
@@ -420,9 +420,9 @@ namespace nicoView2
                 ShowStatus(message);
             }
 
-            if (afterCollect.Checked && lastflag)
+            if (afterCollect.Checked && collectFinished)
             {
-                checkTaskScheduler();
+                registerStartTasks();
                 await System.Threading.Tasks.Task.Delay(5000);
 
                 afterCollect.Checked = false;
@@ -519,7 +519,7 @@ namespace nicoView2
 
         bool checkListItem(bool manual = false)
         {
-            if (plv.Items.Count <= currntItem)
+            if (plv.Items.Count <= currentItem)
             {
                 if (scanAll.Checked)
                 {
@@ -536,7 +536,7 @@ namespace nicoView2
                         }
                         return false;
                     }
-                    currntItem = 0;
+                    currentItem = 0;
 
                     _ボーナスタイマー.Enabled = true;
                     ボーナスタイマー時間 = 10;
@@ -570,7 +570,7 @@ namespace nicoView2
             if (last)
             {
                 //最後から開始する
-                currntItem = plv.Items.Count - 1;
+                currentItem = plv.Items.Count - 1;
             }
 
             ListViewItem li = null;
@@ -581,7 +581,7 @@ namespace nicoView2
                     return;
                 }
 
-                Utility.DoInvoke(() => { li = plv.Items[currntItem]; }, this);
+                Utility.DoInvoke(() => { li = plv.Items[currentItem]; }, this);
                 var fi = ((followInfo)li.Tag);
 
                 if (fi.visited == false)
@@ -648,7 +648,7 @@ namespace nicoView2
                     }
                 }
 
-                currntItem++;
+                currentItem++;
             }
         }
 
@@ -665,7 +665,7 @@ namespace nicoView2
 
             processing = true;
 
-            currntItem = 0;
+            currentItem = 0;
             ((frmFollow)Owner).catloopcount = 0;
             if (reloadEvent != null)
             {
@@ -727,7 +727,7 @@ namespace nicoView2
             {
                 processing = true;
 
-                currntItem = 0;
+                currentItem = 0;
                 ((frmFollow)Owner).catloopcount = 0;
                 reloadEvent.Invoke(this, null);
 
@@ -746,7 +746,7 @@ namespace nicoView2
         {
             if (解除監視タイマー.Enabled)
             {
-                解除時間に開始btn.Text = TASKSUFIX_START;
+                解除時間に開始btn.Text = "開始";
                 解除監視タイマー.Enabled = false;
                 label1.Text = "00:00:00";
             }
@@ -770,7 +770,7 @@ namespace nicoView2
                 if (MessageBox.Show("自動捨て星開始時刻を待っています。キャンセルしますか？", "確認", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     自動捨て星タイマー.Enabled = false;
-                    button3.Text = TASKSUFIX_START;
+                    button3.Text = "開始";
                 }
             }
             else
@@ -796,7 +796,7 @@ namespace nicoView2
             {
                 if (DateTime.Parse(freegift_reactive.Text).AddSeconds(30) < DateTime.Now)
                 {
-                    解除時間に開始btn.Text = TASKSUFIX_START;
+                    解除時間に開始btn.Text = "開始";
                     freegift_reactive.Text = "00:00";
                     label1.Text = "00:00:00";
                     解除監視タイマー.Enabled = false;
@@ -819,13 +819,13 @@ namespace nicoView2
                 if (dateTimePicker1.Value < DateTime.Now)
                 {
                     自動捨て星タイマー.Enabled = false;
-                    button3.Text = TASKSUFIX_START;
+                    button3.Text = "開始";
 
 
 
                     label4.Text = "00:00:00";
 
-                    currntItem = 0;
+                    currentItem = 0;
                     ((frmFollow)Owner).catloopcount = 0;
 
                     processing = true;
@@ -874,12 +874,12 @@ namespace nicoView2
             if (tabControl1.Visible)
             {
                 button7.Text = "▲";
-                Size = new Size(original.Width, original.Height + 210);
+                Size = new Size(collapsedSize.Width, collapsedSize.Height + 210);
             }
             else
             {
                 button7.Text = "▼";
-                Size = new Size(original.Width, original.Height);
+                Size = new Size(collapsedSize.Width, collapsedSize.Height);
             }
 
         }
@@ -1161,11 +1161,11 @@ namespace nicoView2
                 ScheduleList["Column_捨て星", e.RowIndex].Value != null &&
                 ScheduleList["Column_２周時間", e.RowIndex].Value != null)
             {
-                var vs = ScheduleList["Column_２周時間", e.RowIndex].Value.ToString().Split(':');
+                var roundTimeParts = ScheduleList["Column_２周時間", e.RowIndex].Value.ToString().Split(':');
 
                 try
                 {
-                    eventSetting.EventSchedule[e.RowIndex].DummyStarDispose = DateTime.Parse(ScheduleList["Column_開始日時", e.RowIndex].Value.ToString()) - new TimeSpan(1, 0, 0) + new TimeSpan(int.Parse(vs[0]), int.Parse(vs[1]), 0);
+                    eventSetting.EventSchedule[e.RowIndex].DummyStarDispose = DateTime.Parse(ScheduleList["Column_開始日時", e.RowIndex].Value.ToString()) - new TimeSpan(1, 0, 0) + new TimeSpan(int.Parse(roundTimeParts[0]), int.Parse(roundTimeParts[1]), 0);
                     if (ScheduleList.Columns[e.ColumnIndex].Name == "Column_捨て星") // 書式設定中にセルへ書くと描き直しが続くので表示する値だけ
                         e.Value = eventSetting.EventSchedule[e.RowIndex].DummyStarDispose.ToString("HH:mm");
                 }
@@ -1348,7 +1348,7 @@ namespace nicoView2
 
         private void button8_Click(object sender, EventArgs e)
         {
-            currntItem = 0;
+            currentItem = 0;
             ((frmFollow)Owner).catloopcount = 0;
 
             processing = true;
@@ -1484,26 +1484,26 @@ namespace nicoView2
             tabControl1.SelectedIndex = 0;
             saveSettings();
 
-            checkTaskScheduler();
+            registerStartTasks();
         }
 
         
 
-        void clearTaskSchesuler()
+        void clearTaskScheduler()
         {
-            var reg = false;
+            var folderExists = false;
             //タスク登録
             var ts = new TaskService();
-            foreach (var td in ts.RootFolder.EnumerateFolders())
+            foreach (var folder in ts.RootFolder.EnumerateFolders())
             {
-                if (td.Name.Equals(TASKFOLDERNAME))
+                if (folder.Name.Equals(TASKFOLDERNAME))
                 {
-                    reg = true;
+                    folderExists = true;
                     break;
                 }
             }
 
-            if (!reg)
+            if (!folderExists)
             {
                 ts.RootFolder.CreateFolder(TASKFOLDERNAME);
             }
@@ -1515,9 +1515,9 @@ namespace nicoView2
             }
         }
 
-        void checkTaskScheduler()
+        void registerStartTasks()
         {
-            clearTaskSchesuler();
+            clearTaskScheduler();
 
             var ts = new TaskService();
             UpdateStartTime();
@@ -1528,9 +1528,9 @@ namespace nicoView2
                 if(schedule.StartTime >= DateTime.Now)
                 { 
                     RegisterTask(ts, schedule.StartTime, schedule.DummyStarDispose, sleepnow, string.Format("/run /shutdown /p\"/catアイドル /releasetime{0} /scanall /autoscanopt{1}\"",
-                        schedule.DummyStarDispose.ToString("HHmm"), afterCollectAction.SelectedIndex), TASKSUFIX_KITEN, -OFFSET);
+                        schedule.DummyStarDispose.ToString("HHmm"), afterCollectAction.SelectedIndex), TASKSUFFIX_KITEN, -OFFSET);
 
-                    RegisterTask(ts, schedule.StartTime, schedule.StartTime, sleepnow, "/shutdown /run /p\"/catアイドル /scanall\"", TASKSUFIX_START, -OFFSET);
+                    RegisterTask(ts, schedule.StartTime, schedule.StartTime, sleepnow, "/shutdown /run /p\"/catアイドル /scanall\"", TASKSUFFIX_START, -OFFSET);
                 }
          
             }

@@ -50,13 +50,13 @@ namespace nicoView2 {
         /// SelectNextTab find tabs by these strings, so a genre with no entry here is never visited
         /// by SelectNextTab.
         /// </summary>
-        private string[] star_categorys = new string[] { "アイドル", "タレント・モデル", "バーチャル", "ミュージック", "声優・アニメ", "お笑い・トーク" };
+        private string[] star_categories = new string[] { "アイドル", "タレント・モデル", "バーチャル", "ミュージック", "声優・アニメ", "お笑い・トーク" };
         private AccountList_user _user;
         private IPluginHost _host;
         private followInfo[] followerlist;
         private categoryInfo[] rooms;
         private string _starttab_cat = "";
-        private followInfo followinfo;
+        private followInfo clickedRoom;
         private FrmAutoScan frmScan;
         private readonly SemaphoreSlim UPDsemaphoreSlim = new SemaphoreSlim(initialCount: 1, maxCount: 1);
         private AppSetting _setting;
@@ -77,22 +77,22 @@ namespace nicoView2 {
         }
 
         private int getCurrentCategory() {
-            int res = -1;
+            int categoryIndex = -1;
             Utility.DoInvoke(() => {
                 // This is marshalled to the UI thread because SelectNextTab can be called from
                 // outside it. The local is read only after DoInvoke returns.
-                res = checkCategory(cat_tabControl.SelectedTab.Name);
+                categoryIndex = checkCategory(cat_tabControl.SelectedTab.Name);
             }, this);
-            return res;
+            return categoryIndex;
         }
 
         /// <summary>
-        /// Returns the position in star_categorys, or -1 for the follow tab or any genre not in the
+        /// Returns the position in star_categories, or -1 for the follow tab or any genre not in the
         /// list.
         /// </summary>
         private int checkCategory(string catname) {
-            for (int a = 0; a < star_categorys.Length; a++) {
-                if (star_categorys[a] == catname) {
+            for (int a = 0; a < star_categories.Length; a++) {
+                if (star_categories[a] == catname) {
                     return a;
                 }
             }
@@ -121,8 +121,8 @@ namespace nicoView2 {
             // スタートタブ指定
             if (!string.IsNullOrEmpty(_starttab_cat)) {
                 // 入力値からインデックス番号を取得する
-                for (int a = 0; a < star_categorys.Length; a++) {
-                    if (star_categorys[a] == _starttab_cat) {
+                for (int a = 0; a < star_categories.Length; a++) {
+                    if (star_categories[a] == _starttab_cat) {
                         CurCategoryIndex = a;
                         break;
                     }
@@ -250,7 +250,7 @@ namespace nicoView2 {
             // 配信がなくタブのないジャンルは飛ばす
             do {
                 CurCategoryIndex++;
-                if (CurCategoryIndex >= star_categorys.Length) {
+                if (CurCategoryIndex >= star_categories.Length) {
                     CurCategoryIndex = 0;
                     catloopcount++;
 
@@ -259,17 +259,17 @@ namespace nicoView2 {
                         return false;
                     }
                 }
-            } while (cat_tabControl.TabPages[star_categorys[CurCategoryIndex]] == null);
+            } while (cat_tabControl.TabPages[star_categories[CurCategoryIndex]] == null);
 
             // カテゴリ名を取得(debug)
             string nextcat = "";
-            Utility.DoInvoke(() => { nextcat = star_categorys[CurCategoryIndex]; }, this);
+            Utility.DoInvoke(() => { nextcat = star_categories[CurCategoryIndex]; }, this);
 
             Utility.printDebug("SelectNextTab {0}→{1}", curcat, nextcat);
 
             Utility.DoInvoke(() => {
                 // 次のカテゴリのタブを開く
-                cat_tabControl.SelectedIndex = cat_tabControl.TabPages.IndexOf(cat_tabControl.TabPages[star_categorys[CurCategoryIndex]]);
+                cat_tabControl.SelectedIndex = cat_tabControl.TabPages.IndexOf(cat_tabControl.TabPages[star_categories[CurCategoryIndex]]);
                 cat_tabControl.Update();
 
                 // ログに表示
@@ -489,41 +489,41 @@ namespace nicoView2 {
 
         private void 開くToolStripMenuItem_Click(object sender, EventArgs e) {
 
-            if (followinfo == null) {
+            if (clickedRoom == null) {
                 return;
             }
 
             // This joins the base address and room_url with exactly one slash.
-            string s = Const.showroomliveUrl.TrimEnd('/');
-            if (followinfo.room_url.StartsWith("/")) {
-                s += followinfo.room_url;
+            string url = Const.showroomliveUrl.TrimEnd('/');
+            if (clickedRoom.room_url.StartsWith("/")) {
+                url += clickedRoom.room_url;
             }
             else {
-                s += "/";
-                s += followinfo.room_url;
+                url += "/";
+                url += clickedRoom.room_url;
             }
 
             // A tile is marked visited only when the connection is accepted.
-            if (_host.ConnectLivestream(s, user, false)) {
-                followinfo.visited = true;
+            if (_host.ConnectLivestream(url, user, false)) {
+                clickedRoom.visited = true;
                 cat_tabControl.Refresh();
             }
         }
 
         private void 自動ギフトカウントで開くToolStripMenuItem_Click(object sender, EventArgs e) {
-            if (followinfo == null) {
+            if (clickedRoom == null) {
                 return;
             }
 
             var sb = new StringBuilder(Const.showroomliveUrl);
-            sb.Append(followinfo.room_url);
+            sb.Append(clickedRoom.room_url);
 
             // 放送ページを開いたとき開くタブを指定する
             sb.Append("?alert");
             sb.Append("&autocount");
 
             if (_host.ConnectLivestream(sb.ToString(), user, _setting.ra_connect_action == 1)) {
-                followinfo.visited = true;
+                clickedRoom.visited = true;
                 cat_tabControl.Refresh();
             }
         }
@@ -750,7 +750,7 @@ namespace nicoView2 {
             }
 
             var info = ((followInfo)item.Tag);
-            followinfo = info;
+            clickedRoom = info;
 
             // These hit boxes must match the positions used in lvFollow_DrawItem. With ButtonSize
             // 22 and ButtonSpace 4, the follow button covers x from Left+4 to Left+26 and y from
@@ -760,13 +760,13 @@ namespace nicoView2 {
 
                     // fxxkﾎﾞﾀﾝ
                     Console.WriteLine("follow");
-                    if (followinfo.follow) {
-                        followinfo.follow = false;
-                        Utility.ChangeFollowStatus(followinfo.room_id, 0, csrfToken);
+                    if (clickedRoom.follow) {
+                        clickedRoom.follow = false;
+                        Utility.ChangeFollowStatus(clickedRoom.room_id, 0, csrfToken);
                     }
                     else {
-                        followinfo.follow = true;
-                        Utility.ChangeFollowStatus(followinfo.room_id, 1, csrfToken);
+                        clickedRoom.follow = true;
+                        Utility.ChangeFollowStatus(clickedRoom.room_id, 1, csrfToken);
                     }
                     lvFollow.Refresh();
                     return;
@@ -778,16 +778,16 @@ namespace nicoView2 {
                     if (item.Bounds.Top + item.Bounds.Height - ButtonSize - ButtonSpace < e.Y && item.Bounds.Top + item.Bounds.Height - ButtonSpace > e.Y) {
 
                         // fxxkﾎﾞﾀﾝ
-                        if (followinfo.alert) {
-                            followinfo.alert = false;
+                        if (clickedRoom.alert) {
+                            clickedRoom.alert = false;
                             // Turning an alert off adds the room to alertInfoList, and turning it
                             // on removes it. This is the reverse of what the flag name suggests,
                             // and the same rule applies in the two bulk menu handlers.
-                            alertInfoList.Add(followinfo);
+                            alertInfoList.Add(clickedRoom);
                         }
                         else {
-                            alertInfoList.Remove(followinfo);
-                            followinfo.alert = true;
+                            alertInfoList.Remove(clickedRoom);
+                            clickedRoom.alert = true;
                         }
                         lvFollow.Refresh();
                         return;
@@ -800,9 +800,9 @@ namespace nicoView2 {
                         // fxxkﾎﾞﾀﾝ
                         Console.WriteLine("自動星投げ,カウント");
 
-                        if (followinfo.oshi) {
-                            followinfo.oshi = false;
-                            alertInfoList.oshiRemove(followinfo);
+                        if (clickedRoom.oshi) {
+                            clickedRoom.oshi = false;
+                            alertInfoList.oshiRemove(clickedRoom);
                         }
                         else {
 
@@ -813,8 +813,8 @@ namespace nicoView2 {
                                     return;
                                 }
                             }
-                            alertInfoList.oshiAdd(followinfo);
-                            followinfo.oshi = true;
+                            alertInfoList.oshiAdd(clickedRoom);
+                            clickedRoom.oshi = true;
                         }
                         lvFollow.Refresh();
                         return;
@@ -986,30 +986,30 @@ namespace nicoView2 {
 
                         // サーバーからデータを取得し表示
                         var url = String.Format(Const.showroomliveUrl + "api/live/onlives?_={0}", Utility.DateTimeToUnixTime(DateTime.Now));
-                        var res = await client.GetAsync(url);
-                        if (res.StatusCode == System.Net.HttpStatusCode.OK) {
+                        var response = await client.GetAsync(url);
+                        if (response.StatusCode == System.Net.HttpStatusCode.OK) {
 
-                            String j = await res.Content.ReadAsStringAsync();
+                            String json = await response.Content.ReadAsStringAsync();
 
                             // {"onlives":[{"genre_id":102,"genre_name":"アイドル","lives":[{"cell_type":0}, ... ]}]}
 
                             System.Runtime.Serialization.Json.DataContractJsonSerializer serializer =
                                 new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(AlertOnlives));
 
-                            AlertOnlives al;
-                            using (var ms = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(j), false)) {
-                                al = serializer.ReadObject(ms) as AlertOnlives;
+                            AlertOnlives alertOnlives;
+                            using (var ms = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(json), false)) {
+                                alertOnlives = serializer.ReadObject(ms) as AlertOnlives;
                             }
 
-                            var res2 = new List<categoryInfo>();
+                            var categories = new List<categoryInfo>();
 
                             // If the body parses to null or has no onlives, the exception is
                             // swallowed and the genres collected so far are returned.
                             try {
-                                foreach (var b in al.onlives) {
+                                foreach (var b in alertOnlives.onlives) {
                                     var a = new categoryInfo(b.genre_id.ToString(), b.genre_name);
 
-                                    var res3 = new List<followInfo>();
+                                    var roomlist = new List<followInfo>();
                                     foreach (var c in b.lives) {
                                         // Only entries whose cell_type is 100 or more become
                                         // tiles. The checks against 0 and 7 never reject anything
@@ -1033,7 +1033,7 @@ namespace nicoView2 {
                                                     d.room_memo = c.telop;
                                                 }
 
-                                                res3.Add(d);
+                                                roomlist.Add(d);
                                             }
                                             catch {
                                                 // A live entry that throws while being copied is
@@ -1045,14 +1045,14 @@ namespace nicoView2 {
                                         }
                                     }
 
-                                    a.roomlist = res3;
-                                    res2.Add(a);
+                                    a.roomlist = roomlist;
+                                    categories.Add(a);
                                 }
                             }
                             catch {
                             }
 
-                            return res2.ToArray();
+                            return categories.ToArray();
                         }
 
                     }
