@@ -97,14 +97,14 @@ namespace GartaRex
         /// Appends (1), (2), and so on until the name is free: if "clip.mp4" exists this gives
         /// "clip(1).mp4", then "clip(2).mp4".
         /// </summary>
-        private string makeAlternativeFileName (string name, string extention)
+        private string makeAlternativeFileName (string name, string extension)
         {
-            string newFileName = name + extention;
+            string newFileName = name + extension;
             int number = 1;
 
             if (File.Exists (newFileName)) {
                 do {
-                    newFileName = string.Format ("{0}({1}){2}", name, number++, extention);
+                    newFileName = string.Format ("{0}({1}){2}", name, number++, extension);
                 } while (File.Exists (newFileName));
             }
 
@@ -116,14 +116,14 @@ namespace GartaRex
         /// to a numbered name only if the target still exists after deletion. Returns the full
         /// path.
         /// </summary>
-        private string tempToSaveFile (string fileName, string extention, string tempName)
+        private string tempToSaveFile (string fileName, string extension, string tempName)
         {
-            string dst = fileName + extention;
+            string dst = fileName + extension;
             File.Delete (dst);
             if (!File.Exists (dst)) {
                 File.Move (tempName, dst);
             } else {
-                dst = makeAlternativeFileName (fileName, extention);
+                dst = makeAlternativeFileName (fileName, extension);
                 File.Move (tempName, dst);
             }
             File.Delete (tempName);
@@ -170,8 +170,8 @@ namespace GartaRex
             BinaryReader sr = null;
             FileStream sw = null;
 
-            string extention = getVideoExtention (videoInfo);
-            string dst = fileName + extention;
+            string extension = getVideoExtension (videoInfo);
+            string dst = fileName + extension;
             // The temp file sits beside the target with a "dl_" prefix: C:\v\clip plus .mp4 gives
             // C:\v\dl_clip.mp4. A name with no directory resolves against the working directory.
             string tempName = Path.Combine (Path.GetDirectoryName (dst) ?? "", "dl_" + Path.GetFileName (dst));
@@ -198,7 +198,7 @@ namespace GartaRex
                 // again in finally is allowed.
                 sw.Close ();
 
-                saveFileName = tempToSaveFile (fileName, extention, tempName);
+                saveFileName = tempToSaveFile (fileName, extension, tempName);
 
             } finally {
                 if (sw != null) {
@@ -256,7 +256,7 @@ namespace GartaRex
         /// <summary>
         /// Maps the VideoType letter to a file extension; any other letter gives ".unk".
         /// </summary>
-        private string getVideoExtention (VideoInfo vi)
+        private string getVideoExtension (VideoInfo vi)
         {
             switch (vi.VideoType) {
                 case 'm':
@@ -322,9 +322,9 @@ namespace GartaRex
             asyncState = AsyncState.Running;
 
             AsyncStateObject asyncobj = new AsyncStateObject ();
-            asyncobj.extention = getVideoExtention (videoInfo);
+            asyncobj.extension = getVideoExtension (videoInfo);
             asyncobj.fileName = Path.Combine (dir, bareFileName);
-            asyncobj.tempFileName = Path.Combine (dir, "dl_" + bareFileName + asyncobj.extention);
+            asyncobj.tempFileName = Path.Combine (dir, "dl_" + bareFileName + asyncobj.extension);
 
             try {
                 accessSite (videoInfo.WatchUrl);
@@ -416,7 +416,7 @@ namespace GartaRex
                     responseStream.Close ();
                     asyncobj.saveStream.Close ();
 
-                    string saveFileName = tempToSaveFile (asyncobj.fileName, asyncobj.extention, asyncobj.tempFileName);
+                    string saveFileName = tempToSaveFile (asyncobj.fileName, asyncobj.extension, asyncobj.tempFileName);
                     // The state returns to Idle before DownloadEnd is raised, so a handler can start
                     // the next download.
                     this.asyncState = AsyncState.Idle;
@@ -475,7 +475,7 @@ namespace GartaRex
             //ダウンロード先のパス。拡張子は含まれない。
             public string fileName;
             public string tempFileName;
-            public string extention;
+            public string extension;
             public long totalBytes;
             public long readBytes;
             public byte[] buffer;
