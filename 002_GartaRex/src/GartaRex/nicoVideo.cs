@@ -167,8 +167,8 @@ namespace GartaRex
             string saveFileName;
 
             HttpWebResponse response = null;
-            BinaryReader sr = null;
-            FileStream sw = null;
+            BinaryReader responseReader = null;
+            FileStream fileStream = null;
 
             string extension = getVideoExtension (videoInfo);
             string dst = fileName + extension;
@@ -183,29 +183,29 @@ namespace GartaRex
                 req.CookieContainer = _cookie;
 
                 response = (HttpWebResponse)req.GetResponse ();
-                sr = new BinaryReader (response.GetResponseStream ());
-                sw = new FileStream (tempName, FileMode.Create);
+                responseReader = new BinaryReader (response.GetResponseStream ());
+                fileStream = new FileStream (tempName, FileMode.Create);
                 // The body is read in one call sized by ContentLength, which is cast to int, so
                 // the size must fit in Int32. Without a length (-1) it is copied to its end.
-                long totalbyte = response.ContentLength;
-                if (totalbyte < 0) {
-                    sr.BaseStream.CopyTo (sw);
+                long totalBytes = response.ContentLength;
+                if (totalBytes < 0) {
+                    responseReader.BaseStream.CopyTo (fileStream);
                 } else {
-                    sw.SetLength (totalbyte);
-                    sw.Write (sr.ReadBytes ((int)totalbyte), 0, (int)totalbyte);
+                    fileStream.SetLength (totalBytes);
+                    fileStream.Write (responseReader.ReadBytes ((int)totalBytes), 0, (int)totalBytes);
                 }
                 // Closed before the move, because the file cannot be moved while open. Closing it
                 // again in finally is allowed.
-                sw.Close ();
+                fileStream.Close ();
 
                 saveFileName = tempToSaveFile (fileName, extension, tempName);
 
             } finally {
-                if (sw != null) {
-                    sw.Close ();
+                if (fileStream != null) {
+                    fileStream.Close ();
                 }
-                if (sr != null) {
-                    sr.Close ();
+                if (responseReader != null) {
+                    responseReader.Close ();
                 }
                 if (response != null) {
                     response.Close ();
@@ -488,18 +488,18 @@ namespace GartaRex
         /// </summary>
         private string sendPostData (string postData, string url)
         {
-            byte[] bpostData = System.Text.Encoding.UTF8.GetBytes (postData);
+            byte[] postBytes = System.Text.Encoding.UTF8.GetBytes (postData);
             try {
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create (url);
 
                 req.Method = "POST";
                 req.ContentType = "text/xml";
-                req.ContentLength = bpostData.Length;
+                req.ContentLength = postBytes.Length;
                 req.Timeout = 10000;
                 req.CookieContainer = this._cookie;
 
                 using (Stream sendStream = req.GetRequestStream()) {
-                    sendStream.Write (bpostData, 0, bpostData.Length);
+                    sendStream.Write (postBytes, 0, postBytes.Length);
                 }
 
                 using (HttpWebResponse res = (HttpWebResponse)req.GetResponse()) {
