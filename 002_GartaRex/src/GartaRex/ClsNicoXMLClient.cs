@@ -188,20 +188,20 @@ namespace GartaRex
         private int _thread;
         private string _postkey;
         private int _lastNo;
-        private int _blkno;
+        private int _blockNo;
         private string _ticket;
         private int _UserId;
         private int _IsPremium;
         private int _startTime;
         private int _startNo;
         private string _GetWayBackKey = null;
-        private System.Windows.Forms.TextBox savtxt;
-        private string savmsg;
+        private System.Windows.Forms.TextBox savedTextBox;
+        private string savedMessage;
         private int errCount;
 
         private string _command;
         private int _vpos;
-        private string _localel;
+        private string _locale;
         private bool _newtype;
 
         private bool _notify;
@@ -246,10 +246,10 @@ namespace GartaRex
             }
 
             if (ReceivedResult != null)
-                ReceivedResult(this, new ReceivedResultEventArgs(e, savtxt, savmsg, errCount));
+                ReceivedResult(this, new ReceivedResultEventArgs(e, savedTextBox, savedMessage, errCount));
             // Cleared only after the handlers have run, so they still see the rejected text in
-            // savmsg. Clearing lets the same text be posted again.
-            if (e.status == "4") savmsg = "";//コテ重複回避
+            // savedMessage. Clearing lets the same text be posted again.
+            if (e.status == "4") savedMessage = "";//コテ重複回避
         }
 
         /// <summary>エラーが発生したことを通知するイベント</summary>
@@ -418,7 +418,7 @@ namespace GartaRex
         private bool checkComment(string comment)
         {
             errCount = 0;
-            if (savmsg == comment.TrimEnd(new char[] { ' ', '　' }))
+            if (savedMessage == comment.TrimEnd(new char[] { ' ', '　' }))
             {
                 OnReceivedError(new ReceivedErrorEventArgs("同じコメントは投稿できません"));
                 return false;
@@ -432,7 +432,7 @@ namespace GartaRex
 
             // Stored before any send is tried, so the same text is refused next time even if this
             // post fails. Only a status "4" result clears it.
-            savmsg = comment.TrimEnd(new char[] { ' ', '　' });
+            savedMessage = comment.TrimEnd(new char[] { ' ', '　' });
 
             return true;
         }
@@ -441,7 +441,7 @@ namespace GartaRex
         public bool PostComment(string comment, string command, TextBox txt, int vpos, string locale, bool official)
         {
             if (!checkComment(comment)) return false;
-            savtxt = txt;
+            savedTextBox = txt;
             var repkey = false;
             if (txt != null)
             {
@@ -466,7 +466,7 @@ namespace GartaRex
         public bool PostComment(string comment, string command, int vpos, string locale, bool official)
         {
             if (!checkComment(comment)) return false;
-            savtxt = null;
+            savedTextBox = null;
 
             return _PostComment(comment, command, vpos, locale, false, official);
         }
@@ -476,7 +476,7 @@ namespace GartaRex
         {
             // These fields are written outside the lock. Inside it, the local _command hides the
             // field.
-            this._command = command; this._vpos = vpos; this._localel = locale;
+            this._command = command; this._vpos = vpos; this._locale = locale;
             lock (this)
             {
                 var _comment = Utility.Sanitizing(comment);
@@ -490,11 +490,11 @@ namespace GartaRex
                         blockno = (this._lastNo + 1) / 100;
                     // A new key is fetched when there is none, the block changed, a new key was
                     // forced, the last key was of the new type, or the post is official.
-                    if (String.IsNullOrEmpty(_postkey) || blockno != _blkno || repostkey||_newtype||official)
+                    if (String.IsNullOrEmpty(_postkey) || blockno != _blockNo || repostkey||_newtype||official)
                     {
-                        Console.WriteLine("{0}{1}{2}{3}", String.IsNullOrEmpty(this._postkey),  (blockno != _blkno) , repostkey , _newtype);
-                        _blkno = blockno;
-                        this._postkey = getPostKey(_thread.ToString(), _blkno.ToString());
+                        Console.WriteLine("{0}{1}{2}{3}", String.IsNullOrEmpty(this._postkey),  (blockno != _blockNo) , repostkey , _newtype);
+                        _blockNo = blockno;
+                        this._postkey = getPostKey(_thread.ToString(), _blockNo.ToString());
                         // A key of the new type is fetched again before every post.
                         _newtype = checkPostkey(this._postkey);
                     }
