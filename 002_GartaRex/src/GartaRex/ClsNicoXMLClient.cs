@@ -409,8 +409,8 @@ namespace GartaRex
                 // The command goes into mail after a leading space, and the frame ends with a NUL
                 // character. The comment and command come here already passed through
                 // Utility.Sanitizing.
-                string _sendString = string.Format("<chat thread=\"{0}\" ticket=\"{1}\" vpos=\"{2}\" postkey=\"{3}\" mail=\" {4}\" user_id=\"{5}\" premium=\"{6}\" locale=\"{7}\">{8}</chat>\0", this._thread, ticket, vpos, _postkey, command, _UserId, _IsPremium, locale, comment);
-                return base.Send(_sendString);
+                string chatXml = string.Format("<chat thread=\"{0}\" ticket=\"{1}\" vpos=\"{2}\" postkey=\"{3}\" mail=\" {4}\" user_id=\"{5}\" premium=\"{6}\" locale=\"{7}\">{8}</chat>\0", this._thread, ticket, vpos, _postkey, command, _UserId, _IsPremium, locale, comment);
+                return base.Send(chatXml);
             }
         }
 
@@ -474,13 +474,12 @@ namespace GartaRex
 
         private bool _PostComment(string comment, string command, int vpos, string locale, bool repostkey, bool official)
         {
-            // These fields are written outside the lock. Inside it, the local _command hides the
-            // field.
+            // These fields are written outside the lock.
             this._command = command; this._vpos = vpos; this._locale = locale;
             lock (this)
             {
-                var _comment = Utility.Sanitizing(comment);
-                var _command = Utility.Sanitizing(command);
+                var sanitizedComment = Utility.Sanitizing(comment);
+                var sanitizedCommand = Utility.Sanitizing(command);
                 if (_ticket != null)
                 {
                     var blockno=0;
@@ -499,7 +498,7 @@ namespace GartaRex
                         _newtype = checkPostkey(this._postkey);
                     }
                     if (!String.IsNullOrEmpty(this._postkey))
-                        return SendComment(_comment, _command, vpos, locale);
+                        return SendComment(sanitizedComment, sanitizedCommand, vpos, locale);
                     OnReceivedError(new ReceivedErrorEventArgs("送信キーが取得できませんでした:" + comment));
                     return false;
                 }
