@@ -22,10 +22,10 @@ namespace GartaRex
         public clsTcpXMLClient Client { get { return _client; } }
 
         ///<summary>クラスのインスタンスを初期化</summary>
-        public ReceivedDataEventArgs(clsTcpXMLClient c, string str)
+        public ReceivedDataEventArgs(clsTcpXMLClient client, string receivedString)
         {
-            _client = c;
-            _receivedString = str;
+            _client = client;
+            _receivedString = receivedString;
         }
     }
 
@@ -101,11 +101,11 @@ namespace GartaRex
         }
 
         /// <summary>通常コメントクラスのインスタンスを初期化</summary>
-        public ReceivedMessageEventArgs(string str, string id)
+        public ReceivedMessageEventArgs(string xml, string id)
         {
             _liveid = id;
-            var d = new System.Xml.XmlDocument();
-            d.LoadXml(str);
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(xml);
         }
 
         /// <summary>通常コメントクラスのインスタンスを初期化</summary>
@@ -145,17 +145,17 @@ namespace GartaRex
         public int server_time { get { return _server_time; } }
 
         ///<summary>実況開始クラスのインスタンスを初期化</summary>
-        public ReceivedThreadEventArgs(string lid, int thread, string str)
+        public ReceivedThreadEventArgs(string lid, int thread, string xml)
         {
             _liveid = lid;
             _thread = thread;
 
-            var node = new System.Xml.XmlDocument();
-            node.LoadXml(str);
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(xml);
 
             // The ticket, last_res and server_time attributes are read from the document's first
             // child node.
-            Parse(node.FirstChild);
+            Parse(doc.FirstChild);
         }
         ///<summary>実況開始クラスのインスタンスを初期化</summary>
         public ReceivedThreadEventArgs(System.Xml.XmlNode node)
@@ -345,7 +345,7 @@ namespace GartaRex
         public bool notify { get { return _notify; } }
 
         /// <summary>リアタイ放送にサーバー接続</summary>
-        public void Connect(string host, int port, int thread, string liveid, int userid, int IsPremium,int commentno,bool notify=true)
+        public void Connect(string host, int port, int thread, string liveid, int userid, int isPremium,int commentno,bool notify=true)
         {
             // Makes up to three attempts and swallows every failure. After three failures it
             // returns without an exception, so callers must check isConnected.
@@ -353,7 +353,7 @@ namespace GartaRex
             this._thread = thread;
             this._liveid = liveid;
             this._UserId = userid;
-            this._IsPremium = IsPremium;
+            this._IsPremium = isPremium;
             this._startNo = commentno;
             // A start time of 0 makes OnConnected send the thread request from comment number
             // commentno.
@@ -372,11 +372,11 @@ namespace GartaRex
             }
         }
         /// <summary>途中から</summary>
-        public void Connect(string host, int port, int thread, int userid, int IsPremium, int whentime)
+        public void Connect(string host, int port, int thread, int userid, int isPremium, int whentime)
         {
             this._thread = thread;
             this._UserId = userid;
-            this._IsPremium = IsPremium;
+            this._IsPremium = isPremium;
             // A nonzero whentime stops OnConnected from sending the thread request. liveid, notify
             // and the start number keep their earlier values.
             _startTime = whentime;
@@ -393,10 +393,10 @@ namespace GartaRex
                 Console.WriteLine("connect retry");
             }
         }
-        public void changeAccount(int userid, int IsPremium)
+        public void changeAccount(int userid, int isPremium)
         {
             _UserId = userid;
-            _IsPremium = IsPremium;
+            _IsPremium = isPremium;
             // A null postkey makes the next _PostComment fetch a key for the new account.
             _postkey = null;
         }
@@ -506,10 +506,10 @@ namespace GartaRex
             return false;
         }
 
-        public bool checkPostkey(string str)
+        public bool checkPostkey(string postkey)
         {
             // Matches a dot, one or more digits, then a dot, e.g. "ab.123.cd".
-            if (str != null && System.Text.RegularExpressions.Regex.Match(str, "\\.\\d+\\.", System.Text.RegularExpressions.RegexOptions.Singleline).Success)
+            if (postkey != null && System.Text.RegularExpressions.Regex.Match(postkey, "\\.\\d+\\.", System.Text.RegularExpressions.RegexOptions.Singleline).Success)
                 return true;
             return false;
         }

@@ -137,9 +137,9 @@ namespace GartaRex.XMLSock
         /// True when the string holds a dot, one or more digits and another dot anywhere. "a.123.b"
         /// matches; "a..b" does not.
         /// </summary>
-        public bool checkPostkey(string str)
+        public bool checkPostkey(string postkey)
         {
-            if (System.Text.RegularExpressions.Regex.Match(str, @"\.\d+\.", System.Text.RegularExpressions.RegexOptions.Singleline).Success)
+            if (System.Text.RegularExpressions.Regex.Match(postkey, @"\.\d+\.", System.Text.RegularExpressions.RegexOptions.Singleline).Success)
                 return true;
 
             return false;
