@@ -91,7 +91,7 @@ namespace GartaRex
         /// <summary>貢献ポイント</summary>
         public int giftcount { get { return _chat.giftcount; } }
         /// <summary>ビス番号</summary>
-        public int gifid { get { return _chat.giftid; } }
+        public int giftid { get { return _chat.giftid; } }
 
         /// <summary>通常コメントクラスのインスタンスを初期化</summary>
         public ReceivedMessageEventArgs(chat chat, string id)

@@ -389,7 +389,7 @@ namespace GartaRex
 			_locale = c.locale;
 			_date_usec = c.date_usec;
 			_score = c.score;
-			giftid = c.gifid;
+			giftid = c.giftid;
 			giftcount = c.giftcount;
 		}
 
@@ -415,7 +415,7 @@ namespace GartaRex
 			_locale = c.locale;
 			_date_usec = c.date_usec;
 			_score = c.score;
-			giftid = c.gifid;
+			giftid = c.giftid;
 			giftcount = c.giftcount;
 			// A premium 2 row (5: a SHOWROOM gift) with an empty body is a gift; it becomes "name count", for example
 			// gift 1001 with count 5 and no match in the list gives "1001 5". The "nottalk" mail
