@@ -127,11 +127,11 @@ namespace GartaRex.XMLSock
             _connectedTime = DateTime.Now;
             _asyncState = AsyncState.Running;
 
-            string str = String.Format("SUB\t{0}\n", liveInfo.broadcast_key);
+            string subRequest = String.Format("SUB\t{0}\n", liveInfo.broadcast_key);
 
             ping_send = DateTime.Now.Ticks;
 
-            Byte[] byteRequest = Encoding.UTF8.GetBytes(str);
+            Byte[] byteRequest = Encoding.UTF8.GetBytes(subRequest);
             try
             {
                 _tcpClient = new TcpClient(liveInfo.ms_addr, 8080);
@@ -181,7 +181,7 @@ namespace GartaRex.XMLSock
             {
                 if (_networkStream != null && _networkStream.CanRead && _asyncState == AsyncState.Running)
                 {
-                    int idx_h = 0;
+                    int lineStart = 0;
                     // The previous read was posted at offset _leftByte, so the carried-over bytes
                     // count toward size. A read of zero bytes means the server closed the connection.
                     int size = _networkStream.EndRead(ar);
@@ -197,65 +197,65 @@ namespace GartaRex.XMLSock
                     {
                         if (_buffer[i] == '\n')
                         {
-                            string str = Encoding.UTF8.GetString(_buffer, idx_h, i - idx_h + 1);
-                            idx_h = i + 1;
+                            string line = Encoding.UTF8.GetString(_buffer, lineStart, i - lineStart + 1);
+                            lineStart = i + 1;
 
                             // A message line is tab-separated with the JSON object in the third
                             // field. Requiring "}\n" at the end skips lines whose object is not
                             // closed.
-                            if (str.StartsWith("MSG\t") && str.EndsWith("}\n"))
+                            if (line.StartsWith("MSG\t") && line.EndsWith("}\n"))
                             {
                                 var json = new DataContractJsonSerializer(typeof(Chat_Comment));
 
-                                string[] chatStr = str.Split('\t');
+                                string[] fields = line.Split('\t');
 
-                                Chat_Comment strChat;
-                                using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(chatStr[2]), false))
-                                    strChat = json.ReadObject(ms) as Chat_Comment;
+                                Chat_Comment comment;
+                                using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(fields[2]), false))
+                                    comment = json.ReadObject(ms) as Chat_Comment;
 
                                 // Types 1, 2, 5 and 6 update _lasttime from their own date; types
                                 // 8 and 18 do not. Type 100 is ignored silently, and any other
                                 // type is only logged.
-                                if (strChat.t == 1 || strChat.t == 2 || strChat.t == 5|| strChat.t == 6)
+                                if (comment.t == 1 || comment.t == 2 || comment.t == 5|| comment.t == 6)
                                 {
-                                    if (strChat.t == 5 || strChat.t == 6)
-                                        Console.WriteLine("chat:(" + str + ")");
-                                    chat Chat = new chat(strChat, chatStr, null);
+                                    if (comment.t == 5 || comment.t == 6)
+                                        Console.WriteLine("chat:(" + line + ")");
+                                    chat Chat = new chat(comment, fields, null);
                                     _lastCommentNo = Chat.No;
                                     _lasttime = Chat.Date;
                                     OnReceiveChat(Chat);
                                 }
-                                else if (strChat.t == 8)
+                                else if (comment.t == 8)
                                 {
                                     // A telop is forwarded only when its text differs from the
                                     // last one seen. It is stamped with the time of the last
                                     // ordinary comment.
-                                    if (strChat.telop!=null && sav_telop!= strChat.telop)
+                                    if (comment.telop!=null && sav_telop!= comment.telop)
                                     {
-                                        sav_telop = strChat.telop;
+                                        sav_telop = comment.telop;
 
-                                        Console.WriteLine("chat:(" + str + ")");
-                                        chat Chat = new chat(strChat, chatStr, _lasttime);
+                                        Console.WriteLine("chat:(" + line + ")");
+                                        chat Chat = new chat(comment, fields, _lasttime);
                                         _lastCommentNo = Chat.No;
                                         OnReceiveChat(Chat);
                                     }
                                 }
-                                else if (strChat.t == 18)
+                                else if (comment.t == 18)
                                 {
-                                    chat Chat = new chat(strChat, chatStr, null);
+                                    chat Chat = new chat(comment, fields, null);
                                     _lastCommentNo = Chat.No;
                                     OnReceiveChat(Chat);
                                 }
-                                else if (strChat.t != 100)
+                                else if (comment.t != 100)
                                 {
-                                    Console.WriteLine("err:(" + str + ")");
+                                    Console.WriteLine("err:(" + line + ")");
                                 }
                             }
-                            else if (str.StartsWith("SUB\t") && str.EndsWith("\n"))
+                            else if (line.StartsWith("SUB\t") && line.EndsWith("\n"))
                             {
-                                Console.WriteLine("sub:" + str);
+                                Console.WriteLine("sub:" + line);
                             }
-                            else if (str.StartsWith("ACK") && str.EndsWith("\n"))
+                            else if (line.StartsWith("ACK") && line.EndsWith("\n"))
                             {
                                 // Every line starting with ACK is taken as the reply to the latest
                                 // PING.
@@ -266,7 +266,7 @@ namespace GartaRex.XMLSock
                             }
                             else
                             {
-                                Console.WriteLine("その他:" + str);
+                                Console.WriteLine("その他:" + line);
                             }
 
                         }
@@ -277,10 +277,10 @@ namespace GartaRex.XMLSock
                     // newline at index 79 leaves 20 bytes, which are copied to 0..19. The next
                     // read then fills from 20 with 4076 bytes of room. A line that fills the whole
                     // buffer doubles it, so the read always has room.
-                    if (idx_h != size)
+                    if (lineStart != size)
                     {
-                        _leftByte = size - idx_h;
-                        Array.Copy(_buffer, idx_h, _buffer, 0, _leftByte);
+                        _leftByte = size - lineStart;
+                        Array.Copy(_buffer, lineStart, _buffer, 0, _leftByte);
                         if (_leftByte == _bufferSize)
                             Array.Resize(ref _buffer, _bufferSize *= 2);
                     }
