@@ -399,33 +399,33 @@ namespace GartaRex.XMLSock
                 {
                     comment = HttpUtility.UrlEncode(comment);
 
-                    string postData1 = String.Format("live_id={0}&comment={1}&csrf_token={2}",
+                    string postData = String.Format("live_id={0}&comment={1}&csrf_token={2}",
 
                         _liveInfo.liveid, comment,
                         _liveInfo.PressPostKey);
 
 
-                    byte[] sendBytes1 = Encoding.UTF8.GetBytes(postData1);
+                    byte[] sendBytes = Encoding.UTF8.GetBytes(postData);
 
-                    HttpWebRequest webRequest1 = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
+                    HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
 
-                    webRequest1.Method = "POST";
-                    webRequest1.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
-                    webRequest1.ContentType = "application/x-www-form-urlencoded";
-                    webRequest1.UserAgent = "rennomex ";
-                    webRequest1.Headers.Add("X-Requested-With", "XMLHttpRequest");
-                    webRequest1.ContentLength = sendBytes1.Length;
-                    webRequest1.Timeout = Int32.MaxValue;
+                    webRequest.Method = "POST";
+                    webRequest.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
+                    webRequest.ContentType = "application/x-www-form-urlencoded";
+                    webRequest.UserAgent = "rennomex ";
+                    webRequest.Headers.Add("X-Requested-With", "XMLHttpRequest");
+                    webRequest.ContentLength = sendBytes.Length;
+                    webRequest.Timeout = Int32.MaxValue;
                     // Cookies come from the shared Utility.pubcookieContainer, so the post carries
                     // whatever session it holds.
-                    webRequest1.CookieContainer = Utility.pubcookieContainer;
+                    webRequest.CookieContainer = Utility.pubcookieContainer;
 
-                    Stream postStream1 = webRequest1.GetRequestStream();
-                    postStream1.Write(sendBytes1, 0, sendBytes1.Length);
-                    postStream1.Close();
+                    Stream postStream = webRequest.GetRequestStream();
+                    postStream.Write(sendBytes, 0, sendBytes.Length);
+                    postStream.Close();
 
 
-                    webResponse = (HttpWebResponse)webRequest1.GetResponse();
+                    webResponse = (HttpWebResponse)webRequest.GetResponse();
                     streamReader = new StreamReader(webResponse.GetResponseStream());
 
                     // The body is read only to drain the response; its content is ignored.
@@ -480,38 +480,38 @@ namespace GartaRex.XMLSock
                 {
                     comment = HttpUtility.UrlEncode(comment);
 
-                    string postData1 = String.Format("live_id={0}&comment={1}&csrf_token={2}",
+                    string postData = String.Format("live_id={0}&comment={1}&csrf_token={2}",
 
                         _liveInfo.liveid, comment,
                         _liveInfo.PressPostKey);
 
 
-                    byte[] sendBytes1 = Encoding.UTF8.GetBytes(postData1);
+                    byte[] sendBytes = Encoding.UTF8.GetBytes(postData);
 
-                    HttpWebRequest webRequest1 = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
+                    HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
 
-                    webRequest1.Method = "POST";
-                    webRequest1.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
-                    webRequest1.ContentType = "application/x-www-form-urlencoded";
-                    webRequest1.UserAgent = "rennomex ";
-                    webRequest1.Headers.Add("X-Requested-With", "XMLHttpRequest");
-                    webRequest1.ContentLength = sendBytes1.Length;
-                    webRequest1.Timeout = Int32.MaxValue;
-                    webRequest1.CookieContainer = Utility.pubcookieContainer;
+                    webRequest.Method = "POST";
+                    webRequest.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
+                    webRequest.ContentType = "application/x-www-form-urlencoded";
+                    webRequest.UserAgent = "rennomex ";
+                    webRequest.Headers.Add("X-Requested-With", "XMLHttpRequest");
+                    webRequest.ContentLength = sendBytes.Length;
+                    webRequest.Timeout = Int32.MaxValue;
+                    webRequest.CookieContainer = Utility.pubcookieContainer;
 
-                    Stream postStream1 = webRequest1.GetRequestStream();
-                    postStream1.Write(sendBytes1, 0, sendBytes1.Length);
-                    postStream1.Close();
+                    Stream postStream = webRequest.GetRequestStream();
+                    postStream.Write(sendBytes, 0, sendBytes.Length);
+                    postStream.Close();
 
 
-                    webResponse = (HttpWebResponse)webRequest1.GetResponse();
+                    webResponse = (HttpWebResponse)webRequest.GetResponse();
                     streamReader = new StreamReader(webResponse.GetResponseStream());
 
                     // This is a plain substring test, so any body containing "ok" counts as
                     // success.
-                    bool publicKey = streamReader.ReadToEnd().Contains("ok");
+                    bool succeeded = streamReader.ReadToEnd().Contains("ok");
 
-                    return publicKey;
+                    return succeeded;
                 }
                 catch (WebException wex)
                 {
