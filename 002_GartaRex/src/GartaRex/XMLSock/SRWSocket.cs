@@ -170,23 +170,23 @@ namespace GartaRex.XMLSock
 
             // Builds a local test comment. The position is the elapsed value from start_time plus
             // timefix, times 100; 90 elapsed with timefix 2 gives 9200.
-            int vpos2222 = (Utility.DateTimeToUnixTime(DateTime.Now) - _liveInfo.start_time + _liveInfo.timefix) * 100;
+            int vpos = (Utility.DateTimeToUnixTime(DateTime.Now) - _liveInfo.start_time + _liveInfo.timefix) * 100;
 
-            bool in_red184 = false;
+            bool is184 = false;
             if (!String.IsNullOrEmpty(command))
             {
-                in_red184 = command.Contains("184");
+                is184 = command.Contains("184");
             }
 
-            string user_ID;
-            user_ID = _liveInfo.user_id.ToString();
+            string userId;
+            userId = _liveInfo.user_id.ToString();
 
-            if (in_red184)
-                user_ID = Utility.Str2MD5(user_ID);
+            if (is184)
+                userId = Utility.Str2MD5(userId);
 
             // コメントNo振り直し
-            chat Chat = new chat(in_red184, isPremium, DateTime.Now, command,
-                 comment, ++_lastCommentNo, _liveInfo.ms_thread, user_ID, vpos2222, "");
+            chat Chat = new chat(is184, isPremium, DateTime.Now, command,
+                 comment, ++_lastCommentNo, _liveInfo.ms_thread, userId, vpos, "");
 
             // Only this method advances _lastCommentNo here, so test comments are numbered 1, 2, 3
             // and so on.
