@@ -173,7 +173,7 @@ namespace GartaRex.XMLSock
         /// Holds the last telop text forwarded. It is not reset when a new stream starts, so an
         /// identical telop after reconnecting is dropped.
         /// </summary>
-        string sav_telop = "";
+        string lastTelop = "";
 
         protected virtual void ReadCallback(IAsyncResult ar)
         {
@@ -230,9 +230,9 @@ namespace GartaRex.XMLSock
                                     // A telop is forwarded only when its text differs from the
                                     // last one seen. It is stamped with the time of the last
                                     // ordinary comment.
-                                    if (comment.telop!=null && sav_telop!= comment.telop)
+                                    if (comment.telop!=null && lastTelop!= comment.telop)
                                     {
-                                        sav_telop = comment.telop;
+                                        lastTelop = comment.telop;
 
                                         Console.WriteLine("chat:(" + line + ")");
                                         chat Chat = new chat(comment, fields, _lasttime);
