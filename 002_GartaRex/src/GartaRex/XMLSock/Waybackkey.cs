@@ -13,12 +13,12 @@ namespace GartaRex.XMLSock
         public static Waybackkey GetInstance(int thread, CookieContainer cookies) {
             try
             {
-                string referr = "";
+                string referer = "";
                 string apiUrl = string.Format(Const.getwaybackkeyUrl, thread);
                 for (int retry = 0; retry < 5; retry++)
                 {
                     
-                    string res = Utility.GetResponseText( apiUrl, cookies, 5000, ref referr);
+                    string res = Utility.GetResponseText( apiUrl, cookies, 5000, ref referer);
                     if (res != null)
                     {
                         // The reply must hold exactly one '='; the key is the text after it, so a
