@@ -425,11 +425,11 @@ namespace GartaRex
 				string giftname = giftid.ToString();
 				if (giftlist != null)
 				{
-					foreach (var v in giftlist)
+					foreach (var gift in giftlist)
 					{
-						if (v.gift_id == giftid)
+						if (gift.gift_id == giftid)
 						{
-							giftname = v.gift_name;
+							giftname = gift.gift_name;
 							break;
 						}
 					}
@@ -451,8 +451,8 @@ namespace GartaRex
 		/// </summary>
 		public chat(string[] c,bool dmy)
 		{
-			double vp;
-			if (double.TryParse(c[2], System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out vp))
+			double numericUserId;
+			if (double.TryParse(c[2], System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out numericUserId))
 			{
 				_Anonymity = false;
 			}
@@ -462,10 +462,10 @@ namespace GartaRex
 			}
 			_Mail = c[6];
 			_Message = c[5];
-			var regCom = System.Text.RegularExpressions.Regex.Match(c[4], @"\d+", System.Text.RegularExpressions.RegexOptions.Singleline);
-			if (regCom.Success)
+			var numberMatch = System.Text.RegularExpressions.Regex.Match(c[4], @"\d+", System.Text.RegularExpressions.RegexOptions.Singleline);
+			if (numberMatch.Success)
 			{
-				_No = int.Parse(regCom.Value);
+				_No = int.Parse(numberMatch.Value);
 			}
 			else
 			{
@@ -482,12 +482,12 @@ namespace GartaRex
 		/// <summary>
 		/// コメントログ用
 		/// </summary>
-		public chat(bool anonymity, int isPremium, DateTime date, string command, string comment, int CommentNo, int thread, string userId, int vpos, string name = "")
+		public chat(bool anonymity, int isPremium, DateTime date, string command, string comment, int commentNo, int thread, string userId, int vpos, string name = "")
 		{
 			_Anonymity = anonymity;
 			_Mail = command;
 			_Message = comment;
-			_No = CommentNo;
+			_No = commentNo;
 			_Premium = isPremium;
 			_Thread = thread;
 			_UserId = userId;
@@ -497,22 +497,22 @@ namespace GartaRex
 			_Name = name;
 		}
 
-		public chat(Chat_Comment cc,string[] msgar,DateTime? dateTime = null)
+		public chat(Chat_Comment comment,string[] fields,DateTime? dateTime = null)
 		{
-			// The thread is the hex part of msgar[1] before the first colon, so "1a2b:xyz" gives
-			// thread 6699, and the whole msgar[1] becomes lid.
-			_UserId = "sr" + cc.u;
-			_Thread = Convert.ToInt32(msgar[1].Split(':')[0], 16);
-			this.lid = msgar[1];
-			if (cc.t != null)
-				_Premium = (int)cc.t;
-			if (cc.created_at != null)
-				_Date = Utility.convLocalTime(Utility.UnixTimeToDateTime((int)cc.created_at));
+			// The thread is the hex part of fields[1] before the first colon, so "1a2b:xyz" gives
+			// thread 6699, and the whole fields[1] becomes lid.
+			_UserId = "sr" + comment.u;
+			_Thread = Convert.ToInt32(fields[1].Split(':')[0], 16);
+			this.lid = fields[1];
+			if (comment.t != null)
+				_Premium = (int)comment.t;
+			if (comment.created_at != null)
+				_Date = Utility.convLocalTime(Utility.UnixTimeToDateTime((int)comment.created_at));
 
 			// Types 1, 2, 5 and 6 carry user text and gift data. Type 8 is a caption and needs
 			// dateTime, because casting a null dateTime throws. Type 18 only updates colour and
 			// text, and any other type keeps just the id, thread and date.
-			switch (cc.t)
+			switch (comment.t)
 			{
 				case 1://Comment
 				case 2://CommentWithCommand
@@ -520,17 +520,17 @@ namespace GartaRex
 				case 6://ProfileGift
 					_Anonymity = false;
 					_Mail = "";
-					_Name = cc.ac;
-					_Message = cc.cm;
-					if (cc.av != null)
-						_IconPath = cc.av.ToString();
+					_Name = comment.ac;
+					_Message = comment.cm;
+					if (comment.av != null)
+						_IconPath = comment.av.ToString();
 
-					if (cc.n != null)
-						giftcount = (int)cc.n;
-					if (cc.g != null)
-						giftid = (int)cc.g;
-					if (cc.p != null)
-						_score = (long)cc.p;
+					if (comment.n != null)
+						giftcount = (int)comment.n;
+					if (comment.g != null)
+						giftid = (int)comment.g;
+					if (comment.p != null)
+						_score = (long)comment.p;
 
 					_No = 0;
 					_yourpost = false;
@@ -541,15 +541,15 @@ namespace GartaRex
 					_Date = (DateTime)dateTime;
 					_Anonymity = false;
 					_Mail = "";
-					_Message = cc.telop;
+					_Message = comment.telop;
 					_yourpost = false;
 					_locale = "";
 					_date_usec = 0;
 					break;
 				case 18://名前変更
-					if (!String.IsNullOrEmpty(cc.c))
-						ForeColor = Convert.ToInt32(cc.c,16);
-					_Message = cc.m;
+					if (!String.IsNullOrEmpty(comment.c))
+						ForeColor = Convert.ToInt32(comment.c,16);
+					_Message = comment.m;
 					break;
 				default:
 					break;
@@ -612,8 +612,8 @@ namespace GartaRex
 				XmlDocument xmlDoc = new XmlDocument();
 				try
 				{
-					string strPacket = msg.Message.Trim().Substring(15);
-					xmlDoc.LoadXml(strPacket);
+					string tweetXml = msg.Message.Trim().Substring(15);
+					xmlDoc.LoadXml(tweetXml);
 
 					XmlNode tw = xmlDoc.FirstChild;
 					copyField(msg);
