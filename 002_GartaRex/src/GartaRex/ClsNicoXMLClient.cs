@@ -114,7 +114,7 @@ namespace GartaRex
             _liveid = id;
         }
 
-        private string trimSpace(string str)
+        private string removeFormatChars(string str)
         {
             return str.Replace("\u206C", "").Replace("\u206D", "").Replace("\u206E", "").Replace("\u206F", "");
         }

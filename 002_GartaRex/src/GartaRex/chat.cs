@@ -329,7 +329,7 @@ namespace GartaRex
 		/// Removes the four invisible format characters U+206C to U+206F and leaves ordinary spaces
 		/// alone.
 		/// </summary>
-		private string trimSpace(string str)
+		private string removeFormatChars(string str)
 		{
 			return str.Replace("\u206C", "").Replace("\u206D", "").Replace("\u206E", "").Replace("\u206F", "");
 		}
