@@ -139,18 +139,18 @@ namespace GartaRex
             // A tile running past the bottom keeps the rows beyond the image blank. A null image
             // adds nothing.
             int startY = 0;
-            int make = 0;
+            int tileNo = 0;
             if (img != null) {
                 while (startY < img.Height) {
-                    Bitmap b = new Bitmap (18, 18);
-                    using (Graphics g = Graphics.FromImage(b)) {
-                        Rectangle destRect = new Rectangle (0, startY, 18, 18);
-                        Rectangle drawRect = new Rectangle (0, 0, 18, 18);
-                        g.DrawImage (img, drawRect, destRect, GraphicsUnit.Pixel);
+                    Bitmap tile = new Bitmap (18, 18);
+                    using (Graphics g = Graphics.FromImage(tile)) {
+                        Rectangle srcRect = new Rectangle (0, startY, 18, 18);
+                        Rectangle destRect = new Rectangle (0, 0, 18, 18);
+                        g.DrawImage (img, destRect, srcRect, GraphicsUnit.Pixel);
                     }
-                    iml.Images.Add (namebase + make.ToString (), b);
+                    iml.Images.Add (namebase + tileNo.ToString (), tile);
                     startY += 23;
-                    make++;
+                    tileNo++;
                 }
             }
         }
