@@ -47,38 +47,38 @@ namespace GartaRex
 
             // Input is key=value pairs joined by '&', each value URL-decoded. A pair without '='
             // fails on element[1] with IndexOutOfRangeException, not ValrodexException.
-            string[] division = str.Split('&');
+            string[] pairs = str.Split('&');
 
             // Counts the five required keys thread_id, url, ms, link and user_id. A repeated key
             // counts again, so a repeat can make up for a missing key.
-            int v = 0;
-            foreach (var item in division) {
+            int requiredCount = 0;
+            foreach (var item in pairs) {
                 string[] element = item.Split('=');
 
                 switch (element[0]) {
                     case "thread_id":
                         threadId = System.Web.HttpUtility.UrlDecode(element[1]);
-                        v++;
+                        requiredCount++;
                         break;
 
                     case "url":
                         videoUrl = System.Web.HttpUtility.UrlDecode(element[1]);
-                        v++;
+                        requiredCount++;
                         break;
 
                     case "ms":
                         messageUrl = System.Web.HttpUtility.UrlDecode(element[1]);
-                        v++;
+                        requiredCount++;
                         break;
 
                     case "link":
                         link = System.Web.HttpUtility.UrlDecode(element[1]);
-                        v++;
+                        requiredCount++;
                         break;
 
                     case "user_id":
                         userId = System.Web.HttpUtility.UrlDecode(element[1]);
-                        v++;
+                        requiredCount++;
                         break;
 
                     case "is_premium":
@@ -98,9 +98,9 @@ namespace GartaRex
                 }
             }
 
-            // Only reached when no "closed" or "error" pair came first. Four required keys give v
+            // Only reached when no "closed" or "error" pair came first. Four required keys give requiredCount
             // = 4, which throws.
-            if (v != 5) {
+            if (requiredCount != 5) {
                 ErrorMsg = ErrorType.ParseError.ToString();
                 throw new ValrodexException(ErrorMsg);
             }
@@ -109,9 +109,9 @@ namespace GartaRex
         /// <summary>
         /// Parse never sets videoId; WatchUrl only has an id once this has been called.
         /// </summary>
-        internal void SetVideoID(string video_Id)
+        internal void SetVideoID(string id)
         {
-            videoId = video_Id;
+            videoId = id;
         }
         /// <summary>低画質かどうかを判定します。</summary>
         public bool IsEco
