@@ -14,9 +14,9 @@ namespace GartaRex
         /// <summary>
         /// Both values are stored unchecked.
         /// </summary>
-        public ConnectEventArgs(ClsNicoXMLClient c,int thread)
+        public ConnectEventArgs(ClsNicoXMLClient client,int thread)
         {
-            _client = c;
+            _client = client;
             _thread = thread;
         }
     }

@@ -39,22 +39,22 @@ namespace GartaRex
 			_id = id;
 		}
 
-		public void Parse(XmlDocument objXML)
+		public void Parse(XmlDocument doc)
 		{
-			_status = Utility.SelectString(objXML, @"heartbeat/@status");
+			_status = Utility.SelectString(doc, @"heartbeat/@status");
 			// Falls back to the current Unix time when the reply has no time attribute.
-			_lastAccess = Utility.SelectInt(objXML, @"heartbeat/@time", Utility.DateTimeToUnixTime(DateTime.Now));
+			_lastAccess = Utility.SelectInt(doc, @"heartbeat/@time", Utility.DateTimeToUnixTime(DateTime.Now));
 
 			// The counts, ticket and wait fields are filled only for an "ok" status; after a
 			// failure they keep their previous values.
 			if (_status == "ok")
 			{
-				_watch_count = Utility.SelectInt(objXML, @"heartbeat/watchCount", 0);
-				_comment_count = Utility.SelectInt(objXML, @"heartbeat/commentCount", 0);
-				_freeSlotNum = Utility.SelectString(objXML, @"heartbeat/freeSlotNum");
-				_waitTime = Utility.SelectString(objXML, @"heartbeat/waitTime");
-				_is_restrict = Utility.SelectString(objXML, @"heartbeat/is_restrict");
-				_ticket = Utility.SelectString(objXML, @"heartbeat/ticket");
+				_watch_count = Utility.SelectInt(doc, @"heartbeat/watchCount", 0);
+				_comment_count = Utility.SelectInt(doc, @"heartbeat/commentCount", 0);
+				_freeSlotNum = Utility.SelectString(doc, @"heartbeat/freeSlotNum");
+				_waitTime = Utility.SelectString(doc, @"heartbeat/waitTime");
+				_is_restrict = Utility.SelectString(doc, @"heartbeat/is_restrict");
+				_ticket = Utility.SelectString(doc, @"heartbeat/ticket");
 			}
 		}
 	}

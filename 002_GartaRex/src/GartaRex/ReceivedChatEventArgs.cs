@@ -109,12 +109,12 @@ namespace GartaRex
         public int server_time { get { return _server_time; } }
 
         //XMLを分析する
-        public ConnectServerEventArgs(string lid, int thread, string strXml)
+        public ConnectServerEventArgs(string lid, int thread, string xml)
         {
             _liveid = lid;
             _thread = thread;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.LoadXml(strXml);
+            xmlDoc.LoadXml(xml);
             // FirstChild must be the element holding the ticket attributes.
             Parse(xmlDoc.FirstChild);
         }
@@ -157,9 +157,9 @@ namespace GartaRex
         XMLSock.SRStream _stream;
         XMLSock.SRWSocket _ws;
 
-        public ReceivedPingEventArgs(XMLSock.SRWSocket stream)
+        public ReceivedPingEventArgs(XMLSock.SRWSocket socket)
         {
-            _ws = stream;
+            _ws = socket;
         }
 
         public ReceivedPingEventArgs(XMLSock.SRStream stream)

@@ -28,19 +28,19 @@ namespace GartaRex
         public int postkeyErrorCount { get { return _postkeyErrorCount; } }
 
         //XMLを分析する
-        public ReceivedResultEventArgs(string str, string liveid)
+        public ReceivedResultEventArgs(string xml, string liveid)
         {
             // The text is parsed with XmlDocument, so malformed XML throws and no event args are
             // built.
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.LoadXml(str);
+            xmlDoc.LoadXml(xml);
             // FirstChild must be the chat_result element itself, since Parse reads attributes
             // relative to the node.
             Parse(xmlDoc.FirstChild, liveid);
         }
 
         //後からメッセージを追加するためだけに特化したコンストラクタ
-        public ReceivedResultEventArgs(ReceivedResultEventArgs e, TextBox txt, string msg, int errcount)
+        public ReceivedResultEventArgs(ReceivedResultEventArgs e, TextBox txt, string msg, int errorCount)
         {
             this._liveid = e.liveid;
             this._thread = e.thread;
@@ -48,7 +48,7 @@ namespace GartaRex
             this._status = e.status;
             this._txt = txt;
             this._msg = msg;
-            this._postkeyErrorCount = errcount;
+            this._postkeyErrorCount = errorCount;
         }
 
         public ReceivedResultEventArgs(XmlNode node, string liveid)
@@ -56,9 +56,9 @@ namespace GartaRex
             Parse(node, liveid);
         }
 
-        private void Parse(XmlNode node, string lid)
+        private void Parse(XmlNode node, string liveid)
         {
-            this._liveid = lid;
+            this._liveid = liveid;
             // A missing no attribute yields -1, so a negative value means no number was returned.
             _no = Utility.SelectInt(node, "@no", -1);
             _status = Utility.SelectString(node, "@status");
