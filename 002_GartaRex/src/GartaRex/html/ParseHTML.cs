@@ -25,47 +25,47 @@ namespace GartaRex.html
 		/// </summary>
 		public string BuildTag() 
 		{
-			string str = "<";
+			string tagText = "<";
 	  
-			str += m_tag;
+			tagText += m_tag;
 
 			for (int i = 0;this[i] != null;i++) 
 			{
-				str += " ";
+				tagText += " ";
 				// A value-less attribute is written as its bare name, wrapped in the delimiter
 				// when one was recorded.
 				if (this[i].Value == null) 
 				{
 					if (this[i].Delim != Char.MinValue) 
 					{
-						str += this[i].Delim;
+						tagText += this[i].Delim;
 					}
-					str += this[i].Name;
+					tagText += this[i].Name;
 					if (this[i].Delim != Char.MinValue) 
 					{
-						str += this[i].Delim;
+						tagText += this[i].Delim;
 					}
 				} 
 				else 
 				{
-					str += this[i].Name;
+					tagText += this[i].Name;
 					if (this[i].Value != null) 
 					{
-						str += "=";
+						tagText += "=";
 						if (this[i].Delim != Char.MinValue) 
 						{
-							str += this[i].Delim;
+							tagText += this[i].Delim;
 						}
-						str += this[i].Value;
+						tagText += this[i].Value;
 						if (this[i].Delim != Char.MinValue) 
 						{
-							str += this[i].Delim;
+							tagText += this[i].Delim;
 						}
 					}
 				}
 			}
-			str += ">";
-			return str;
+			tagText += ">";
+			return tagText;
 		}
 
 		protected void ParseTag()
