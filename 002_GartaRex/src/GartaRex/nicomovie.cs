@@ -124,7 +124,7 @@ namespace GartaRex
             return false;
         }
 
-        public static bool UpdateMyList (MylistGroup item, string ope, string token)
+        public static bool UpdateMyList (MylistGroup item, string operation, string token)
         {
             return false;
         }
@@ -132,7 +132,7 @@ namespace GartaRex
         /// <summary>
         /// 高さが激しく可変だが、18幅を想定して18ピクセルずつ切り出し。
         /// </summary>
-        public static void cutImage (ImageList iml, string namebase, Image img)
+        public static void cutImage (ImageList imageList, string namebase, Image img)
         {
             // Each tile is 18x18, but tiles start every 23 pixels, so the 5 rows between them are
             // skipped. A 69-pixel strip gives tiles at 0, 23 and 46, named namebase0 to namebase2.
@@ -148,7 +148,7 @@ namespace GartaRex
                         Rectangle destRect = new Rectangle (0, 0, 18, 18);
                         g.DrawImage (img, destRect, srcRect, GraphicsUnit.Pixel);
                     }
-                    iml.Images.Add (namebase + tileNo.ToString (), tile);
+                    imageList.Images.Add (namebase + tileNo.ToString (), tile);
                     startY += 23;
                     tileNo++;
                 }
