@@ -194,7 +194,7 @@ namespace GartaRex
         private int _IsPremium;
         private int _startTime;
         private int _startNo;
-        private string _GetWayBackKey = null;
+        private string _waybackKey = null;
         private System.Windows.Forms.TextBox savedTextBox;
         private string savedMessage;
         private int errCount;
