@@ -38,16 +38,16 @@ namespace GartaRex
         /// 文字列から動画情報を解析を行います。
         /// 解析は動画情報の仕様に準じます。
         /// </summary>
-        /// <param name="str">解析する文字列</param>
+        /// <param name="text">解析する文字列</param>
         /// <exception cref="ValrodexException">解析に失敗しました。</exception>
-        public void Parse(string str)
+        public void Parse(string text)
         {
-            if (str == null)
+            if (text == null)
                 throw new ValrodexException("解析に失敗しました。解析対象がnullです。");
 
             // Input is key=value pairs joined by '&', each value URL-decoded. A pair without '='
             // fails on element[1] with IndexOutOfRangeException, not ValrodexException.
-            string[] pairs = str.Split('&');
+            string[] pairs = text.Split('&');
 
             // Counts the five required keys thread_id, url, ms, link and user_id. A repeated key
             // counts again, so a repeat can make up for a missing key.
@@ -149,10 +149,10 @@ namespace GartaRex
         /// Returns false only on ValrodexException. A "closed" or "error" response returns true with
         /// HasError set.
         /// </summary>
-        internal virtual bool TryParse(string str)
+        internal virtual bool TryParse(string text)
         {
             try {
-                Parse(str);
+                Parse(text);
             }
             catch (ValrodexException) {
                 return false;
