@@ -205,13 +205,13 @@ namespace GartaRex.XMLSock
                             // closed.
                             if (line.StartsWith("MSG\t") && line.EndsWith("}\n"))
                             {
-                                var json = new DataContractJsonSerializer(typeof(Chat_Comment));
+                                var serializer = new DataContractJsonSerializer(typeof(Chat_Comment));
 
                                 string[] fields = line.Split('\t');
 
                                 Chat_Comment comment;
                                 using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(fields[2]), false))
-                                    comment = json.ReadObject(ms) as Chat_Comment;
+                                    comment = serializer.ReadObject(ms) as Chat_Comment;
 
                                 // Types 1, 2, 5 and 6 update _lasttime from their own date; types
                                 // 8 and 18 do not. Type 100 is ignored silently, and any other
