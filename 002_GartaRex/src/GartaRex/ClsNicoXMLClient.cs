@@ -22,10 +22,10 @@ namespace GartaRex
         public clsTcpXMLClient Client { get { return _client; } }
 
         ///<summary>クラスのインスタンスを初期化</summary>
-        public ReceivedDataEventArgs(clsTcpXMLClient c, string str)
+        public ReceivedDataEventArgs(clsTcpXMLClient client, string receivedString)
         {
-            _client = c;
-            _receivedString = str;
+            _client = client;
+            _receivedString = receivedString;
         }
     }
 
@@ -91,7 +91,7 @@ namespace GartaRex
         /// <summary>貢献ポイント</summary>
         public int giftcount { get { return _chat.giftcount; } }
         /// <summary>ビス番号</summary>
-        public int gifid { get { return _chat.giftid; } }
+        public int giftid { get { return _chat.giftid; } }
 
         /// <summary>通常コメントクラスのインスタンスを初期化</summary>
         public ReceivedMessageEventArgs(chat chat, string id)
@@ -101,11 +101,11 @@ namespace GartaRex
         }
 
         /// <summary>通常コメントクラスのインスタンスを初期化</summary>
-        public ReceivedMessageEventArgs(string str, string id)
+        public ReceivedMessageEventArgs(string xml, string id)
         {
             _liveid = id;
-            var d = new System.Xml.XmlDocument();
-            d.LoadXml(str);
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(xml);
         }
 
         /// <summary>通常コメントクラスのインスタンスを初期化</summary>
@@ -114,7 +114,7 @@ namespace GartaRex
             _liveid = id;
         }
 
-        private string trimSpace(string str)
+        private string removeFormatChars(string str)
         {
             return str.Replace("\u206C", "").Replace("\u206D", "").Replace("\u206E", "").Replace("\u206F", "");
         }
@@ -145,17 +145,17 @@ namespace GartaRex
         public int server_time { get { return _server_time; } }
 
         ///<summary>実況開始クラスのインスタンスを初期化</summary>
-        public ReceivedThreadEventArgs(string lid, int thread, string str)
+        public ReceivedThreadEventArgs(string lid, int thread, string xml)
         {
             _liveid = lid;
             _thread = thread;
 
-            var node = new System.Xml.XmlDocument();
-            node.LoadXml(str);
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(xml);
 
             // The ticket, last_res and server_time attributes are read from the document's first
             // child node.
-            Parse(node.FirstChild);
+            Parse(doc.FirstChild);
         }
         ///<summary>実況開始クラスのインスタンスを初期化</summary>
         public ReceivedThreadEventArgs(System.Xml.XmlNode node)
@@ -188,20 +188,20 @@ namespace GartaRex
         private int _thread;
         private string _postkey;
         private int _lastNo;
-        private int _blkno;
+        private int _blockNo;
         private string _ticket;
         private int _UserId;
         private int _IsPremium;
         private int _startTime;
         private int _startNo;
-        private string _GetWayBackKey = null;
-        private System.Windows.Forms.TextBox savtxt;
-        private string savmsg;
+        private string _waybackKey = null;
+        private System.Windows.Forms.TextBox savedTextBox;
+        private string savedMessage;
         private int errCount;
 
         private string _command;
         private int _vpos;
-        private string _localel;
+        private string _locale;
         private bool _newtype;
 
         private bool _notify;
@@ -246,10 +246,10 @@ namespace GartaRex
             }
 
             if (ReceivedResult != null)
-                ReceivedResult(this, new ReceivedResultEventArgs(e, savtxt, savmsg, errCount));
+                ReceivedResult(this, new ReceivedResultEventArgs(e, savedTextBox, savedMessage, errCount));
             // Cleared only after the handlers have run, so they still see the rejected text in
-            // savmsg. Clearing lets the same text be posted again.
-            if (e.status == "4") savmsg = "";//コテ重複回避
+            // savedMessage. Clearing lets the same text be posted again.
+            if (e.status == "4") savedMessage = "";//コテ重複回避
         }
 
         /// <summary>エラーが発生したことを通知するイベント</summary>
@@ -345,7 +345,7 @@ namespace GartaRex
         public bool notify { get { return _notify; } }
 
         /// <summary>リアタイ放送にサーバー接続</summary>
-        public void Connect(string host, int port, int thread, string liveid, int userid, int IsPremium,int commentno,bool notify=true)
+        public void Connect(string host, int port, int thread, string liveid, int userid, int isPremium,int commentno,bool notify=true)
         {
             // Makes up to three attempts and swallows every failure. After three failures it
             // returns without an exception, so callers must check isConnected.
@@ -353,7 +353,7 @@ namespace GartaRex
             this._thread = thread;
             this._liveid = liveid;
             this._UserId = userid;
-            this._IsPremium = IsPremium;
+            this._IsPremium = isPremium;
             this._startNo = commentno;
             // A start time of 0 makes OnConnected send the thread request from comment number
             // commentno.
@@ -372,11 +372,11 @@ namespace GartaRex
             }
         }
         /// <summary>途中から</summary>
-        public void Connect(string host, int port, int thread, int userid, int IsPremium, int whentime)
+        public void Connect(string host, int port, int thread, int userid, int isPremium, int whentime)
         {
             this._thread = thread;
             this._UserId = userid;
-            this._IsPremium = IsPremium;
+            this._IsPremium = isPremium;
             // A nonzero whentime stops OnConnected from sending the thread request. liveid, notify
             // and the start number keep their earlier values.
             _startTime = whentime;
@@ -393,10 +393,10 @@ namespace GartaRex
                 Console.WriteLine("connect retry");
             }
         }
-        public void changeAccount(int userid, int IsPremium)
+        public void changeAccount(int userid, int isPremium)
         {
             _UserId = userid;
-            _IsPremium = IsPremium;
+            _IsPremium = isPremium;
             // A null postkey makes the next _PostComment fetch a key for the new account.
             _postkey = null;
         }
@@ -409,8 +409,8 @@ namespace GartaRex
                 // The command goes into mail after a leading space, and the frame ends with a NUL
                 // character. The comment and command come here already passed through
                 // Utility.Sanitizing.
-                string _sendString = string.Format("<chat thread=\"{0}\" ticket=\"{1}\" vpos=\"{2}\" postkey=\"{3}\" mail=\" {4}\" user_id=\"{5}\" premium=\"{6}\" locale=\"{7}\">{8}</chat>\0", this._thread, ticket, vpos, _postkey, command, _UserId, _IsPremium, locale, comment);
-                return base.Send(_sendString);
+                string chatXml = string.Format("<chat thread=\"{0}\" ticket=\"{1}\" vpos=\"{2}\" postkey=\"{3}\" mail=\" {4}\" user_id=\"{5}\" premium=\"{6}\" locale=\"{7}\">{8}</chat>\0", this._thread, ticket, vpos, _postkey, command, _UserId, _IsPremium, locale, comment);
+                return base.Send(chatXml);
             }
         }
 
@@ -418,7 +418,7 @@ namespace GartaRex
         private bool checkComment(string comment)
         {
             errCount = 0;
-            if (savmsg == comment.TrimEnd(new char[] { ' ', '　' }))
+            if (savedMessage == comment.TrimEnd(new char[] { ' ', '　' }))
             {
                 OnReceivedError(new ReceivedErrorEventArgs("同じコメントは投稿できません"));
                 return false;
@@ -432,7 +432,7 @@ namespace GartaRex
 
             // Stored before any send is tried, so the same text is refused next time even if this
             // post fails. Only a status "4" result clears it.
-            savmsg = comment.TrimEnd(new char[] { ' ', '　' });
+            savedMessage = comment.TrimEnd(new char[] { ' ', '　' });
 
             return true;
         }
@@ -441,7 +441,7 @@ namespace GartaRex
         public bool PostComment(string comment, string command, TextBox txt, int vpos, string locale, bool official)
         {
             if (!checkComment(comment)) return false;
-            savtxt = txt;
+            savedTextBox = txt;
             var repkey = false;
             if (txt != null)
             {
@@ -466,7 +466,7 @@ namespace GartaRex
         public bool PostComment(string comment, string command, int vpos, string locale, bool official)
         {
             if (!checkComment(comment)) return false;
-            savtxt = null;
+            savedTextBox = null;
 
             return _PostComment(comment, command, vpos, locale, false, official);
         }
@@ -474,13 +474,12 @@ namespace GartaRex
 
         private bool _PostComment(string comment, string command, int vpos, string locale, bool repostkey, bool official)
         {
-            // These fields are written outside the lock. Inside it, the local _command hides the
-            // field.
-            this._command = command; this._vpos = vpos; this._localel = locale;
+            // These fields are written outside the lock.
+            this._command = command; this._vpos = vpos; this._locale = locale;
             lock (this)
             {
-                var _comment = Utility.Sanitizing(comment);
-                var _command = Utility.Sanitizing(command);
+                var sanitizedComment = Utility.Sanitizing(comment);
+                var sanitizedCommand = Utility.Sanitizing(command);
                 if (_ticket != null)
                 {
                     var blockno=0;
@@ -490,16 +489,16 @@ namespace GartaRex
                         blockno = (this._lastNo + 1) / 100;
                     // A new key is fetched when there is none, the block changed, a new key was
                     // forced, the last key was of the new type, or the post is official.
-                    if (String.IsNullOrEmpty(_postkey) || blockno != _blkno || repostkey||_newtype||official)
+                    if (String.IsNullOrEmpty(_postkey) || blockno != _blockNo || repostkey||_newtype||official)
                     {
-                        Console.WriteLine("{0}{1}{2}{3}", String.IsNullOrEmpty(this._postkey),  (blockno != _blkno) , repostkey , _newtype);
-                        _blkno = blockno;
-                        this._postkey = getPostKey(_thread.ToString(), _blkno.ToString());
+                        Console.WriteLine("{0}{1}{2}{3}", String.IsNullOrEmpty(this._postkey),  (blockno != _blockNo) , repostkey , _newtype);
+                        _blockNo = blockno;
+                        this._postkey = getPostKey(_thread.ToString(), _blockNo.ToString());
                         // A key of the new type is fetched again before every post.
                         _newtype = checkPostkey(this._postkey);
                     }
                     if (!String.IsNullOrEmpty(this._postkey))
-                        return SendComment(_comment, _command, vpos, locale);
+                        return SendComment(sanitizedComment, sanitizedCommand, vpos, locale);
                     OnReceivedError(new ReceivedErrorEventArgs("送信キーが取得できませんでした:" + comment));
                     return false;
                 }
@@ -507,10 +506,10 @@ namespace GartaRex
             return false;
         }
 
-        public bool checkPostkey(string str)
+        public bool checkPostkey(string postkey)
         {
             // Matches a dot, one or more digits, then a dot, e.g. "ab.123.cd".
-            if (str != null && System.Text.RegularExpressions.Regex.Match(str, "\\.\\d+\\.", System.Text.RegularExpressions.RegexOptions.Singleline).Success)
+            if (postkey != null && System.Text.RegularExpressions.Regex.Match(postkey, "\\.\\d+\\.", System.Text.RegularExpressions.RegexOptions.Singleline).Success)
                 return true;
             return false;
         }

@@ -97,14 +97,14 @@ namespace GartaRex
         /// Appends (1), (2), and so on until the name is free: if "clip.mp4" exists this gives
         /// "clip(1).mp4", then "clip(2).mp4".
         /// </summary>
-        private string makeAlternativeFileName (string name, string extention)
+        private string makeAlternativeFileName (string name, string extension)
         {
-            string newFileName = name + extention;
+            string newFileName = name + extension;
             int number = 1;
 
             if (File.Exists (newFileName)) {
                 do {
-                    newFileName = string.Format ("{0}({1}){2}", name, number++, extention);
+                    newFileName = string.Format ("{0}({1}){2}", name, number++, extension);
                 } while (File.Exists (newFileName));
             }
 
@@ -116,14 +116,14 @@ namespace GartaRex
         /// to a numbered name only if the target still exists after deletion. Returns the full
         /// path.
         /// </summary>
-        private string tempToSaveFile (string fileName, string extention, string tempName)
+        private string tempToSaveFile (string fileName, string extension, string tempName)
         {
-            string dst = fileName + extention;
+            string dst = fileName + extension;
             File.Delete (dst);
             if (!File.Exists (dst)) {
                 File.Move (tempName, dst);
             } else {
-                dst = makeAlternativeFileName (fileName, extention);
+                dst = makeAlternativeFileName (fileName, extension);
                 File.Move (tempName, dst);
             }
             File.Delete (tempName);
@@ -167,11 +167,11 @@ namespace GartaRex
             string saveFileName;
 
             HttpWebResponse response = null;
-            BinaryReader sr = null;
-            FileStream sw = null;
+            BinaryReader responseReader = null;
+            FileStream fileStream = null;
 
-            string extention = getVideoExtention (videoInfo);
-            string dst = fileName + extention;
+            string extension = getVideoExtension (videoInfo);
+            string dst = fileName + extension;
             // The temp file sits beside the target with a "dl_" prefix: C:\v\clip plus .mp4 gives
             // C:\v\dl_clip.mp4. A name with no directory resolves against the working directory.
             string tempName = Path.Combine (Path.GetDirectoryName (dst) ?? "", "dl_" + Path.GetFileName (dst));
@@ -183,29 +183,29 @@ namespace GartaRex
                 req.CookieContainer = _cookie;
 
                 response = (HttpWebResponse)req.GetResponse ();
-                sr = new BinaryReader (response.GetResponseStream ());
-                sw = new FileStream (tempName, FileMode.Create);
+                responseReader = new BinaryReader (response.GetResponseStream ());
+                fileStream = new FileStream (tempName, FileMode.Create);
                 // The body is read in one call sized by ContentLength, which is cast to int, so
                 // the size must fit in Int32. Without a length (-1) it is copied to its end.
-                long totalbyte = response.ContentLength;
-                if (totalbyte < 0) {
-                    sr.BaseStream.CopyTo (sw);
+                long totalBytes = response.ContentLength;
+                if (totalBytes < 0) {
+                    responseReader.BaseStream.CopyTo (fileStream);
                 } else {
-                    sw.SetLength (totalbyte);
-                    sw.Write (sr.ReadBytes ((int)totalbyte), 0, (int)totalbyte);
+                    fileStream.SetLength (totalBytes);
+                    fileStream.Write (responseReader.ReadBytes ((int)totalBytes), 0, (int)totalBytes);
                 }
                 // Closed before the move, because the file cannot be moved while open. Closing it
                 // again in finally is allowed.
-                sw.Close ();
+                fileStream.Close ();
 
-                saveFileName = tempToSaveFile (fileName, extention, tempName);
+                saveFileName = tempToSaveFile (fileName, extension, tempName);
 
             } finally {
-                if (sw != null) {
-                    sw.Close ();
+                if (fileStream != null) {
+                    fileStream.Close ();
                 }
-                if (sr != null) {
-                    sr.Close ();
+                if (responseReader != null) {
+                    responseReader.Close ();
                 }
                 if (response != null) {
                     response.Close ();
@@ -256,7 +256,7 @@ namespace GartaRex
         /// <summary>
         /// Maps the VideoType letter to a file extension; any other letter gives ".unk".
         /// </summary>
-        private string getVideoExtention (VideoInfo vi)
+        private string getVideoExtension (VideoInfo vi)
         {
             switch (vi.VideoType) {
                 case 'm':
@@ -322,9 +322,9 @@ namespace GartaRex
             asyncState = AsyncState.Running;
 
             AsyncStateObject asyncobj = new AsyncStateObject ();
-            asyncobj.extention = getVideoExtention (videoInfo);
+            asyncobj.extension = getVideoExtension (videoInfo);
             asyncobj.fileName = Path.Combine (dir, bareFileName);
-            asyncobj.tempFileName = Path.Combine (dir, "dl_" + bareFileName + asyncobj.extention);
+            asyncobj.tempFileName = Path.Combine (dir, "dl_" + bareFileName + asyncobj.extension);
 
             try {
                 accessSite (videoInfo.WatchUrl);
@@ -416,7 +416,7 @@ namespace GartaRex
                     responseStream.Close ();
                     asyncobj.saveStream.Close ();
 
-                    string saveFileName = tempToSaveFile (asyncobj.fileName, asyncobj.extention, asyncobj.tempFileName);
+                    string saveFileName = tempToSaveFile (asyncobj.fileName, asyncobj.extension, asyncobj.tempFileName);
                     // The state returns to Idle before DownloadEnd is raised, so a handler can start
                     // the next download.
                     this.asyncState = AsyncState.Idle;
@@ -475,7 +475,7 @@ namespace GartaRex
             //ダウンロード先のパス。拡張子は含まれない。
             public string fileName;
             public string tempFileName;
-            public string extention;
+            public string extension;
             public long totalBytes;
             public long readBytes;
             public byte[] buffer;
@@ -488,18 +488,18 @@ namespace GartaRex
         /// </summary>
         private string sendPostData (string postData, string url)
         {
-            byte[] bpostData = System.Text.Encoding.UTF8.GetBytes (postData);
+            byte[] postBytes = System.Text.Encoding.UTF8.GetBytes (postData);
             try {
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create (url);
 
                 req.Method = "POST";
                 req.ContentType = "text/xml";
-                req.ContentLength = bpostData.Length;
+                req.ContentLength = postBytes.Length;
                 req.Timeout = 10000;
                 req.CookieContainer = this._cookie;
 
                 using (Stream sendStream = req.GetRequestStream()) {
-                    sendStream.Write (bpostData, 0, bpostData.Length);
+                    sendStream.Write (postBytes, 0, postBytes.Length);
                 }
 
                 using (HttpWebResponse res = (HttpWebResponse)req.GetResponse()) {

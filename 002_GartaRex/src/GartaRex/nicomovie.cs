@@ -124,7 +124,7 @@ namespace GartaRex
             return false;
         }
 
-        public static bool UpdateMyList (MylistGroup item, string ope, string token)
+        public static bool UpdateMyList (MylistGroup item, string operation, string token)
         {
             return false;
         }
@@ -132,25 +132,25 @@ namespace GartaRex
         /// <summary>
         /// 高さが激しく可変だが、18幅を想定して18ピクセルずつ切り出し。
         /// </summary>
-        public static void cutImage (ImageList iml, string namebase, Image img)
+        public static void cutImage (ImageList imageList, string namebase, Image img)
         {
             // Each tile is 18x18, but tiles start every 23 pixels, so the 5 rows between them are
             // skipped. A 69-pixel strip gives tiles at 0, 23 and 46, named namebase0 to namebase2.
             // A tile running past the bottom keeps the rows beyond the image blank. A null image
             // adds nothing.
             int startY = 0;
-            int make = 0;
+            int tileNo = 0;
             if (img != null) {
                 while (startY < img.Height) {
-                    Bitmap b = new Bitmap (18, 18);
-                    using (Graphics g = Graphics.FromImage(b)) {
-                        Rectangle destRect = new Rectangle (0, startY, 18, 18);
-                        Rectangle drawRect = new Rectangle (0, 0, 18, 18);
-                        g.DrawImage (img, drawRect, destRect, GraphicsUnit.Pixel);
+                    Bitmap tile = new Bitmap (18, 18);
+                    using (Graphics g = Graphics.FromImage(tile)) {
+                        Rectangle srcRect = new Rectangle (0, startY, 18, 18);
+                        Rectangle destRect = new Rectangle (0, 0, 18, 18);
+                        g.DrawImage (img, destRect, srcRect, GraphicsUnit.Pixel);
                     }
-                    iml.Images.Add (namebase + make.ToString (), b);
+                    imageList.Images.Add (namebase + tileNo.ToString (), tile);
                     startY += 23;
-                    make++;
+                    tileNo++;
                 }
             }
         }

@@ -127,11 +127,11 @@ namespace GartaRex.XMLSock
             _connectedTime = DateTime.Now;
             _asyncState = AsyncState.Running;
 
-            string str = String.Format("SUB\t{0}\n", liveInfo.broadcast_key);
+            string subRequest = String.Format("SUB\t{0}\n", liveInfo.broadcast_key);
 
             ping_send = DateTime.Now.Ticks;
 
-            Byte[] byteRequest = Encoding.UTF8.GetBytes(str);
+            Byte[] byteRequest = Encoding.UTF8.GetBytes(subRequest);
             try
             {
                 _tcpClient = new TcpClient(liveInfo.ms_addr, 8080);
@@ -173,7 +173,7 @@ namespace GartaRex.XMLSock
         /// Holds the last telop text forwarded. It is not reset when a new stream starts, so an
         /// identical telop after reconnecting is dropped.
         /// </summary>
-        string sav_telop = "";
+        string lastTelop = "";
 
         protected virtual void ReadCallback(IAsyncResult ar)
         {
@@ -181,7 +181,7 @@ namespace GartaRex.XMLSock
             {
                 if (_networkStream != null && _networkStream.CanRead && _asyncState == AsyncState.Running)
                 {
-                    int idx_h = 0;
+                    int lineStart = 0;
                     // The previous read was posted at offset _leftByte, so the carried-over bytes
                     // count toward size. A read of zero bytes means the server closed the connection.
                     int size = _networkStream.EndRead(ar);
@@ -197,65 +197,65 @@ namespace GartaRex.XMLSock
                     {
                         if (_buffer[i] == '\n')
                         {
-                            string str = Encoding.UTF8.GetString(_buffer, idx_h, i - idx_h + 1);
-                            idx_h = i + 1;
+                            string line = Encoding.UTF8.GetString(_buffer, lineStart, i - lineStart + 1);
+                            lineStart = i + 1;
 
                             // A message line is tab-separated with the JSON object in the third
                             // field. Requiring "}\n" at the end skips lines whose object is not
                             // closed.
-                            if (str.StartsWith("MSG\t") && str.EndsWith("}\n"))
+                            if (line.StartsWith("MSG\t") && line.EndsWith("}\n"))
                             {
-                                var json = new DataContractJsonSerializer(typeof(Chat_Comment));
+                                var serializer = new DataContractJsonSerializer(typeof(Chat_Comment));
 
-                                string[] chatStr = str.Split('\t');
+                                string[] fields = line.Split('\t');
 
-                                Chat_Comment strChat;
-                                using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(chatStr[2]), false))
-                                    strChat = json.ReadObject(ms) as Chat_Comment;
+                                Chat_Comment comment;
+                                using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(fields[2]), false))
+                                    comment = serializer.ReadObject(ms) as Chat_Comment;
 
                                 // Types 1, 2, 5 and 6 update _lasttime from their own date; types
                                 // 8 and 18 do not. Type 100 is ignored silently, and any other
                                 // type is only logged.
-                                if (strChat.t == 1 || strChat.t == 2 || strChat.t == 5|| strChat.t == 6)
+                                if (comment.t == 1 || comment.t == 2 || comment.t == 5|| comment.t == 6)
                                 {
-                                    if (strChat.t == 5 || strChat.t == 6)
-                                        Console.WriteLine("chat:(" + str + ")");
-                                    chat Chat = new chat(strChat, chatStr, null);
+                                    if (comment.t == 5 || comment.t == 6)
+                                        Console.WriteLine("chat:(" + line + ")");
+                                    chat Chat = new chat(comment, fields, null);
                                     _lastCommentNo = Chat.No;
                                     _lasttime = Chat.Date;
                                     OnReceiveChat(Chat);
                                 }
-                                else if (strChat.t == 8)
+                                else if (comment.t == 8)
                                 {
                                     // A telop is forwarded only when its text differs from the
                                     // last one seen. It is stamped with the time of the last
                                     // ordinary comment.
-                                    if (strChat.telop!=null && sav_telop!= strChat.telop)
+                                    if (comment.telop!=null && lastTelop!= comment.telop)
                                     {
-                                        sav_telop = strChat.telop;
+                                        lastTelop = comment.telop;
 
-                                        Console.WriteLine("chat:(" + str + ")");
-                                        chat Chat = new chat(strChat, chatStr, _lasttime);
+                                        Console.WriteLine("chat:(" + line + ")");
+                                        chat Chat = new chat(comment, fields, _lasttime);
                                         _lastCommentNo = Chat.No;
                                         OnReceiveChat(Chat);
                                     }
                                 }
-                                else if (strChat.t == 18)
+                                else if (comment.t == 18)
                                 {
-                                    chat Chat = new chat(strChat, chatStr, null);
+                                    chat Chat = new chat(comment, fields, null);
                                     _lastCommentNo = Chat.No;
                                     OnReceiveChat(Chat);
                                 }
-                                else if (strChat.t != 100)
+                                else if (comment.t != 100)
                                 {
-                                    Console.WriteLine("err:(" + str + ")");
+                                    Console.WriteLine("err:(" + line + ")");
                                 }
                             }
-                            else if (str.StartsWith("SUB\t") && str.EndsWith("\n"))
+                            else if (line.StartsWith("SUB\t") && line.EndsWith("\n"))
                             {
-                                Console.WriteLine("sub:" + str);
+                                Console.WriteLine("sub:" + line);
                             }
-                            else if (str.StartsWith("ACK") && str.EndsWith("\n"))
+                            else if (line.StartsWith("ACK") && line.EndsWith("\n"))
                             {
                                 // Every line starting with ACK is taken as the reply to the latest
                                 // PING.
@@ -266,7 +266,7 @@ namespace GartaRex.XMLSock
                             }
                             else
                             {
-                                Console.WriteLine("その他:" + str);
+                                Console.WriteLine("その他:" + line);
                             }
 
                         }
@@ -277,10 +277,10 @@ namespace GartaRex.XMLSock
                     // newline at index 79 leaves 20 bytes, which are copied to 0..19. The next
                     // read then fills from 20 with 4076 bytes of room. A line that fills the whole
                     // buffer doubles it, so the read always has room.
-                    if (idx_h != size)
+                    if (lineStart != size)
                     {
-                        _leftByte = size - idx_h;
-                        Array.Copy(_buffer, idx_h, _buffer, 0, _leftByte);
+                        _leftByte = size - lineStart;
+                        Array.Copy(_buffer, lineStart, _buffer, 0, _leftByte);
                         if (_leftByte == _bufferSize)
                             Array.Resize(ref _buffer, _bufferSize *= 2);
                     }
@@ -399,33 +399,33 @@ namespace GartaRex.XMLSock
                 {
                     comment = HttpUtility.UrlEncode(comment);
 
-                    string postData1 = String.Format("live_id={0}&comment={1}&csrf_token={2}",
+                    string postData = String.Format("live_id={0}&comment={1}&csrf_token={2}",
 
                         _liveInfo.liveid, comment,
                         _liveInfo.PressPostKey);
 
 
-                    byte[] sendBytes1 = Encoding.UTF8.GetBytes(postData1);
+                    byte[] sendBytes = Encoding.UTF8.GetBytes(postData);
 
-                    HttpWebRequest webRequest1 = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
+                    HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
 
-                    webRequest1.Method = "POST";
-                    webRequest1.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
-                    webRequest1.ContentType = "application/x-www-form-urlencoded";
-                    webRequest1.UserAgent = "rennomex ";
-                    webRequest1.Headers.Add("X-Requested-With", "XMLHttpRequest");
-                    webRequest1.ContentLength = sendBytes1.Length;
-                    webRequest1.Timeout = Int32.MaxValue;
+                    webRequest.Method = "POST";
+                    webRequest.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
+                    webRequest.ContentType = "application/x-www-form-urlencoded";
+                    webRequest.UserAgent = "rennomex ";
+                    webRequest.Headers.Add("X-Requested-With", "XMLHttpRequest");
+                    webRequest.ContentLength = sendBytes.Length;
+                    webRequest.Timeout = Int32.MaxValue;
                     // Cookies come from the shared Utility.pubcookieContainer, so the post carries
                     // whatever session it holds.
-                    webRequest1.CookieContainer = Utility.pubcookieContainer;
+                    webRequest.CookieContainer = Utility.pubcookieContainer;
 
-                    Stream postStream1 = webRequest1.GetRequestStream();
-                    postStream1.Write(sendBytes1, 0, sendBytes1.Length);
-                    postStream1.Close();
+                    Stream postStream = webRequest.GetRequestStream();
+                    postStream.Write(sendBytes, 0, sendBytes.Length);
+                    postStream.Close();
 
 
-                    webResponse = (HttpWebResponse)webRequest1.GetResponse();
+                    webResponse = (HttpWebResponse)webRequest.GetResponse();
                     streamReader = new StreamReader(webResponse.GetResponseStream());
 
                     // The body is read only to drain the response; its content is ignored.
@@ -480,38 +480,38 @@ namespace GartaRex.XMLSock
                 {
                     comment = HttpUtility.UrlEncode(comment);
 
-                    string postData1 = String.Format("live_id={0}&comment={1}&csrf_token={2}",
+                    string postData = String.Format("live_id={0}&comment={1}&csrf_token={2}",
 
                         _liveInfo.liveid, comment,
                         _liveInfo.PressPostKey);
 
 
-                    byte[] sendBytes1 = Encoding.UTF8.GetBytes(postData1);
+                    byte[] sendBytes = Encoding.UTF8.GetBytes(postData);
 
-                    HttpWebRequest webRequest1 = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
+                    HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(Const.showroomliveUrl + "api/live/post_live_comment");
 
-                    webRequest1.Method = "POST";
-                    webRequest1.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
-                    webRequest1.ContentType = "application/x-www-form-urlencoded";
-                    webRequest1.UserAgent = "rennomex ";
-                    webRequest1.Headers.Add("X-Requested-With", "XMLHttpRequest");
-                    webRequest1.ContentLength = sendBytes1.Length;
-                    webRequest1.Timeout = Int32.MaxValue;
-                    webRequest1.CookieContainer = Utility.pubcookieContainer;
+                    webRequest.Method = "POST";
+                    webRequest.Referer = Const.showroomliveUrl + _liveInfo.CommunityName;
+                    webRequest.ContentType = "application/x-www-form-urlencoded";
+                    webRequest.UserAgent = "rennomex ";
+                    webRequest.Headers.Add("X-Requested-With", "XMLHttpRequest");
+                    webRequest.ContentLength = sendBytes.Length;
+                    webRequest.Timeout = Int32.MaxValue;
+                    webRequest.CookieContainer = Utility.pubcookieContainer;
 
-                    Stream postStream1 = webRequest1.GetRequestStream();
-                    postStream1.Write(sendBytes1, 0, sendBytes1.Length);
-                    postStream1.Close();
+                    Stream postStream = webRequest.GetRequestStream();
+                    postStream.Write(sendBytes, 0, sendBytes.Length);
+                    postStream.Close();
 
 
-                    webResponse = (HttpWebResponse)webRequest1.GetResponse();
+                    webResponse = (HttpWebResponse)webRequest.GetResponse();
                     streamReader = new StreamReader(webResponse.GetResponseStream());
 
                     // This is a plain substring test, so any body containing "ok" counts as
                     // success.
-                    bool publicKey = streamReader.ReadToEnd().Contains("ok");
+                    bool succeeded = streamReader.ReadToEnd().Contains("ok");
 
-                    return publicKey;
+                    return succeeded;
                 }
                 catch (WebException wex)
                 {
@@ -590,26 +590,26 @@ namespace GartaRex.XMLSock
             // Builds a local test comment without contacting the server. The position is the
             // elapsed value from start_time plus timefix, times 100; 90 elapsed with timefix 2
             // gives 9200.
-            int vpos2222 = (Utility.DateTimeToUnixTime(DateTime.Now) - _liveInfo.start_time + _liveInfo.timefix) * 100; 
+            int vpos = (Utility.DateTimeToUnixTime(DateTime.Now) - _liveInfo.start_time + _liveInfo.timefix) * 100; 
 
-            bool in_red184 = false;
+            bool is184 = false;
 
             if (!String.IsNullOrEmpty(command))
             {
                 // Any command containing "184" sets the flag, and the user id is then replaced by
                 // Utility.Str2MD5 of it.
-                in_red184 = command.Contains("184");
+                is184 = command.Contains("184");
             }
 
-            string user_ID;
-            user_ID = _liveInfo.user_id.ToString();
+            string userId;
+            userId = _liveInfo.user_id.ToString();
 
-            if (in_red184)
-                user_ID=Utility.Str2MD5(user_ID);
+            if (is184)
+                userId=Utility.Str2MD5(userId);
 
             // コメントNo振り直し
-            chat Chat = new chat(in_red184, isPremium, DateTime.Now, command,
-                 comment, ++_lastCommentNo,_liveInfo.ms_thread, user_ID, vpos2222,"");
+            chat Chat = new chat(is184, isPremium, DateTime.Now, command,
+                 comment, ++_lastCommentNo,_liveInfo.ms_thread, userId, vpos,"");
 
             // The number is one past the last received number, so the test comment continues the
             // stream's numbering until the next real comment overwrites the counter.
