@@ -21,7 +21,7 @@ namespace nicoView2
 {
     public class clsConnectionManager : UserControl, IDisposable
     {
-        Queue<GetCommunityInfo_parm> _ComunityInfoWaitQueue = new Queue<GetCommunityInfo_parm>();
+        Queue<GetCommunityInfo_parm> _CommunityInfoWaitQueue = new Queue<GetCommunityInfo_parm>();
         protected string _mail;
         protected string _password;
         protected CookieContainer _cookies;
@@ -196,7 +196,7 @@ namespace nicoView2
         //           コンストラクタ
         //*******************************************************
         public clsConnectionManager(
-                                    ToolStripComboBox obj,
+                                    ToolStripComboBox roomBox,
                                     valrodexPlugin2.IPluginHost _host,
             nicoView2.data.UserDAO userDAO,
                                     TabControl tab)
@@ -210,7 +210,7 @@ namespace nicoView2
             _tab.SelectedIndexChanged += _tab_SelectedIndexChanged;
             _tab.DrawItem += _tab_DrawItem;
 
-            _list = obj;
+            _list = roomBox;
             _list.BeginUpdate();
             _list.Items.Clear();
             _list.Items.Add("すべて");
@@ -841,13 +841,13 @@ namespace nicoView2
                 }
 
                 //同じ放送に接続した時の対策
-                broadcast exit_cast = getConnection(id, -1, false);
-                if (exit_cast != null )
+                broadcast existing_cast = getConnection(id, -1, false);
+                if (existing_cast != null )
                 {
                     // The same liveid with the same start time is the same broadcast already
                     // connected; a different start time is a new broadcast in that room, which is
                     // allowed.
-                    if (exit_cast.liveid == cast.liveid && exit_cast.start_time == cast.start_time)
+                    if (existing_cast.liveid == cast.liveid && existing_cast.start_time == cast.start_time)
                     {
                         return null;
                     }
@@ -958,10 +958,10 @@ namespace nicoView2
                     }
 
                     //同じ放送に接続した時の対策
-                    broadcast exit_cast = getConnection(id, -1, false);
-                    if (exit_cast != null)
+                    broadcast existing_cast = getConnection(id, -1, false);
+                    if (existing_cast != null)
                     {
-                        if (exit_cast.liveid == cast.liveid && exit_cast.start_time == cast.start_time)
+                        if (existing_cast.liveid == cast.liveid && existing_cast.start_time == cast.start_time)
                         {
                             return null;
                         }
@@ -1306,9 +1306,9 @@ namespace nicoView2
                     #region 接続待ちにいた場合の中止
                     // The queue is locked because its items may be consumed on other threads; a
                     // pending lookup for the same community is flagged rather than removed.
-                    lock (_ComunityInfoWaitQueue)
+                    lock (_CommunityInfoWaitQueue)
                     {
-                        foreach (GetCommunityInfo_parm item in _ComunityInfoWaitQueue)
+                        foreach (GetCommunityInfo_parm item in _CommunityInfoWaitQueue)
                         {
                             broadcast c = item.cast;
                             if (c.default_community == cast.default_community)
