@@ -193,7 +193,7 @@ namespace nicoView2
         /// ルームアラート: 配信中のルームを知らせる。
         /// ra_connect_action 1は接続してブラウザを開く、2は接続・開くのメニューを出す、3は接続だけ。ra_popupでポップアップ
         /// </summary>
-        internal void _alertTimer_main(followInfo info)
+        internal void NotifyRoomAlert(followInfo info)
         {
             if (!_setting.use_roomalert) return;
             var room = Utility.getRoomStatusAsync(info.room_url, Utility.pubcookieContainer).Result;
@@ -232,7 +232,7 @@ namespace nicoView2
             if (alertManager == null) alertManager = new cls.AlertManager();
             var rooms = await System.Threading.Tasks.Task.Run(() => alertManager.getAlertList(_setting.use_roomalert_followonly));
             foreach (var f in rooms.Where(f => f.newitem && !noalert.search(f)))
-                ThreadPool.QueueUserWorkItem(_ => _alertTimer_main(f));
+                ThreadPool.QueueUserWorkItem(_ => NotifyRoomAlert(f));
         }
 
         /// <summary>フォロー管理を開く。cat: 最初に開くジャンルのタブ</summary>

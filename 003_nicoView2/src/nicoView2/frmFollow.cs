@@ -959,7 +959,7 @@ namespace nicoView2 {
 
             // This runs on its own thread so the form is not blocked.
             Thread th = new Thread(
-                    () => { host._alertTimer_main(info); }
+                    () => { host.NotifyRoomAlert(info); }
                     );
             th.Start();
         }
