@@ -157,18 +157,18 @@ namespace nicoView2.cls
 				 * -------------------------------------------------- */
 				// ウィンドウハンドルからウィンドウサイズの作成：RECT構造体
 				this.listDropDown = true;
-				RECT characteristicsWindow = new RECT();
-				GetWindowRect(m.LParam, ref characteristicsWindow);
+				RECT dropDownRect = new RECT();
+				GetWindowRect(m.LParam, ref dropDownRect);
 
 				// ウィンドウサイズ
-				int wDropDown = characteristicsWindow.right - characteristicsWindow.left;
-				int hDropDown = characteristicsWindow.bottom - characteristicsWindow.top;
+				int wDropDown = dropDownRect.right - dropDownRect.left;
+				int hDropDown = dropDownRect.bottom - dropDownRect.top;
 
 				// 親判定
 				if (this.DrawMode == DrawMode.OwnerDrawVariable)
 				{
 					// 親だったら自分のサイズに追加する
-					characteristicsWindow.top = this.RectangleToScreen(this.ClientRectangle).Bottom;
+					dropDownRect.top = this.RectangleToScreen(this.ClientRectangle).Bottom;
 
 					// 高さはデフォルトのままだと素敵じゃないので
 					// 最大項目数分の高さを・・
@@ -184,21 +184,21 @@ namespace nicoView2.cls
 				// The bounds are a union starting at (0,0,0,0), so the origin is always included.
 				Rectangle totalBounds = GetAllScreenBounds();
 
-				if ((characteristicsWindow.left + wDropDown) > totalBounds.Right)
-					characteristicsWindow.left = (totalBounds.Right - wDropDown);
+				if ((dropDownRect.left + wDropDown) > totalBounds.Right)
+					dropDownRect.left = (totalBounds.Right - wDropDown);
 
-				if (characteristicsWindow.left < totalBounds.Left)
-					characteristicsWindow.left = totalBounds.Left;
+				if (dropDownRect.left < totalBounds.Left)
+					dropDownRect.left = totalBounds.Left;
 
 				// If the list would run off the bottom, it is placed above the combo box instead.
-				if ((characteristicsWindow.top + hDropDown) > totalBounds.Bottom)
-					characteristicsWindow.top = (this.RectangleToScreen(this.ClientRectangle).Top - hDropDown);
+				if ((dropDownRect.top + hDropDown) > totalBounds.Bottom)
+					dropDownRect.top = (this.RectangleToScreen(this.ClientRectangle).Top - hDropDown);
 
-				if (characteristicsWindow.top < totalBounds.Top)
-					characteristicsWindow.top = totalBounds.Top;
+				if (dropDownRect.top < totalBounds.Top)
+					dropDownRect.top = totalBounds.Top;
 
 				// SWP_NOACTIVATE moves and sizes the list without taking activation from the form.
-				SetWindowPos(m.LParam, IntPtr.Zero, characteristicsWindow.left, characteristicsWindow.top, wDropDown, hDropDown, SWP.SWP_NOACTIVATE);
+				SetWindowPos(m.LParam, IntPtr.Zero, dropDownRect.left, dropDownRect.top, wDropDown, hDropDown, SWP.SWP_NOACTIVATE);
 			}
 			base.WndProc(ref m);
 		}
@@ -255,11 +255,11 @@ namespace nicoView2.cls
 				if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 				{
 					// 先にランプの背景色を塗る・・というか描く
-					using (SolidBrush clr4lamp = new SolidBrush(this.BackColor))
-					{ e.Graphics.FillRectangle(clr4lamp, e.Bounds); }
+					using (SolidBrush lampBackBrush = new SolidBrush(this.BackColor))
+					{ e.Graphics.FillRectangle(lampBackBrush, e.Bounds); }
 					// 矩形描画
-					using (SolidBrush brush4e = new SolidBrush(Color.FromArgb(64, clr.R, clr.G, clr.B)))
-					{ e.Graphics.FillRectangle(brush4e, e.Bounds); }
+					using (SolidBrush tintBrush = new SolidBrush(Color.FromArgb(64, clr.R, clr.G, clr.B)))
+					{ e.Graphics.FillRectangle(tintBrush, e.Bounds); }
 				}
 				else
 				{
@@ -275,7 +275,7 @@ namespace nicoView2.cls
 				sf.LineAlignment = StringAlignment.Center;
 
 				// 色ランプ矩形を指定
-				Rectangle lmpRect = new Rectangle(
+				Rectangle lampRect = new Rectangle(
 					e.Bounds.X + 2
 					, e.Bounds.Y + 3
 					, 8, 8);
@@ -291,7 +291,7 @@ namespace nicoView2.cls
 				{
 					using (SolidBrush brush = new SolidBrush(clr))
 					{
-						e.Graphics.FillRectangle(brush, lmpRect);
+						e.Graphics.FillRectangle(brush, lampRect);
 						e.Graphics.DrawString(text, e.Font, brush, strRect, sf);
 					}
 				}
@@ -299,7 +299,7 @@ namespace nicoView2.cls
 				{
 					using (SolidBrush brush = new SolidBrush(SystemColors.GrayText))
 					{
-						e.Graphics.FillRectangle(brush, lmpRect);
+						e.Graphics.FillRectangle(brush, lampRect);
 						e.Graphics.DrawString(text, e.Font, brush, strRect, sf);
 					}
 				}
