@@ -100,8 +100,8 @@ namespace nicoView2.cls
                 return;
             }
             // dispIndex indexes this filtered sequence, not _list.
-            var _d = _list.Where(c => c.isVisible);
-            if (_d.Count() == 0)
+            var visibleItems = _list.Where(c => c.isVisible);
+            if (visibleItems.Count() == 0)
             {
                 this.Visible = false;
                 return;
@@ -109,7 +109,7 @@ namespace nicoView2.cls
             else
             {
                 this.Visible = true;
-                if (_d.Count() > 1)
+                if (visibleItems.Count() > 1)
                 {
                     prevInfo.Visible = true;
                     nextInfo.Visible = true;
@@ -122,16 +122,16 @@ namespace nicoView2.cls
             }
             // Wraps both ways. With 3 visible notices, 3 becomes 0 and -1 becomes 2. A stale index
             // left after notices were hidden also resets to 0.
-            if (dispIndex > _d.Count() - 1)
+            if (dispIndex > visibleItems.Count() - 1)
             {
                 dispIndex = 0;
             }
             else if (dispIndex < 0)
             {
-                dispIndex = _d.Count() - 1;
+                dispIndex = visibleItems.Count() - 1;
             }
 
-            dispInfo(_d.ToArray()[dispIndex]);
+            dispInfo(visibleItems.ToArray()[dispIndex]);
 
         }
         private void dispInfo(infoItem _item)
@@ -330,9 +330,9 @@ namespace nicoView2.cls
             {
                 if (File.Exists(fname))
                 {
-                    XElement nodeB = XElement.Load(fname); //外部ファイルを読み込む。
+                    XElement xml = XElement.Load(fname); //外部ファイルを読み込む。
                     _listStatus.Clear();
-                    foreach (XElement item in nodeB.Elements("item"))
+                    foreach (XElement item in xml.Elements("item"))
                     {
                         infoItem _item = new infoItem();
                         _item.dispTitle = GartaRex.Utility.getLinqStr(item.Element("dispTitle"), "");
@@ -356,8 +356,8 @@ namespace nicoView2.cls
             {
                 if (File.Exists(fname))
                 {
-                    XElement nodeB = XElement.Load(fname); //外部ファイルを読み込む。
-                    LoadNotify(nodeB);
+                    XElement xml = XElement.Load(fname); //外部ファイルを読み込む。
+                    LoadNotify(xml);
                 }
                 dispInfo();
                 timer1.Interval = 1000;
@@ -418,15 +418,15 @@ namespace nicoView2.cls
                 try
                 {
                     string _txt = GartaRex.Utility.GetResponseText2(url);
-                    XElement nodeB = null;
+                    XElement xml = null;
                     if (!string.IsNullOrEmpty(_txt))
                     {
-                        nodeB = XElement.Parse(_txt); //外部ファイルを読み込む。
+                        xml = XElement.Parse(_txt); //外部ファイルを読み込む。
                     }
                     GartaRex.Utility.DoInvoke(() =>
                     {
                         // The notices join the list, and a version notice opens its window, on this control's thread.
-                        if (nodeB != null) LoadNotify(nodeB);
+                        if (xml != null) LoadNotify(xml);
                         dispInfo();
                     }, this);
                 }
@@ -492,13 +492,13 @@ namespace nicoView2.cls
             item.isVisible = true;
             return true;
         }
-        private string _browseName;
+        private string _browserName;
         private bool _browserCookiePathSet;
         private bool _allBrowser;
         private string _browserCookiePath;
         public void setCookieInfo(string browserName, bool allBrowser, bool browserCookiePathSet, string browserCookiePath)
         {
-            _browseName = browserName;
+            _browserName = browserName;
             _allBrowser = allBrowser;
             _browserCookiePathSet = browserCookiePathSet;
             _browserCookiePath = browserCookiePath;
