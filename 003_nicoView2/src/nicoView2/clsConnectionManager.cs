@@ -1110,7 +1110,7 @@ namespace nicoView2
                         if (c.CommunityName == liveid || liveid == "")
                         {
                             if (sel) SetSelectedIndex(i);
-                            return (broadcast)_list.Items[i];
+                            return c;
                         }
                     }
                 }
@@ -1224,7 +1224,7 @@ namespace nicoView2
                     broadcast c = (broadcast)_list.Items[i];
                     if (c.liveid == liveid)
                     {
-                        return (broadcast)_list.Items[i];
+                        return c;
                     }
                 }
             }
@@ -1238,9 +1238,7 @@ namespace nicoView2
 
         public void DeleteCurrentCast()
         {
-            int selectindex = SelectConnection;
-           
-            Deletecast(selectindex);
+            Deletecast(SelectConnection);
         }
 
         public void Deletecast(broadcast cast)
