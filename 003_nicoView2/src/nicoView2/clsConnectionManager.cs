@@ -812,9 +812,9 @@ namespace nicoView2
 
                 if (cast == null)
                 {
-                    string str = "不明なエラー";
-                    host.ShowStatusMessage(str);
-                    host.AddTalk(str);
+                    string message = "不明なエラー";
+                    host.ShowStatusMessage(message);
+                    host.AddTalk(message);
                 }
 
                 // When the room is closed and a next airtime is known, it is announced and no
@@ -829,9 +829,9 @@ namespace nicoView2
                     if (nextLive != null && nextLive.epoch.HasValue)
                     {
                         DateTime dt = Utility.UnixTimeToDateTime(nextLive.epoch.Value);
-                        string str = "現在配信していません。次回配信は" + dt.ToString("M月d日 H時m分") + "です";
-                        host.ShowStatusMessage(str);
-                        host.AddTalk(str);
+                        string message = "現在配信していません。次回配信は" + dt.ToString("M月d日 H時m分") + "です";
+                        host.ShowStatusMessage(message);
+                        host.AddTalk(message);
                         return null;
                     }
                 }
@@ -856,9 +856,9 @@ namespace nicoView2
 
                 if (cast.status != "ok")
                 {
-                    string s = Utility.GetPlayerStatusInfoMsg(cast.status);
-                    host.ShowStatusMessage(s);
-                    host.AddTalk(s);
+                    string message = Utility.GetPlayerStatusInfoMsg(cast.status);
+                    host.ShowStatusMessage(message);
+                    host.AddTalk(message);
 
                     return null;
                 }
@@ -932,9 +932,9 @@ namespace nicoView2
 
                     if (cast == null)
                     {
-                        string str = "不明なエラー";
-                        host.ShowStatusMessage(str);
-                        host.AddTalk(str);
+                        string message = "不明なエラー";
+                        host.ShowStatusMessage(message);
+                        host.AddTalk(message);
                     }
                     if (cast.status == "closed")
                     {
@@ -945,9 +945,9 @@ namespace nicoView2
                         if (nextLive != null && nextLive.epoch.HasValue)
                         {
                             DateTime dt = Utility.UnixTimeToDateTime(nextLive.epoch.Value);
-                            string str = "現在配信していません。次回配信は" + dt.ToString("M月d日 H時m分") + "です";
-                            host.ShowStatusMessage(str);
-                            host.AddTalk(str);
+                            string message = "現在配信していません。次回配信は" + dt.ToString("M月d日 H時m分") + "です";
+                            host.ShowStatusMessage(message);
+                            host.AddTalk(message);
                             return null;
                         }
                     }
@@ -971,9 +971,9 @@ namespace nicoView2
 
                     if (cast.status != "ok")
                     {
-                        string s = Utility.GetPlayerStatusInfoMsg(cast.status);
-                        host.ShowStatusMessage(s);
-                        host.AddTalk(s);
+                        string message = Utility.GetPlayerStatusInfoMsg(cast.status);
+                        host.ShowStatusMessage(message);
+                        host.AddTalk(message);
 
                         return null;
                     }
