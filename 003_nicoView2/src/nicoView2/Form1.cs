@@ -264,7 +264,7 @@ namespace nicoView2
             {
                 var cast = e.Status;
                 Progress(1, true);
-                var page = tabControl1.TabPages.Cast<TabPage>().First(p => p.Tag == (object)cast);
+                var page = tabControl1.TabPages.Cast<TabPage>().First(p => p.Tag == cast);
                 cast.MessageFrm = new Form { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
                 var grid = new ChatGridView(_setting) { Name = "chatGridView1", Dock = DockStyle.Fill, ContextMenuStrip = chatMenu };
                 grid.CellDoubleClick += chatGrid_CellDoubleClick;

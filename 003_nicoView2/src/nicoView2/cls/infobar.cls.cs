@@ -237,9 +237,9 @@ namespace nicoView2.cls
 			// アイテム色の取得
 			Color clr = Color.FromArgb(
 				255
-				, unchecked((int)((this.Colors[e.Index - 1] & 0xFF0000) >> 16))
-				, unchecked((int)((this.Colors[e.Index - 1] & 0x00FF00) >> 8))
-				, unchecked((int)(this.Colors[e.Index - 1] & 0x000000FF))
+				, (this.Colors[e.Index - 1] & 0xFF0000) >> 16
+				, (this.Colors[e.Index - 1] & 0x00FF00) >> 8
+				, this.Colors[e.Index - 1] & 0x000000FF
 			);
 
 			// 透明構成なら標準前景色を適用する
