@@ -78,10 +78,10 @@ namespace nicoView2.cls
             }
             dispInfo();
         }
-        private void Oninfoclick(infoClickEventArgs items)
+        private void Oninfoclick(infoClickEventArgs e)
         {
             if (infoclick != null)
-                infoclick(this, items);
+                infoclick(this, e);
         }
         public int dispIndex = 0;
         private void timer1_Tick(object sender, EventArgs e)
