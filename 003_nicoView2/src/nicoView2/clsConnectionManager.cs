@@ -499,7 +499,7 @@ namespace nicoView2
 
                 // The candidates are copied on the UI thread, because the worker below must not
                 // read the combo items.
-                var _reconnectList = new List<broadcast>();
+                var reconnectList = new List<broadcast>();
 
                 for (int i = start_index; i < _list.Items.Count; i++)
                 {
@@ -520,7 +520,7 @@ namespace nicoView2
                     // SetDisconnect is set by Deletecast and DeleteAllCast.
                     if (cast != null && cast.showroomStream != null && !cast.SetDisconnect)
                     {
-                        if (cast.ended_time == 0) _reconnectList.Add(cast);
+                        if (cast.ended_time == 0) reconnectList.Add(cast);
                     }
 
                     if (cast != null && cast.showroomStream != null)
@@ -543,7 +543,7 @@ namespace nicoView2
                 ThreadPool.QueueUserWorkItem(delegate(object obj)
                 {
                     string old_liveid = "";
-                    foreach (var cast in _reconnectList.OrderBy(c => c.liveid))
+                    foreach (var cast in reconnectList.OrderBy(c => c.liveid))
                     {
                         if (cast.default_community.Equals(Const.TESTCommunity))
                         {
