@@ -21,7 +21,7 @@ namespace nicoView2
 {
     public class clsConnectionManager : UserControl, IDisposable
     {
-        Queue<GetCommunityInfo_parm> _ComunityInfoWaitQueue = new Queue<GetCommunityInfo_parm>();
+        Queue<GetCommunityInfo_parm> _CommunityInfoWaitQueue = new Queue<GetCommunityInfo_parm>();
         protected string _mail;
         protected string _password;
         protected CookieContainer _cookies;
@@ -196,7 +196,7 @@ namespace nicoView2
         //           コンストラクタ
         //*******************************************************
         public clsConnectionManager(
-                                    ToolStripComboBox obj,
+                                    ToolStripComboBox roomBox,
                                     valrodexPlugin2.IPluginHost _host,
             nicoView2.data.UserDAO userDAO,
                                     TabControl tab)
@@ -210,7 +210,7 @@ namespace nicoView2
             _tab.SelectedIndexChanged += _tab_SelectedIndexChanged;
             _tab.DrawItem += _tab_DrawItem;
 
-            _list = obj;
+            _list = roomBox;
             _list.BeginUpdate();
             _list.Items.Clear();
             _list.Items.Add("すべて");
@@ -499,7 +499,7 @@ namespace nicoView2
 
                 // The candidates are copied on the UI thread, because the worker below must not
                 // read the combo items.
-                var _reconnectList = new List<broadcast>();
+                var reconnectList = new List<broadcast>();
 
                 for (int i = start_index; i < _list.Items.Count; i++)
                 {
@@ -520,7 +520,7 @@ namespace nicoView2
                     // SetDisconnect is set by Deletecast and DeleteAllCast.
                     if (cast != null && cast.showroomStream != null && !cast.SetDisconnect)
                     {
-                        if (cast.ended_time == 0) _reconnectList.Add(cast);
+                        if (cast.ended_time == 0) reconnectList.Add(cast);
                     }
 
                     if (cast != null && cast.showroomStream != null)
@@ -543,7 +543,7 @@ namespace nicoView2
                 ThreadPool.QueueUserWorkItem(delegate(object obj)
                 {
                     string old_liveid = "";
-                    foreach (var cast in _reconnectList.OrderBy(c => c.liveid))
+                    foreach (var cast in reconnectList.OrderBy(c => c.liveid))
                     {
                         if (cast.default_community.Equals(Const.TESTCommunity))
                         {
@@ -812,9 +812,9 @@ namespace nicoView2
 
                 if (cast == null)
                 {
-                    string str = "不明なエラー";
-                    host.ShowStatusMessage(str);
-                    host.AddTalk(str);
+                    string message = "不明なエラー";
+                    host.ShowStatusMessage(message);
+                    host.AddTalk(message);
                 }
 
                 // When the room is closed and a next airtime is known, it is announced and no
@@ -829,9 +829,9 @@ namespace nicoView2
                     if (nextLive != null && nextLive.epoch.HasValue)
                     {
                         DateTime dt = Utility.UnixTimeToDateTime(nextLive.epoch.Value);
-                        string str = "現在配信していません。次回配信は" + dt.ToString("M月d日 H時m分") + "です";
-                        host.ShowStatusMessage(str);
-                        host.AddTalk(str);
+                        string message = "現在配信していません。次回配信は" + dt.ToString("M月d日 H時m分") + "です";
+                        host.ShowStatusMessage(message);
+                        host.AddTalk(message);
                         return null;
                     }
                 }
@@ -841,13 +841,13 @@ namespace nicoView2
                 }
 
                 //同じ放送に接続した時の対策
-                broadcast exit_cast = getConnection(id, -1, false);
-                if (exit_cast != null )
+                broadcast existing_cast = getConnection(id, -1, false);
+                if (existing_cast != null )
                 {
                     // The same liveid with the same start time is the same broadcast already
                     // connected; a different start time is a new broadcast in that room, which is
                     // allowed.
-                    if (exit_cast.liveid == cast.liveid && exit_cast.start_time == cast.start_time)
+                    if (existing_cast.liveid == cast.liveid && existing_cast.start_time == cast.start_time)
                     {
                         return null;
                     }
@@ -856,9 +856,9 @@ namespace nicoView2
 
                 if (cast.status != "ok")
                 {
-                    string s = Utility.GetPlayerStatusInfoMsg(cast.status);
-                    host.ShowStatusMessage(s);
-                    host.AddTalk(s);
+                    string message = Utility.GetPlayerStatusInfoMsg(cast.status);
+                    host.ShowStatusMessage(message);
+                    host.AddTalk(message);
 
                     return null;
                 }
@@ -932,9 +932,9 @@ namespace nicoView2
 
                     if (cast == null)
                     {
-                        string str = "不明なエラー";
-                        host.ShowStatusMessage(str);
-                        host.AddTalk(str);
+                        string message = "不明なエラー";
+                        host.ShowStatusMessage(message);
+                        host.AddTalk(message);
                     }
                     if (cast.status == "closed")
                     {
@@ -945,9 +945,9 @@ namespace nicoView2
                         if (nextLive != null && nextLive.epoch.HasValue)
                         {
                             DateTime dt = Utility.UnixTimeToDateTime(nextLive.epoch.Value);
-                            string str = "現在配信していません。次回配信は" + dt.ToString("M月d日 H時m分") + "です";
-                            host.ShowStatusMessage(str);
-                            host.AddTalk(str);
+                            string message = "現在配信していません。次回配信は" + dt.ToString("M月d日 H時m分") + "です";
+                            host.ShowStatusMessage(message);
+                            host.AddTalk(message);
                             return null;
                         }
                     }
@@ -958,10 +958,10 @@ namespace nicoView2
                     }
 
                     //同じ放送に接続した時の対策
-                    broadcast exit_cast = getConnection(id, -1, false);
-                    if (exit_cast != null)
+                    broadcast existing_cast = getConnection(id, -1, false);
+                    if (existing_cast != null)
                     {
-                        if (exit_cast.liveid == cast.liveid && exit_cast.start_time == cast.start_time)
+                        if (existing_cast.liveid == cast.liveid && existing_cast.start_time == cast.start_time)
                         {
                             return null;
                         }
@@ -971,9 +971,9 @@ namespace nicoView2
 
                     if (cast.status != "ok")
                     {
-                        string s = Utility.GetPlayerStatusInfoMsg(cast.status);
-                        host.ShowStatusMessage(s);
-                        host.AddTalk(s);
+                        string message = Utility.GetPlayerStatusInfoMsg(cast.status);
+                        host.ShowStatusMessage(message);
+                        host.AddTalk(message);
 
                         return null;
                     }
@@ -1110,7 +1110,7 @@ namespace nicoView2
                         if (c.CommunityName == liveid || liveid == "")
                         {
                             if (sel) SetSelectedIndex(i);
-                            return (broadcast)_list.Items[i];
+                            return c;
                         }
                     }
                 }
@@ -1224,7 +1224,7 @@ namespace nicoView2
                     broadcast c = (broadcast)_list.Items[i];
                     if (c.liveid == liveid)
                     {
-                        return (broadcast)_list.Items[i];
+                        return c;
                     }
                 }
             }
@@ -1238,9 +1238,7 @@ namespace nicoView2
 
         public void DeleteCurrentCast()
         {
-            int selectindex = SelectConnection;
-           
-            Deletecast(selectindex);
+            Deletecast(SelectConnection);
         }
 
         public void Deletecast(broadcast cast)
@@ -1306,9 +1304,9 @@ namespace nicoView2
                     #region 接続待ちにいた場合の中止
                     // The queue is locked because its items may be consumed on other threads; a
                     // pending lookup for the same community is flagged rather than removed.
-                    lock (_ComunityInfoWaitQueue)
+                    lock (_CommunityInfoWaitQueue)
                     {
-                        foreach (GetCommunityInfo_parm item in _ComunityInfoWaitQueue)
+                        foreach (GetCommunityInfo_parm item in _CommunityInfoWaitQueue)
                         {
                             broadcast c = item.cast;
                             if (c.default_community == cast.default_community)
