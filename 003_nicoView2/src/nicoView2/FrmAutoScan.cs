@@ -53,7 +53,7 @@ namespace nicoView2
         valrodexPlugin2.IPluginHost _host;
         private static Encoding shiftjisEnc = Encoding.GetEncoding("Shift_JIS");
 
-        public ListView plv;
+        public ListView followListView;
         public followInfo[] followerlist;
         public int currentItem;
 
@@ -519,7 +519,7 @@ namespace nicoView2
 
         bool checkListItem(bool manual = false)
         {
-            if (plv.Items.Count <= currentItem)
+            if (followListView.Items.Count <= currentItem)
             {
                 if (scanAll.Checked)
                 {
@@ -570,7 +570,7 @@ namespace nicoView2
             if (last)
             {
                 //最後から開始する
-                currentItem = plv.Items.Count - 1;
+                currentItem = followListView.Items.Count - 1;
             }
 
             ListViewItem li = null;
@@ -581,7 +581,7 @@ namespace nicoView2
                     return;
                 }
 
-                Utility.DoInvoke(() => { li = plv.Items[currentItem]; }, this);
+                Utility.DoInvoke(() => { li = followListView.Items[currentItem]; }, this);
                 var fi = ((followInfo)li.Tag);
 
                 if (fi.visited == false)
@@ -631,7 +631,7 @@ namespace nicoView2
                                 Utility.DoInvoke(() =>
                                 {
                                     progressBar_timeout.Value = 0;
-                                    plv.Refresh();
+                                    followListView.Refresh();
                                 }, this);
                                 ShowStatus("無料ボーナス配布を待ってます");
                             }
@@ -639,7 +639,7 @@ namespace nicoView2
                             {
                                 Utility.DoInvoke(() =>
                                 {
-                                    plv.Refresh();
+                                    followListView.Refresh();
                                 }, this);
                             }
 

@@ -545,7 +545,7 @@ namespace nicoView2 {
                 //ico
                 frmScan.Icon = ((Form)_host.Win32WindowOwner).Icon;
                 //data
-                frmScan.plv = lvFollow;
+                frmScan.followListView = lvFollow;
                 // The scan window receives references to this form's ListView and follower array,
                 // not copies. Later reassignments of followerlist here are not seen by the scan
                 // window.
