@@ -348,7 +348,7 @@ namespace GartaRex
 			_Mail = "";
 			_Message = msg;
 			_No = no;
-			_Premium = -10;
+			_Premium = (int)Chat_premium.valrodex_messagae;
 			if (cast != null)
 				_Thread = cast.ms_thread;
 

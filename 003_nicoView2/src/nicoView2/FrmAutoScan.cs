@@ -281,7 +281,7 @@ namespace nicoView2
 
         private void _host_ReceiveChat(object sender, ReceiveChatEventArgs e)
         {
-            if (e.Chat.Premium != -10)
+            if (e.Chat.Premium != (int)Chat_premium.valrodex_messagae)
             {
                 return;
             }
