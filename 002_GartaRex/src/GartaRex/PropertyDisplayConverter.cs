@@ -4,26 +4,6 @@ using System.ComponentModel;
 namespace GartaRex
 {
     /// <summary>
-    /// Carries a display name for one property, read back through PropertyDisplayName.
-    /// </summary>
-    [AttributeUsage (AttributeTargets.Property)]
-    public class PropertyDisplayNameAttribute:Attribute
-    {
-
-        string myPropertyDisplayName;
-
-        public PropertyDisplayNameAttribute (string name)
-        {
-            myPropertyDisplayName = name;
-        }
-
-        public string PropertyDisplayName {
-            get { return myPropertyDisplayName; }
-        }
-    }
-
-
-    /// <summary>
     /// アノテーションで指定された表示名をプロパティに使う
     /// </summary>
     public class PropertyDisplayConverter : TypeConverter

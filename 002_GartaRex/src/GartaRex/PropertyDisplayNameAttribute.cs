@@ -1,0 +1,23 @@
+using System;
+
+namespace GartaRex
+{
+    /// <summary>
+    /// Carries a display name for one property, read back through PropertyDisplayName.
+    /// </summary>
+    [AttributeUsage (AttributeTargets.Property)]
+    public class PropertyDisplayNameAttribute:Attribute
+    {
+
+        string myPropertyDisplayName;
+
+        public PropertyDisplayNameAttribute (string name)
+        {
+            myPropertyDisplayName = name;
+        }
+
+        public string PropertyDisplayName {
+            get { return myPropertyDisplayName; }
+        }
+    }
+}
