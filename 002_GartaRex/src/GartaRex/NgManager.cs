@@ -30,8 +30,8 @@ namespace GartaRex
         /// Removes spaces, tabs, CR and LF before normalized matching, so "a b" and "ab" compare
         /// alike.
         /// </summary>
-        private Regex _trimer = new Regex("[ \\t\\r\\n]", RegexOptions.Compiled);
-        private StringBuilder _unityFilterPattern = new StringBuilder();
+        private Regex _whitespace = new Regex("[ \\t\\r\\n]", RegexOptions.Compiled);
+        private StringBuilder _unifyFilterPattern = new StringBuilder();
         private Regex _unifyFilter;
 
         public NgManager()
@@ -83,7 +83,7 @@ namespace GartaRex
         {
             // The source goes through the same normalization as incoming messages, so both sides
             // are compared in the same form; only the pattern is then escaped, to match literally.
-            addPattern (_unityFilterPattern, Regex.Escape (normaliza (client.Source)));
+            addPattern (_unifyFilterPattern, Regex.Escape (normalize (client.Source)));
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace GartaRex
                         _normalFilter = new Regex (_normalFilterPattern.ToString ());
                     } else {
                         addUnifyWordPat (client);
-                        _unifyFilter = new Regex (_unityFilterPattern.ToString ());
+                        _unifyFilter = new Regex (_unifyFilterPattern.ToString ());
                     }
                     break;
                 case NGClient.TYPE.ID:
@@ -126,8 +126,8 @@ namespace GartaRex
 
         public void addNg (NGClient.TYPE type, string src)
         {
-            NGClient nc = new NGClient (type, NGClient.OPTION.None, src, DateTime.Now);
-            addNg (nc);
+            NGClient client = new NGClient (type, NGClient.OPTION.None, src, DateTime.Now);
+            addNg (client);
         }
 
         /// <summary>
@@ -161,8 +161,8 @@ namespace GartaRex
                 _normalFilter = null;
             }
 
-            if (_unityFilterPattern.Length != 0) {
-                _unifyFilter = new Regex (_unityFilterPattern.ToString (), RegexOptions.Compiled);
+            if (_unifyFilterPattern.Length != 0) {
+                _unifyFilter = new Regex (_unifyFilterPattern.ToString (), RegexOptions.Compiled);
             } else {
                 _unifyFilter = null;
             }
@@ -173,7 +173,7 @@ namespace GartaRex
             lock (this) {
                 _ngFilter.Clear ();
                 _normalFilterPattern.Length = 0;
-                _unityFilterPattern.Length = 0;
+                _unifyFilterPattern.Length = 0;
                 _idCollections.Clear ();
                 _commandCollections.Clear ();
                 _normalFilter = null;
@@ -192,15 +192,15 @@ namespace GartaRex
                 if (node.Value.Source.Equals (src) && node.Value.Type == type) {
                     // Advance before Remove, because a removed node no longer links to the rest of
                     // the list.
-                    LinkedListNode<NGClient> nextNode = node;
-                    node = nextNode.Next;
-                    _ngFilter.Remove (nextNode);
+                    LinkedListNode<NGClient> removed = node;
+                    node = removed.Next;
+                    _ngFilter.Remove (removed);
                 } else {
                     node = node.Next;
                 }
             }
             _normalFilterPattern.Length = 0;
-            _unityFilterPattern.Length = 0;
+            _unifyFilterPattern.Length = 0;
             _idCollections.Clear ();
             _commandCollections.Clear ();
             _normalFilter = null;
@@ -238,7 +238,7 @@ namespace GartaRex
                 if (_unifyFilter != null) {
                     // The match runs on normalized text, so FilterSource holds the normalized
                     // form, not the original characters.
-                    string msg = normaliza (chat.Message);
+                    string msg = normalize (chat.Message);
                     MatchCollection mc = _unifyFilter.Matches (msg);
                     if (mc.Count != 0) {
                         chat.FilteredReason = Filteringtype.Word;
@@ -291,9 +291,9 @@ namespace GartaRex
         /// Utility.IsZenkakuJapanese holds through Utility.ToKatakana. Patterns and messages both
         /// take this path; addUnifyWordPat escapes the pattern afterwards.
         /// </summary>
-        private string normaliza (string text)
+        private string normalize (string text)
         {
-            text = _trimer.Replace (text, "").ToUpper ();
+            text = _whitespace.Replace (text, "").ToUpper ();
             text = text.Normalize (NormalizationForm.FormKC);
             var sb = new StringBuilder (text);
             for (int i = 0; i < sb.Length; i++) {
@@ -316,15 +316,15 @@ namespace GartaRex
                 // sits in double quotes and cannot contain a quote. Any type other than ID or
                 // COMMAND becomes WORD.
                 const string pattern = @"^/ng(?<op>add|del) (?<type>[\S]+) ""(?<src>[^""]+)""";
-                var mr = new Regex (pattern).Match (msg);
-                if (mr.Success) {
-                    string op_type = mr.Groups ["type"].Value;
-                    string op_source = mr.Groups ["src"].Value;
-                    NGClient.TYPE op_ngtype = op_type.Equals ("ID") ? NGClient.TYPE.ID : op_type.Equals ("COMMAND") ? NGClient.TYPE.COMMAND : NGClient.TYPE.WORD;
-                    if (mr.Groups ["op"].Value.Equals ("add")) {
-                        addNg (op_ngtype, op_source);
+                var match = new Regex (pattern).Match (msg);
+                if (match.Success) {
+                    string typeText = match.Groups ["type"].Value;
+                    string source = match.Groups ["src"].Value;
+                    NGClient.TYPE type = typeText.Equals ("ID") ? NGClient.TYPE.ID : typeText.Equals ("COMMAND") ? NGClient.TYPE.COMMAND : NGClient.TYPE.WORD;
+                    if (match.Groups ["op"].Value.Equals ("add")) {
+                        addNg (type, source);
                     } else {
-                        delNg (op_ngtype, op_source);
+                        delNg (type, source);
                     }
                 }
             }
@@ -401,8 +401,8 @@ namespace GartaRex
                     var ngclients = nglist.Elements ("ngclient");
                     foreach (XElement element in ngclients) {
                         try {
-                            var doc2 = element.GetXmlNode ();
-                            var c = new NGClient (doc2, false);
+                            var node = element.GetXmlNode ();
+                            var c = new NGClient (node, false);
                             _ngFilter.AddFirst (c);
                         } catch {
                         }
