@@ -143,7 +143,7 @@ namespace GartaRex
 			try
 			{
 				XmlDocument doc = new XmlDocument();
-				List<NGClient> _ngList = null;
+				List<NGClient> ngList = null;
 
 				XmlNode ngNode = null;
 				doc.LoadXml(xml);
@@ -156,7 +156,7 @@ namespace GartaRex
 				{
 					// count only sets the starting capacity; the entries actually present decide
 					// the length.
-					_ngList = new List<NGClient>(int.Parse(ngNode["count"].InnerText));
+					ngList = new List<NGClient>(int.Parse(ngNode["count"].InnerText));
 					XmlNodeList ngNodes = ngNode.SelectNodes("ngclient");
 					for (int i = 0; i < ngNodes.Count; ++i)
 					{
@@ -164,7 +164,7 @@ namespace GartaRex
 						try
 						{
 							NGClient client = new NGClient(ngNodes[i], false);
-							_ngList.Add(client);
+							ngList.Add(client);
 							client.isServer = isServer;
 						}
 						catch
@@ -172,9 +172,9 @@ namespace GartaRex
 						}
 					}
 				}
-				if (_ngList == null)
+				if (ngList == null)
 					return new NGClient[0];
-				return _ngList.ToArray();
+				return ngList.ToArray();
 			}
 			catch (XmlException)
 			{
@@ -334,9 +334,9 @@ namespace GartaRex
 		internal bool MatchCommand(string command)
 		{
 			string[] commands = command.Split(' ');
-			foreach (string com in commands)
+			foreach (string token in commands)
 			{
-				if (com.Equals(_source))
+				if (token.Equals(_source))
 					return true;
 			}
 			return false;
@@ -355,9 +355,9 @@ namespace GartaRex
 				CompareInfo cmp = CultureInfo.CurrentCulture.CompareInfo;
 				CompareOptions opt = CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth;
 
-				string temp = IgnoreWhiteSpace(message);
+				string compacted = IgnoreWhiteSpace(message);
 
-				return !(cmp.IndexOf(temp, _source, opt) == -1);
+				return !(cmp.IndexOf(compacted, _source, opt) == -1);
 			}
 			else
 			{
