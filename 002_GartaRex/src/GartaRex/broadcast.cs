@@ -166,9 +166,9 @@ namespace GartaRex {
         /// Switches the posting account without rebuilding the session; other account-bound fields
         /// stay as they are.
         /// </summary>
-        public void changeAccount(int userid, int IsPremium) {
+        public void changeAccount(int userid, int isPremium) {
             _user_id = userid;
-            _is_premium = IsPremium;
+            _is_premium = isPremium;
         }
         
 
@@ -194,8 +194,8 @@ namespace GartaRex {
             _ms_thread = thread;
         }
 
-        public broadcast( string host, int port, int thread, string roomname, int userid, int premium, string domain, string Language) {
-            Parse(host, port, thread, roomname, userid, premium, domain, Language);
+        public broadcast( string host, int port, int thread, string roomname, int userid, int premium, string domain, string language) {
+            Parse(host, port, thread, roomname, userid, premium, domain, language);
         }
 
         /// <summary>
@@ -232,18 +232,18 @@ namespace GartaRex {
         /// Builds a broadcast from room status data. A null started_at marks the room closed and
         /// changes how the thread number is derived from the broadcast key.
         /// </summary>
-        public broadcast( APIRoomStatus s,
+        public broadcast( APIRoomStatus roomStatus,
             APICsrfToken token,
-            APILiveGiftGroups gift_Groups,
-            APILiveCurrentUser current_User,string owner) {
+            APILiveGiftGroups giftGroups,
+            APILiveCurrentUser currentUser,string owner) {
 
             _status = "ok";
             _owner_id = owner;
-            this._liveid = s.live_id.ToString();
-            if (s.started_at == null) {
+            this._liveid = roomStatus.live_id.ToString();
+            if (roomStatus.started_at == null) {
                 _status = "closed";
             }
-            this._title = s.room_name;
+            this._title = roomStatus.room_name;
 
             // The CSRF token is kept as the key used when posting comments.
             this._PressPostKey = token.csrf_token;
@@ -255,21 +255,21 @@ namespace GartaRex {
 
             // With no start time, open_time stays zero and _start_time keeps its default, so a
             // closed room exports a ticket with the Unix epoch as StartTime.
-            if (s.started_at == null) {
+            if (roomStatus.started_at == null) {
                 this._open_time = 0;
             } else {
                 // The started_at seconds are converted to a DateTime, shifted from JST to local
                 // time, then back to Unix seconds, so open_time and start_time hold the locally
                 // adjusted value.
-                DateTime starttime = Utility.UnixTimeToDateTime(s.started_at.Value);
-                this._open_time = Utility.DateTimeToUnixTime(Utility.JSTtoLocal(starttime));
+                DateTime startTime = Utility.UnixTimeToDateTime(roomStatus.started_at.Value);
+                this._open_time = Utility.DateTimeToUnixTime(Utility.JSTtoLocal(startTime));
                 this._start_time = this._open_time;
 
             }
-            this._ms_addr = s.broadcast_host;
-            this._ms_port = s.broadcast_port;
-            this.broadcast_key = s.broadcast_key;
-            if (s.started_at == null) {
+            this._ms_addr = roomStatus.broadcast_host;
+            this._ms_port = roomStatus.broadcast_port;
+            this.broadcast_key = roomStatus.broadcast_key;
+            if (roomStatus.started_at == null) {
                 // With no start time the key is read as a fixed eight-character hex prefix; a key
                 // shorter than eight characters throws here.
                 this._ms_thread = Convert.ToInt32(this.broadcast_key.Substring(0, 8), 16);
@@ -280,9 +280,9 @@ namespace GartaRex {
                 // throws.
                 this._ms_thread = Convert.ToInt32(this.broadcast_key.Split(':')[0], 16);
             }
-            this._IconUrl = s.image_s;
-            this._is_join = s.is_fav ? "1" : "0";
-            this._default_community = s.room_id.ToString();
+            this._IconUrl = roomStatus.image_s;
+            this._is_join = roomStatus.is_fav ? "1" : "0";
+            this._default_community = roomStatus.room_id.ToString();
             // Marks this session as a room-based broadcast rather than a community one, together
             // with streamType below.
             this._provider_type = Const.provider_type_showroom;
@@ -292,22 +292,22 @@ namespace GartaRex {
             giftinfo_list = new List<giftinfo>();
             // Only free, visible gifts whose names start with "種" or "星" are kept, so this list is
             // a subset of the room's gifts.
-            foreach (var gg in gift_Groups.gift_groups) {
-                foreach (var g in gg.gift_list) {
-                    if (g.free && !g.is_hidden) {
-                        if (g.gift_name.StartsWith("種") || g.gift_name.StartsWith("星")) {
+            foreach (var group in giftGroups.gift_groups) {
+                foreach (var gift in group.gift_list) {
+                    if (gift.free && !gift.is_hidden) {
+                        if (gift.gift_name.StartsWith("種") || gift.gift_name.StartsWith("星")) {
                             //スピン、星系のみ
-                            giftinfo_list.Add(new giftinfo(g));
+                            giftinfo_list.Add(new giftinfo(gift));
                         }
                     }
                 }
             }
             // Free counts come from the current user's list; a gift absent there keeps free_num at
             // zero, and with duplicate ids the last match wins.
-            foreach (var g in giftinfo_list) {
-                foreach (var gitem in current_User.gift_list.normal) {
-                    if (g.gift_id == gitem.gift_id) {
-                        g.free_num = gitem.free_num;
+            foreach (var gift in giftinfo_list) {
+                foreach (var userGift in currentUser.gift_list.normal) {
+                    if (gift.gift_id == userGift.gift_id) {
+                        gift.free_num = userGift.free_num;
                     }
                 }
             }
@@ -338,7 +338,7 @@ namespace GartaRex {
         /// Resets the identity fields to empty or zero and takes the server and account values
         /// given, so the instance is consistent before room details arrive through update.
         /// </summary>
-        private void Parse( string host,int port,int thread,string roomname,int userid,int premium,string domain,string Language) {
+        private void Parse( string host,int port,int thread,string roomname,int userid,int premium,string domain,string language) {
             CountPerMin = new List<DateTime>();
             _status = "ok";
             // 公式と一般放送でプロバイダー種判定
@@ -367,7 +367,7 @@ namespace GartaRex {
             this._room_seetno = "";
             this._is_premium = premium;
             this._userDomain = domain;
-            this._userLanguage = Language;
+            this._userLanguage = language;
             this._user_id = userid;
             this._is_join = "0";
             // Set true for every broadcast built through this path, community or official.
@@ -398,7 +398,7 @@ namespace GartaRex {
             this._room_seetno = src.room_seetno;
             // The owner is replaced whenever src has one.
             if (src.owner != null) {
-                owner = src.owner; ;
+                owner = src.owner;
             }
             _CanPostComment = src.CanPostComment;
             this.contents_list_contents = src.contents_list_contents;
