@@ -8,10 +8,10 @@ namespace GartaRex {
     /// コミュニティID、放送ID、時間、名称、タイトルがわかるクラスです。
     /// </summary>
     public class LiveLogInfo : valrodexPlugin2.ILiveLogInfo {
-        string caster,communityId,communityName,liveId,liveName,Room;
+        string caster,communityId,communityName,liveId,liveName,roomLabel;
         long comment,user;
         DateTime date;
-        int Thread;
+        int threadNo;
         public int port;
         public string server;
        
@@ -39,17 +39,17 @@ namespace GartaRex {
         /// Each value comes from an element under LiveTicket; Port and Thread fall back to zero
         /// when the helper gives its default.
         /// </summary>
-        private void Parse(XmlDocument objXML) {
-            liveId = Utility.SelectString(objXML, "LiveTicket/LiveId");
-            communityId = Utility.SelectString(objXML, "LiveTicket/CommunityId");
-            room = Utility.SelectString(objXML, "LiveTicket/RoomLabel");
+        private void Parse(XmlDocument ticket) {
+            liveId = Utility.SelectString(ticket, "LiveTicket/LiveId");
+            communityId = Utility.SelectString(ticket, "LiveTicket/CommunityId");
+            room = Utility.SelectString(ticket, "LiveTicket/RoomLabel");
 
-            server = Utility.SelectString(objXML, "LiveTicket/Address");
-            port = Utility.SelectInt(objXML, "LiveTicket/Port", 0);
-            thread = Utility.SelectInt(objXML, "LiveTicket/Thread", 0);
-            liveName = Utility.SelectString(objXML, "LiveTicket/LiveName");
-            communityName = Utility.SelectString(objXML, "LiveTicket/CommunityName");
-            caster = Utility.SelectString(objXML, "LiveTicket/Caster");
+            server = Utility.SelectString(ticket, "LiveTicket/Address");
+            port = Utility.SelectInt(ticket, "LiveTicket/Port", 0);
+            thread = Utility.SelectInt(ticket, "LiveTicket/Thread", 0);
+            liveName = Utility.SelectString(ticket, "LiveTicket/LiveName");
+            communityName = Utility.SelectString(ticket, "LiveTicket/CommunityName");
+            caster = Utility.SelectString(ticket, "LiveTicket/Caster");
         }
 
         /// <summary>
@@ -107,19 +107,18 @@ namespace GartaRex {
         }
 
         /// <summary>
-        /// Lower-case wrapper over the Thread field, which shares its name with the type
-        /// System.Threading.Thread.
+        /// Lower-case wrapper over the threadNo field.
         /// </summary>
         public int thread {
-            get { return Thread; }
-            set { Thread = value; }
+            get { return threadNo; }
+            set { threadNo = value; }
         }
 
         public string room {
             get {
-                return Room;
+                return roomLabel;
             }
-            set { this.Room = value; }
+            set { this.roomLabel = value; }
         }
     }
 }
