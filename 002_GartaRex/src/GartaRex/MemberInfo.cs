@@ -4,20 +4,20 @@ namespace GartaRex
     public class MemberInfo
     {
         private string _userid;
-        private string _DisplayName;
+        private string _displayName;
 
         public string userid { get { return _userid; } }
-        public string DisplayName { get { return _DisplayName; } set { _DisplayName = value; } }
+        public string DisplayName { get { return _displayName; } set { _displayName = value; } }
 
         public MemberInfo()
         {
             _userid = "";
-            _DisplayName = "";
+            _displayName = "";
         }
         public MemberInfo(string uid, string name)
         {
             _userid = uid;
-            _DisplayName = name;
+            _displayName = name;
         }
 
         /// <summary>
@@ -33,8 +33,8 @@ namespace GartaRex
         {
             // The direct cast throws InvalidCastException for a non-MemberInfo argument, and a
             // null argument throws NullReferenceException.
-            MemberInfo c = (MemberInfo)obj;
-            return this._userid.Equals(c.userid);
+            MemberInfo other = (MemberInfo)obj;
+            return this._userid.Equals(other.userid);
         }
     }
 }

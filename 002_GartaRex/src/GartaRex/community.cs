@@ -6,15 +6,15 @@ namespace GartaRex
     {
         private string _cid;
         private string _name;
-        private string _Owner;
-        private int _Level;
+        private string _owner;
+        private int _level;
         private string _thumbnail;
         private string _thumbnail_small;
 
         public string cid { get { return _cid; } }
         public string Name { get { return _name; } }
-        public string Owner { get { return _Owner; } }
-        public int Level { get { return _Level; } }
+        public string Owner { get { return _owner; } }
+        public int Level { get { return _level; } }
         public string thumbnail { get { return _thumbnail; } }
         public string thumbnail_small { get { return _thumbnail_small; } }
 
@@ -22,11 +22,11 @@ namespace GartaRex
         {
         }
 
-        public community(string cid, string name, string Owner)
+        public community(string cid, string name, string owner)
         {
             this._cid = cid;
             this._name = name;
-            this._Owner = Owner;
+            this._owner = owner;
         }
 
         public community(XmlDocument xml)
@@ -35,8 +35,8 @@ namespace GartaRex
             string basePath = "nicovideo_community_response/community/";
             _cid = Utility.SelectString(xml, basePath + "@key");
             _name = Utility.SelectString(xml, basePath + "name");
-            _Owner = Utility.SelectString(xml, basePath + "user_id");
-            _Level = Utility.SelectInt(xml, basePath + "level", 0);
+            _owner = Utility.SelectString(xml, basePath + "user_id");
+            _level = Utility.SelectInt(xml, basePath + "level", 0);
             _thumbnail = Utility.SelectString(xml, basePath + "thumbnail");
             _thumbnail_small = Utility.SelectString(xml, basePath + "thumbnail_small");
         }

@@ -26,8 +26,8 @@ namespace GartaRex {
         /// Identity is room_id alone, via Equals and GetHashCode.
         /// </summary>
         public override bool Equals(object obj) {
-            followInfo _obj = (followInfo)obj;
-            return this.room_id.Equals(_obj.room_id);
+            followInfo other = (followInfo)obj;
+            return this.room_id.Equals(other.room_id);
         }
         public override int GetHashCode() {
             return this.room_id.GetHashCode();
@@ -36,9 +36,9 @@ namespace GartaRex {
         public followInfo() {
             reset();
         }
-        public followInfo(string roomid) {
+        public followInfo(string roomId) {
             reset();
-            this.room_id = roomid;
+            this.room_id = roomId;
         }
 
         /// <summary>

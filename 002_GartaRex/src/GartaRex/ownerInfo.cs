@@ -35,7 +35,7 @@ namespace GartaRex
         /// Builds a status from a broadcast alone: start, open and base times all equal the start
         /// time, and the end is start plus 30 minutes, e.g. 1311580889 gives 1311582689.
         /// </summary>
-        public ownerInfo(broadcast cast, bool is_reserved)
+        public ownerInfo(broadcast cast, bool isReserved)
         {
             _status = "ok";
             _token = "xxxx";
@@ -44,7 +44,7 @@ namespace GartaRex
             _open_time = cast.start_time;
             _base_time = cast.start_time;
             _end_time = Utility.DateTimeToUnixTime(Utility.UnixTimeToDateTime(cast.start_time).AddMinutes(30));
-            _is_reserved = is_reserved ? 1 : 0;
+            _is_reserved = isReserved ? 1 : 0;
             _allow_vote = 0;
         }
 
@@ -60,7 +60,7 @@ namespace GartaRex
             Parse(xml);
         }
 
-        private void Parse(XmlDocument objXML)
+        private void Parse(XmlDocument doc)
         {
             //<getpublishstatus status="ok">
             //    <stream>
@@ -76,22 +76,22 @@ namespace GartaRex
             //</getpublishstatus>
 
 
-            _status =  Utility.SelectString(objXML, "getpublishstatus/@status");
+            _status =  Utility.SelectString(doc, "getpublishstatus/@status");
 
             // On any status other than "ok" only _status is set; every other field keeps its
             // default.
             if (_status != "ok")
                 return;
 
-            _token = Utility.SelectString(objXML, "getpublishstatus/stream/token");
-            _liveid = Utility.SelectString(objXML, "getpublishstatus/stream/id");
+            _token = Utility.SelectString(doc, "getpublishstatus/stream/token");
+            _liveid = Utility.SelectString(doc, "getpublishstatus/stream/id");
             // Start, open, base and end times are all shifted by SerialTimeJSTtoLocal.
-            _start_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(objXML, "getpublishstatus/stream/start_time", 0));
-            _open_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(objXML, "getpublishstatus/stream/open_time", 0));
-            _base_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(objXML, "getpublishstatus/stream/base_time", 0));
-            _end_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(objXML, "getpublishstatus/stream/end_time", 0));
-            _is_reserved = Utility.SelectInt(objXML, "getpublishstatus/stream/is_reserved", 0);
-            _allow_vote = Utility.SelectInt(objXML, "getpublishstatus/stream/allow_vote", 0);
+            _start_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(doc, "getpublishstatus/stream/start_time", 0));
+            _open_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(doc, "getpublishstatus/stream/open_time", 0));
+            _base_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(doc, "getpublishstatus/stream/base_time", 0));
+            _end_time = Utility.SerialTimeJSTtoLocal(Utility.SelectInt(doc, "getpublishstatus/stream/end_time", 0));
+            _is_reserved = Utility.SelectInt(doc, "getpublishstatus/stream/is_reserved", 0);
+            _allow_vote = Utility.SelectInt(doc, "getpublishstatus/stream/allow_vote", 0);
         }
     }
 }
