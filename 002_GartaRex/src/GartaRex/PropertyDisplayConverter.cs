@@ -20,15 +20,15 @@ namespace GartaRex
         public override PropertyDescriptorCollection GetProperties (ITypeDescriptorContext context, object instance, Attribute[] filters)
         {
 
-            PropertyDescriptorCollection pdc = new PropertyDescriptorCollection (null);
-            PropertyDescriptorCollection orgpdc = TypeDescriptor.GetProperties (instance, filters, true);
+            PropertyDescriptorCollection properties = new PropertyDescriptorCollection (null);
+            PropertyDescriptorCollection original = TypeDescriptor.GetProperties (instance, filters, true);
 
-            foreach (PropertyDescriptor pd in orgpdc) {
+            foreach (PropertyDescriptor property in original) {
 
-                pdc.Add (new PropertyDisplayPropertyDescriptor (pd));
+                properties.Add (new PropertyDisplayPropertyDescriptor (property));
             }
 
-            return pdc;
+            return properties;
         }
 
         /// <summary>

@@ -9,15 +9,15 @@ namespace GartaRex
     public class PropertyDisplayNameAttribute:Attribute
     {
 
-        string myPropertyDisplayName;
+        string displayName;
 
         public PropertyDisplayNameAttribute (string name)
         {
-            myPropertyDisplayName = name;
+            displayName = name;
         }
 
         public string PropertyDisplayName {
-            get { return myPropertyDisplayName; }
+            get { return displayName; }
         }
     }
 }
