@@ -8,7 +8,7 @@ namespace GartaRex
 	[AttributeUsage(System.AttributeTargets.Field,AllowMultiple=false,Inherited=false)]
 	public class EnumStringAttribute : System.Attribute
 	{
-		private string enumstr;
+		private string label;
 
 		/// <summary>
 		/// 初期化
@@ -16,7 +16,7 @@ namespace GartaRex
 		/// <param name="enumString"></param>
 		public EnumStringAttribute(string enumString)
 		{
-			enumstr = enumString;
+			label = enumString;
 		}
 
 		/// <summary>
@@ -34,7 +34,7 @@ namespace GartaRex
 
 			System.Reflection.FieldInfo fieldInfo = type.GetField(name);
 			EnumStringAttribute attr =(EnumStringAttribute) fieldInfo.GetCustomAttributes(typeof(EnumStringAttribute), false)[0];
-			return attr.enumstr;
+			return attr.label;
 		}
 	}
 }
