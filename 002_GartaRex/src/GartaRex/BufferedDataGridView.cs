@@ -101,27 +101,27 @@ namespace GartaRex
                 return;
             }
 
-            Color clr = this.BackgroundColor;
+            Color fillColor = this.BackgroundColor;
             if (_BackColorFromImage == true)
             {
                 // A bitmap copy is made on every paint just to read one pixel, and freed at once.
-                using (Bitmap bm = new Bitmap(_backgroundImage))
-                    clr = bm.GetPixel(0, 0);
+                using (Bitmap bitmap = new Bitmap(_backgroundImage))
+                    fillColor = bitmap.GetPixel(0, 0);
             }
 
             // Identity for color; Matrix33 scales alpha, so 0.5 draws the image half transparent.
-            System.Drawing.Imaging.ColorMatrix clrMatrix = new System.Drawing.Imaging.ColorMatrix();
-            clrMatrix.Matrix00 = 1;
-            clrMatrix.Matrix11 = 1;
-            clrMatrix.Matrix22 = 1;
-            clrMatrix.Matrix33 = _luminance;
-            clrMatrix.Matrix44 = 1;
-            System.Drawing.Imaging.ImageAttributes imgAttributes = new System.Drawing.Imaging.ImageAttributes();
-            imgAttributes.SetColorMatrix(clrMatrix);
+            System.Drawing.Imaging.ColorMatrix colorMatrix = new System.Drawing.Imaging.ColorMatrix();
+            colorMatrix.Matrix00 = 1;
+            colorMatrix.Matrix11 = 1;
+            colorMatrix.Matrix22 = 1;
+            colorMatrix.Matrix33 = _luminance;
+            colorMatrix.Matrix44 = 1;
+            System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
+            imageAttributes.SetColorMatrix(colorMatrix);
 
             // Fill first so the translucent image blends over a solid color, not over what was
             // there before.
-            using (SolidBrush brush = new SolidBrush(clr))
+            using (SolidBrush brush = new SolidBrush(fillColor))
                 graphics.FillRectangle(brush, gridBounds);
 
 
@@ -129,39 +129,39 @@ namespace GartaRex
             {
                 case CustImageLayout.TopLeft:
                     System.Drawing.Rectangle rect1 = new System.Drawing.Rectangle(0, 0, _backgroundImage.Width, _backgroundImage.Height);
-                    graphics.DrawImage(_backgroundImage, rect1, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, rect1, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.TopRight:
                     // Right-aligned and bottom-aligned placements use the client size, so an image
                     // wider than the control starts at a negative x and is clipped.
                     System.Drawing.Rectangle rect2 = new System.Drawing.Rectangle(this.ClientRectangle.Width - _backgroundImage.Width, 0, _backgroundImage.Width, _backgroundImage.Height);
-                    graphics.DrawImage(_backgroundImage, rect2, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, rect2, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.BottomLeft:
                     System.Drawing.Rectangle rect3 = new System.Drawing.Rectangle(0, this.ClientRectangle.Height - _backgroundImage.Height, _backgroundImage.Width, _backgroundImage.Height);
-                    graphics.DrawImage(_backgroundImage, rect3, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, rect3, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.BottomRight:
                     System.Drawing.Rectangle rect4 = new System.Drawing.Rectangle(this.ClientRectangle.Width - _backgroundImage.Width, this.ClientRectangle.Height - _backgroundImage.Height, _backgroundImage.Width, _backgroundImage.Height);
-                    graphics.DrawImage(_backgroundImage, rect4, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, rect4, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.Top:
                     // Centered on an axis by halving the spare room; with width 300 and image 100,
                     // x = 100.
                     System.Drawing.Rectangle rect5 = new System.Drawing.Rectangle((this.ClientRectangle.Width - _backgroundImage.Width) / 2, 0, _backgroundImage.Width, _backgroundImage.Height);
-                    graphics.DrawImage(_backgroundImage, rect5, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, rect5, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.Bottom:
                     System.Drawing.Rectangle rect6 = new System.Drawing.Rectangle((this.ClientRectangle.Width - _backgroundImage.Width) / 2, this.ClientRectangle.Height - _backgroundImage.Height, _backgroundImage.Width, _backgroundImage.Height);
-                    graphics.DrawImage(_backgroundImage, rect6, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, rect6, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.Left:
                     System.Drawing.Rectangle rect7 = new System.Drawing.Rectangle(0, (this.ClientRectangle.Height - _backgroundImage.Height) / 2, _backgroundImage.Width, _backgroundImage.Height);
-                    graphics.DrawImage(_backgroundImage, rect7, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, rect7, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.Right:
                     System.Drawing.Rectangle rect8 = new System.Drawing.Rectangle(this.ClientRectangle.Width - _backgroundImage.Width, (this.ClientRectangle.Height - _backgroundImage.Height) / 2, _backgroundImage.Width, _backgroundImage.Height);
-                    graphics.DrawImage(_backgroundImage, rect8, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, rect8, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.Tile:
                     // Rounded up so partial tiles reach the edge: width 250 and tile 100 give 3
@@ -173,42 +173,42 @@ namespace GartaRex
                         for (int row = 0; row <= rowCnt - 1; row++)
                         {
                             System.Drawing.Rectangle rect = new System.Drawing.Rectangle(_backgroundImage.Width * col, _backgroundImage.Height * row, _backgroundImage.Width, _backgroundImage.Height);
-                            graphics.DrawImage(_backgroundImage, rect, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                            graphics.DrawImage(_backgroundImage, rect, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                         }
                     }
                     break;
                 case CustImageLayout.Center:
                     // Center uses gridBounds, not the client rectangle like the other placements.
                     System.Drawing.Rectangle rect9 = new System.Drawing.Rectangle((gridBounds.Width - _backgroundImage.Width) / 2, (gridBounds.Height - _backgroundImage.Height) / 2, _backgroundImage.Width, _backgroundImage.Height);
-                    graphics.DrawImage(_backgroundImage, rect9, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, rect9, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.Stretch:
-                    graphics.DrawImage(_backgroundImage, gridBounds, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    graphics.DrawImage(_backgroundImage, gridBounds, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
                 case CustImageLayout.Zoom:
                     // The smaller scale keeps the aspect ratio: client 400x300 and image 200x200
                     // give min(2, 1.5) = 1.5, drawn 300x300.
-                    double cvt1 = ((double)this.ClientRectangle.Width / (double)_backgroundImage.Width);
-                    double cvt2 = ((double)this.ClientRectangle.Height / (double)_backgroundImage.Height);
-                    double cvt = Math.Min(cvt1, cvt2);
-                    System.Drawing.Size sizeTemp = new System.Drawing.Size(Convert.ToInt32(Math.Ceiling(_backgroundImage.Width * cvt)), Convert.ToInt32(Math.Ceiling(_backgroundImage.Height * cvt)));
+                    double scaleX = ((double)this.ClientRectangle.Width / (double)_backgroundImage.Width);
+                    double scaleY = ((double)this.ClientRectangle.Height / (double)_backgroundImage.Height);
+                    double scale = Math.Min(scaleX, scaleY);
+                    System.Drawing.Size scaledSize = new System.Drawing.Size(Convert.ToInt32(Math.Ceiling(_backgroundImage.Width * scale)), Convert.ToInt32(Math.Ceiling(_backgroundImage.Height * scale)));
                     int padLeft = 0;
                     // Padding only when there is spare room; the scaled size is rounded up, so it
                     // can be a pixel over and then gets no padding.
-                    if (this.ClientRectangle.Width > sizeTemp.Width)
+                    if (this.ClientRectangle.Width > scaledSize.Width)
                     {
-                        padLeft = (int)Math.Floor((double)(this.ClientRectangle.Width - sizeTemp.Width) / 2d);
+                        padLeft = (int)Math.Floor((double)(this.ClientRectangle.Width - scaledSize.Width) / 2d);
                     }
                     int padTop = 0;
-                    if (this.ClientRectangle.Height > sizeTemp.Height)
+                    if (this.ClientRectangle.Height > scaledSize.Height)
                     {
-                        padTop = (int)Math.Floor((double)(this.ClientRectangle.Height - sizeTemp.Height) / 2d);
+                        padTop = (int)Math.Floor((double)(this.ClientRectangle.Height - scaledSize.Height) / 2d);
                     }
-                    System.Drawing.Rectangle rect10 = new System.Drawing.Rectangle(padLeft, padTop, sizeTemp.Width, sizeTemp.Height);
-                    graphics.DrawImage(_backgroundImage, rect10, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imgAttributes);
+                    System.Drawing.Rectangle rect10 = new System.Drawing.Rectangle(padLeft, padTop, scaledSize.Width, scaledSize.Height);
+                    graphics.DrawImage(_backgroundImage, rect10, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
                     break;
             }
-            imgAttributes.Dispose();
+            imageAttributes.Dispose();
         }
 
 
@@ -252,10 +252,10 @@ namespace GartaRex
         /// </summary>
         public void setColStatus(string colname, int width, int dispIndex, bool visible = true)
         {
-            var c1 = this.Columns[colname];
-            c1.DisplayIndex = dispIndex;
-            c1.Width = width;
-            c1.Visible = visible;
+            var column = this.Columns[colname];
+            column.DisplayIndex = dispIndex;
+            column.Width = width;
+            column.Visible = visible;
         }
 
     }
