@@ -166,8 +166,8 @@ namespace GartaRex
                 case CustImageLayout.Tile:
                     // Rounded up so partial tiles reach the edge: width 250 and tile 100 give 3
                     // columns.
-                    int colCnt = Convert.ToInt32(Math.Ceiling(((double)this.ClientRectangle.Width / (double)_backgroundImage.Width)));
-                    int rowCnt = Convert.ToInt32(Math.Ceiling(((double)this.ClientRectangle.Height / (double)_backgroundImage.Height)));
+                    int colCnt = Convert.ToInt32(Math.Ceiling(((double)this.ClientRectangle.Width / _backgroundImage.Width)));
+                    int rowCnt = Convert.ToInt32(Math.Ceiling(((double)this.ClientRectangle.Height / _backgroundImage.Height)));
                     for (int col = 0; col <= colCnt - 1; col++)
                     {
                         for (int row = 0; row <= rowCnt - 1; row++)
@@ -188,8 +188,8 @@ namespace GartaRex
                 case CustImageLayout.Zoom:
                     // The smaller scale keeps the aspect ratio: client 400x300 and image 200x200
                     // give min(2, 1.5) = 1.5, drawn 300x300.
-                    double scaleX = ((double)this.ClientRectangle.Width / (double)_backgroundImage.Width);
-                    double scaleY = ((double)this.ClientRectangle.Height / (double)_backgroundImage.Height);
+                    double scaleX = ((double)this.ClientRectangle.Width / _backgroundImage.Width);
+                    double scaleY = ((double)this.ClientRectangle.Height / _backgroundImage.Height);
                     double scale = Math.Min(scaleX, scaleY);
                     System.Drawing.Size scaledSize = new System.Drawing.Size(Convert.ToInt32(Math.Ceiling(_backgroundImage.Width * scale)), Convert.ToInt32(Math.Ceiling(_backgroundImage.Height * scale)));
                     int padLeft = 0;
@@ -197,12 +197,12 @@ namespace GartaRex
                     // can be a pixel over and then gets no padding.
                     if (this.ClientRectangle.Width > scaledSize.Width)
                     {
-                        padLeft = (int)Math.Floor((double)(this.ClientRectangle.Width - scaledSize.Width) / 2d);
+                        padLeft = (int)Math.Floor((this.ClientRectangle.Width - scaledSize.Width) / 2d);
                     }
                     int padTop = 0;
                     if (this.ClientRectangle.Height > scaledSize.Height)
                     {
-                        padTop = (int)Math.Floor((double)(this.ClientRectangle.Height - scaledSize.Height) / 2d);
+                        padTop = (int)Math.Floor((this.ClientRectangle.Height - scaledSize.Height) / 2d);
                     }
                     System.Drawing.Rectangle rect10 = new System.Drawing.Rectangle(padLeft, padTop, scaledSize.Width, scaledSize.Height);
                     graphics.DrawImage(_backgroundImage, rect10, 0, 0, _backgroundImage.Width, _backgroundImage.Height, GraphicsUnit.Pixel, imageAttributes);
