@@ -392,13 +392,13 @@ namespace GartaRex
             CookieContainer cc = user == null ? null : user.session;
             try
             {
-                APIRoomStatus s = GetApi<APIRoomStatus>("api/room/status?room_url_key=" + HttpUtility.UrlEncode(RoomUrlKey(id)), cc);
-                if (s == null) return null;
+                APIRoomStatus status = GetApi<APIRoomStatus>("api/room/status?room_url_key=" + HttpUtility.UrlEncode(RoomUrlKey(id)), cc);
+                if (status == null) return null;
                 APICsrfToken token = getCsrf_Token(cc);
-                APILiveGiftGroups gifts = GetApi<APILiveGiftGroups>("api/live/gift_list?room_id=" + s.room_id, cc);
-                APILiveCurrentUser cu = GetApi<APILiveCurrentUser>("api/live/current_user?room_id=" + s.room_id, cc);
-                if (token == null || gifts == null || cu == null) return null;
-                return new broadcast(s, token, gifts, cu, s.room_url_key) { accountList_User = user };
+                APILiveGiftGroups gifts = GetApi<APILiveGiftGroups>("api/live/gift_list?room_id=" + status.room_id, cc);
+                APILiveCurrentUser currentUser = GetApi<APILiveCurrentUser>("api/live/current_user?room_id=" + status.room_id, cc);
+                if (token == null || gifts == null || currentUser == null) return null;
+                return new broadcast(status, token, gifts, currentUser, status.room_url_key) { accountList_User = user };
             }
             catch (Exception ex)
             {
@@ -453,21 +453,21 @@ namespace GartaRex
                 var list = new System.Collections.Generic.List<followInfo>();
                 for (int? page = 1; page != null; )
                 {
-                    APIFollowroom f = GetApi<APIFollowroom>("api/follow/rooms?page=" + page, cc);
-                    if (f == null) return null;
-                    foreach (var r in f.rooms)
+                    APIFollowroom reply = GetApi<APIFollowroom>("api/follow/rooms?page=" + page, cc);
+                    if (reply == null) return null;
+                    foreach (var room in reply.rooms)
                         list.Add(new followInfo
                         {
-                            room_id = r.room_id,
-                            room_url = r.room_url_key,
-                            room_image = r.image_m,
-                            room_info = r.room_name,
-                            room_memo = r.room_description,
+                            room_id = room.room_id,
+                            room_url = room.room_url_key,
+                            room_image = room.image_m,
+                            room_info = room.room_name,
+                            room_memo = room.room_description,
                             follow = true,
-                            islive = r.is_online == 1,
-                            nextlive = r.next_live
+                            islive = room.is_online == 1,
+                            nextlive = room.next_live
                         });
-                    page = f.next_page;
+                    page = reply.next_page;
                 }
                 return list.ToArray();
             });
