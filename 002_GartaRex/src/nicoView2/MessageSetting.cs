@@ -58,14 +58,14 @@ namespace nicoView2
                     //プロパティ情報を取得
                     var info = type.GetProperty(m.Name);
                     //プロパティに付けられたDescriptionAttributeの情報を取得
-                    var javaMethodInfoAttributes
+                    var attribute
                       = Attribute.GetCustomAttribute(info,typeof(DescriptionAttribute));
                     // def carries neither attribute, so all three loops skip it. Giving it
                     // DefaultValue would make LoadXElement call SetValue on a getter-only
                     // property.
-                    if (javaMethodInfoAttributes != null)
+                    if (attribute != null)
                     {
-                        var key = (javaMethodInfoAttributes as DescriptionAttribute).Description;
+                        var key = (attribute as DescriptionAttribute).Description;
                         var value = info.GetValue(this, null);
                         // Entries are keyed by property name, not by Description.
                         items.Add(m.Name, value.ToString());
@@ -86,28 +86,28 @@ namespace nicoView2
             {
                 if (m.MemberType.ToString() == "Property")
                 {
-                    var defv = "";
-                    var v = "";
+                    var defaultValue = "";
+                    var value = "";
                     //プロパティ情報を取得
                     var info = type.GetProperty(m.Name);
                     //プロパティに付けられたDefaultValueAttributeの情報を取得
-                    var javaMethodInfoAttributes
+                    var attribute
                       = Attribute.GetCustomAttribute(info, typeof(DefaultValueAttribute));
-                    if (javaMethodInfoAttributes != null)
+                    if (attribute != null)
                     {
-                        defv = (javaMethodInfoAttributes as DefaultValueAttribute).Value.ToString();
+                        defaultValue = (attribute as DefaultValueAttribute).Value.ToString();
                         if (xml != null)
                         {
-                            // xml.Element returns null when the element is absent, and defv goes
+                            // xml.Element returns null when the element is absent, and defaultValue goes
                             // along with it as the fallback.
-                            v = GartaRex.Utility.getLinqStr(xml.Element(m.Name), defv);
+                            value = GartaRex.Utility.getLinqStr(xml.Element(m.Name), defaultValue);
                         }
                         else
                         {
-                            v = defv;
+                            value = defaultValue;
                         }
                            
-                        info.SetValue(this,v, null);
+                        info.SetValue(this,value, null);
                     }
                 }
             }
@@ -117,12 +117,12 @@ namespace nicoView2
         public void SaveRows(DataGridViewRowCollection rows, string fname)
         {
             var xml = new XElement("message");
-            for (var cnt=0;cnt< rows.Count;cnt++)
+            for (var i=0;i< rows.Count;i++)
             {
                 // Tag holds the property name that LoadRows stored, and Cells[1] is the value
                 // column, so the rows must come from LoadRows. The element name is a property
                 // name, which is always a valid XML name.
-                xml.Add(new XElement(rows[cnt].Tag.ToString(), rows[cnt].Cells[1].Value));
+                xml.Add(new XElement(rows[i].Tag.ToString(), rows[i].Cells[1].Value));
             }
             // This instance is reloaded from the grid before the file is written. Any property
             // with no matching row falls back to its default.
@@ -144,16 +144,16 @@ namespace nicoView2
                     //プロパティ情報を取得
                     var info = type.GetProperty(m.Name);
                     //プロパティに付けられたDescriptionAttributeの情報を取得
-                    var javaMethodInfoAttributes
+                    var attribute
                       = Attribute.GetCustomAttribute(info, typeof(DescriptionAttribute));
-                    if (javaMethodInfoAttributes != null)
+                    if (attribute != null)
                     {
-                        key = (javaMethodInfoAttributes as DescriptionAttribute).Description;
+                        key = (attribute as DescriptionAttribute).Description;
                         var value = info.GetValue(this, null);
                         // Column order (description, value) must match the Cells[1] read in
                         // SaveRows.
-                        int idx=rows.Add(new object[] {key,value});
-                        rows[idx].Tag=m.Name;
+                        int index=rows.Add(new object[] {key,value});
+                        rows[index].Tag=m.Name;
                     }
                 }
             }
