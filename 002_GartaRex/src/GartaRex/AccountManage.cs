@@ -148,12 +148,12 @@ namespace GartaRex
         /// <summary>
         /// アカウントの選択メニューを表示
         /// </summary>
-        public void SelectAccount(Form forms,string liveid, Action<string,AccountList_user> action)
+        public void SelectAccount(Form form,string liveid, Action<string,AccountList_user> action)
         {
-            AccountList_user rc = null;
+            AccountList_user selected = null;
             if (accountList.users.Count == 0)
             {
-                MessageBox.Show(forms, "アカウントが１つも設定されていません。[接続]-[ログイン]で最低１つ設定してください", "エラー");
+                MessageBox.Show(form, "アカウントが１つも設定されていません。[接続]-[ログイン]で最低１つ設定してください", "エラー");
                 return ;
             }
             var menu = new ContextMenu();
@@ -162,23 +162,23 @@ namespace GartaRex
 
             foreach (var user in accountList.users)
             {
-                var a = new MenuItem(String.Format("{0}({1})", user.name, user.userid));
+                var item = new MenuItem(String.Format("{0}({1})", user.name, user.userid));
                 #region List
-                a.Tag = user;
+                item.Tag = user;
                 // Each item carries its own user in Tag. The action runs only when a user item is
                 // clicked, never when the menu is dismissed.
-                a.Click += (sender, e) =>
+                item.Click += (sender, e) =>
                 {
-                    var art = (MenuItem)sender;
-                    rc = (AccountList_user)art.Tag;
-                    action.Invoke(liveid, rc);
+                    var clicked = (MenuItem)sender;
+                    selected = (AccountList_user)clicked.Tag;
+                    action.Invoke(liveid, selected);
                     return;    //ここでshow入れるとバグる
                 };
-                menu.MenuItems.Add(a);
+                menu.MenuItems.Add(item);
                 #endregion
             }
             // new Point() places the menu at the form's client origin (0,0).
-            menu.Show(forms, new Point());
+            menu.Show(form, new Point());
         }
 
         /// <summary>
@@ -187,12 +187,12 @@ namespace GartaRex
         public AccountList_user GetAccount(string userid = "")
         {
             // A null or empty userid means the default user. A whitespace-only id such as "  " is
-            // kept as sid and then returns null below.
-            string sid = string.IsNullOrEmpty(userid) ? accountList.default_user : userid;
-            if (string.IsNullOrWhiteSpace(sid)) return null;
+            // kept as id and then returns null below.
+            string id = string.IsNullOrEmpty(userid) ? accountList.default_user : userid;
+            if (string.IsNullOrWhiteSpace(id)) return null;
             foreach (var user in accountList.users)
             {
-                if (user.userid == sid)
+                if (user.userid == id)
                 {
                     return user;
                 }
@@ -265,10 +265,10 @@ namespace GartaRex
                 // Encoding.UTF8 makes StreamWriter write a BOM. The StreamReader in LoadSetting
                 // detects and drops it, so the parser never sees it. The whole file is replaced
                 // each time.
-                using (StreamWriter sr = new StreamWriter(settingpath, false, Encoding.UTF8))
+                using (StreamWriter writer = new StreamWriter(settingpath, false, Encoding.UTF8))
                 {
-                    var a = ms.ToArray();
-                    sr.WriteLine(Encoding.UTF8.GetString(a, 0, a.Length));
+                    var bytes = ms.ToArray();
+                    writer.WriteLine(Encoding.UTF8.GetString(bytes, 0, bytes.Length));
                 }
             }
         }
