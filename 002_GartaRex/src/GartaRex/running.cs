@@ -12,7 +12,7 @@ namespace GartaRex
         private delegate void setProgress_delegate(int value);
         public delegate void running_method();
 
-        private ProgressPosition _pos;
+        private ProgressPosition _position;
         private ManualResetEvent _manualResetEvent = new ManualResetEvent(false);
 
         private System.ComponentModel.IContainer components = null;
@@ -20,19 +20,19 @@ namespace GartaRex
         public System.Windows.Forms.ProgressBar progressBar1;
 
         /// <summary>クラスのインスタンスを初期化</summary>
-        public running(System.Drawing.Image bg)
+        public running(System.Drawing.Image background)
         {
             InitializeComponent();
-            if (bg != null) this.BackgroundImage = bg;
+            if (background != null) this.BackgroundImage = background;
         }
         /// <summary>クラスのインスタンスを初期化</summary>
         public running(string title, string message, ProgressPosition pos,
-            System.Drawing.Image bg = null)
-            : this(bg)
+            System.Drawing.Image background = null)
+            : this(background)
         {
             this.Text = title;
             this.Description.Text = message;
-            this._pos = pos;
+            this._position = pos;
         }
 
         /// <summary>ビジーバーに進捗値を設定</summary>
@@ -74,7 +74,7 @@ namespace GartaRex
 
             // Runs after Show, so it overrides the CenterParent start position.
             // ProgressPosition.None hides the dialog.
-            this.SetPosition(_pos);
+            this.SetPosition(_position);
 
             this._manualResetEvent.Reset();
             // method runs on a pool thread. It must touch the dialog only through setProgress or
