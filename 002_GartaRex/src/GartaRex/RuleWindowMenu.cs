@@ -55,7 +55,7 @@ namespace GartaRex
         [DllImport("user32.dll")]
         private static extern
                int CheckMenuItem(
-              IntPtr MHandle,
+              IntPtr hMenu,
               uint pos, 
               uint flags
            );
@@ -105,7 +105,7 @@ namespace GartaRex
         public void Add(string str, int id, int loc, Delegate onClick)
         {
             // A bRevert of 0 returns the window menu for changing rather than resetting it.
-            IntPtr MenuHandle = GetSystemMenu(form.Handle, 0);
+            IntPtr menu = GetSystemMenu(form.Handle, 0);
             MENUITEMINFO mii = new MENUITEMINFO() {
                 cbSize = (uint)Marshal.SizeOf(typeof(MENUITEMINFO)),
                 fMask = MIIM_ID | MIIM_STRING,
@@ -123,7 +123,7 @@ namespace GartaRex
 
             // A loc of -1 is passed as 0xFFFFFFFF with fByPosition false. Any other loc is a
             // zero-based position. The return value is ignored.
-            InsertMenuItem(MenuHandle, (uint)loc, (loc == -1 ? false : true), ref mii);
+            InsertMenuItem(menu, (uint)loc, (loc == -1 ? false : true), ref mii);
 
             // The handler is registered under the same id that was placed in wID, which is the
             // value WindowMenuProc looks up.
@@ -131,14 +131,14 @@ namespace GartaRex
         }
         public void ModifyCheck(int loc, bool check)
         {
-            IntPtr MenuHandle = GetSystemMenu(form.Handle, 0);
+            IntPtr menu = GetSystemMenu(form.Handle, 0);
             // loc is a position, not an id, because of MF_BYPOSITION.
-            CheckMenuItem(MenuHandle, (uint)loc, (uint)((check ? MFS_CHECKED : MFS_UNCHECKED) | MF_BYPOSITION));
+            CheckMenuItem(menu, (uint)loc, (uint)((check ? MFS_CHECKED : MFS_UNCHECKED) | MF_BYPOSITION));
         }
 
         public void AddSeparator(int loc = -1)
         {
-            IntPtr MenuHandle = GetSystemMenu(form.Handle, 0);
+            IntPtr menu = GetSystemMenu(form.Handle, 0);
             MENUITEMINFO mii = new MENUITEMINFO() {
                 cbSize = (uint)Marshal.SizeOf(typeof(MENUITEMINFO)),
                 fMask = MIIM_FTYPE,
@@ -155,7 +155,7 @@ namespace GartaRex
             };
 
             // Same loc rule as Add. No handler is registered, since a separator has id 0.
-            InsertMenuItem(MenuHandle, (uint)loc, (loc == -1 ? false : true), ref mii);
+            InsertMenuItem(menu, (uint)loc, (loc == -1 ? false : true), ref mii);
         }
 
         /// <summary>
@@ -170,13 +170,13 @@ namespace GartaRex
             {
 
                 // For WM_SYSCOMMAND (0x0112), WParam holds the command id of the clicked item.
-                Int64 onMenuEvent = (Int64)m.WParam.ToInt64();
+                Int64 commandId = (Int64)m.WParam.ToInt64();
                 // ウィンドウメニュー内のイベント発生のみ処理する
-                if (m.Msg == 0x0112 && this.delegates.ContainsKey(onMenuEvent))
+                if (m.Msg == 0x0112 && this.delegates.ContainsKey(commandId))
                 {
                     // The delegate is called on its own target with the form, as Add's
                     // (Action<Form>) handlers take it.
-                    this.delegates[onMenuEvent].DynamicInvoke(form);
+                    this.delegates[commandId].DynamicInvoke(form);
                     return true;
                 }
             }
