@@ -170,7 +170,7 @@ namespace GartaRex
             {
 
                 // For WM_SYSCOMMAND (0x0112), WParam holds the command id of the clicked item.
-                Int64 commandId = (Int64)m.WParam.ToInt64();
+                Int64 commandId = m.WParam.ToInt64();
                 // ウィンドウメニュー内のイベント発生のみ処理する
                 if (m.Msg == 0x0112 && this.delegates.ContainsKey(commandId))
                 {
