@@ -178,10 +178,10 @@ namespace GartaRex
             this._CharaName = nickname;
             this._memo1 = memo;
 
-            double tmp;
+            double number;
             // A user id that parses as a number is treated as a regular account; anything else is
             // flagged as 184.
-            if (double.TryParse(this.userid, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out tmp))
+            if (double.TryParse(this.userid, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out number))
             {
                 _status = UserStatus.None;
             }
