@@ -178,10 +178,10 @@ namespace GartaRex
             this._CharaName = nickname;
             this._memo1 = memo;
 
-            double tmp;
+            double number;
             // A user id that parses as a number is treated as a regular account; anything else is
             // flagged as 184.
-            if (double.TryParse(this.userid, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out tmp))
+            if (double.TryParse(this.userid, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out number))
             {
                 _status = UserStatus.None;
             }
@@ -363,24 +363,5 @@ namespace GartaRex
             get;
             set;
         }
-    }
-
-    public class ApiUserDetail
-    {
-        public bool is_ng_nick_name { get; set; }
-        public string name { get; set; }
-        public int age { get; set; }
-        public int residence { get; set; }
-        public string description { get; set; }
-        public string image { get; set; }
-        public int user_id { get; set; }
-        public string birthday { get; set; }
-        public int gender { get; set; }
-    }
-
-    public class ApiRoomNextLive
-    {
-        public int? epoch { get; set; }
-        public string text { get; set; }
     }
 }

@@ -1,716 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Runtime.Serialization;
-using System.Xml;
 using System.Xml.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Web;
 
 namespace GartaRex {
-    public class followInfo {
-        public string room_id { get; set; }
-        public string room_url { get; set; }
-        public string room_image { get; set; }
-        public string room_info { get; set; }
-        public string room_memo { get; set; }
-        public bool follow { get; set; }
-        public bool alert { get; set; }
-        public bool oshi { get; set; }
-        public bool islive { get; set; }
-        public int started_at;
-        public bool visited;
-        public int view_num;
-        public string nextlive { get; set; }
-        public string errmsg;
-        public bool newitem = false;
-        /// <summary>
-        /// Stamp of the last getAlertList pass that saw this room; it is the pruning key.
-        /// </summary>
-        public DateTime lastcheck;
-
-        /// <summary>
-        /// Identity is room_id alone, via Equals and GetHashCode.
-        /// </summary>
-        public override bool Equals(object obj) {
-            followInfo _obj = (followInfo)obj;
-            return this.room_id.Equals(_obj.room_id);
-        }
-        public override int GetHashCode() {
-            return this.room_id.GetHashCode();
-        }
-
-        public followInfo() {
-            reset();
-        }
-        public followInfo(string roomid) {
-            reset();
-            this.room_id = roomid;
-        }
-
-        /// <summary>
-        /// Resets the strings and follow flag only; alert, oshi, islive, counts and visited keep
-        /// their values.
-        /// </summary>
-        public void reset() {
-            room_url = "";
-            room_image = "";
-            room_info = "";
-            room_memo = "";
-            room_id = "";
-            nextlive = "";
-            this.follow = false;
-            errmsg = "";
-        }
-    }
-
-    public class countrycode
-    {
-        public string code;
-        public string name_japanes;
-        public string name;
-        public string flagpath;
-    }
-    public class ichibaItem
-    {
-        public string Code;
-        public string Title;
-        public ichibaItem(string code, string title)
-        {
-            this.Code = code;
-            this.Title = title;
-        }
-    }
-
-    /// <summary>
-    /// Items compare by Code alone, so two items with the same code but different titles count as
-    /// duplicates.
-    /// </summary>
-    public class IchibaComparer : EqualityComparer<ichibaItem>
-    {
-        public override bool Equals(ichibaItem x, ichibaItem y)
-        {
-            // Catches the same reference and both being null before the null checks below.
-            if (Object.Equals(x, y)) return true;
-            if (x == null || y == null) return false;
-            return x.Code == y.Code;
-        }
-
-        public override int GetHashCode(ichibaItem obj)
-        {
-            // A null item or null Code throws here; Equals does handle nulls.
-            return obj.Code.GetHashCode();
-        }
-    }
-    [DataContract()]
-    public class AlertOnlives {
-        [DataMember()]
-        public string corner_image_path {
-            get;
-            set;
-        }
-        [DataMember()]
-        public List<AlertOnlives_Onlives> onlives {
-            get;
-            set;
-        }
-    }
-    [DataContract()]
-    public class AlertOnlives_Onlives {
-        [DataMember()]
-        public int genre_id {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public bool has_upcoming {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string genre_name {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public List<AlertOnlives_lives> lives {
-            get;
-            set;
-        }
-    }
-
-    [DataContract()]
-    public class AlertOnlives_lives {
-        [DataMember()]
-        public string room_url_key {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int official_lv {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string telop {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int follower_num {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int started_at {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int live_id {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string image_square {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public bool is_follow {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int live_type {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string image {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int view_num {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int genre_id {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string main_name {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int premium_room_type {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int cell_type {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string bcsvr_key {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int room_id {
-            get;
-            set;
-        }
-    }
-
-
-    [DataContract()]
-    public class CommentLog {
-        [DataMember()]
-        public List<CommentLog_Comment> comment_log {
-            get;
-            set;
-        }
-    }
-
-    [DataContract()]
-    public class CommentLog_Comment {
-        [DataMember()]
-        public int ua {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int avatar_id {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int created_at {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string comment {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string avatar_url {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string name {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int user_id {
-            get;
-            set;
-        }
-    }
-
-    [DataContract()]
-    public class Chat_Comment {
-        /// <summary>
-        /// Fields are nullable because a chat message may carry only some of them; missing ones
-        /// stay null after deserialization.
-        /// </summary>
-        [DataMember()]
-        public int? created_at {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int? ua {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int? n {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int? av {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int? d {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string cm {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string ac {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string u {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int? g {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int? p {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int? t {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string c {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string me {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string m {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int? tt {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public Chat_Telops[] telops {
-            get;
-            set;
-        }
-        [DataMember()]
-        public string telop {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// Unlike its neighbours this is not nullable, so an absent value reads as zero.
-        /// </summary>
-        [DataMember()]
-        public int interval {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string api {
-            get;
-            set;
-        }
-    }
-
-    [DataContract()]
-    public class Chat_Telops {
-        [DataMember()]
-        public Chat_Telops_color color {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string text {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public string type {
-            get;
-            set;
-        }
-    }
-
-    [DataContract()]
-    public class Chat_Telops_color {
-        [DataMember()]
-        public int r {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int g {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int b {
-            get;
-            set;
-        }
-    }
-
-    [DataContract()]
-    public class CurrentUserInfo {
-        [DataMember()]
-        public CurrentUserInfo_giftlist gift_list {
-            get;
-            set;
-        }
-    }
-
-    [DataContract()]
-    public class CurrentUserInfo_giftlist {
-        [DataMember()]
-        public List<CurrentUserInfo_gift> normal {
-            get;
-            set;
-        }
-    }
-
-    [DataContract()]
-    public class CurrentUserInfo_gift {
-        [DataMember()]
-        public int gift_id {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int free_num {
-            get;
-            set;
-        }
-    }
-
-    [DataContract()]
-    public class Polling {
-        [DataMember()]
-        public int renew_room_data {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public bool is_login {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int online_user_num {
-            get;
-            set;
-        }
-        
-        [DataMember()]
-        public Polling_toast toast{
-            get; set;
-        }
-    }
-
-    /// <summary>
-    /// The DataMember attributes here take effect only under the serializer's default contract,
-    /// since the class has no DataContract attribute.
-    /// </summary>
-    public class Polling_toast
-    {
-        [DataMember()]
-        public int fontsize { get; set; }
-        [DataMember()]
-        public int duration { get; set; }
-        [DataMember()]
-        public string image { get; set; }
-        [DataMember()]
-        public string message { get; set; }
-    }
-
-
-    [DataContract()]
-    public class Gifting_Response {
-        [DataMember()]
-        public int ua {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int num {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int remaining_num {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public bool ok {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public bool notify_level_up {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int gift_id {
-            get;
-            set;
-        }
-
-        [DataMember()]
-        public int add_point {
-            get;
-            set;
-        }
-    }
-
-
-    /// <summary>
-    /// LiveLogInfo について
-    /// コミュニティID、放送ID、時間、名称、タイトルがわかるクラスです。
-    /// </summary>
-    public class LiveLogInfo : valrodexPlugin2.ILiveLogInfo {
-        string caster,communityId,communityName,liveId,liveName,Room;
-        long comment,user;
-        DateTime date;
-        int Thread;
-        public int port;
-        public string server;
-       
-
-        public LiveLogInfo() {
-        }
-
-        /// <summary>
-        /// Initializes a new instance of the <see cref="LiveLogInfo"/> class.
-        /// ストリームから、ライブログを作成するコンストラクタです。
-        /// </summary>
-        public LiveLogInfo(Stream stream) {
-            var doc = new XmlDocument();
-            // Disables resolution of external resources so loading a ticket file fetches nothing
-            // beyond the stream itself.
-            doc.XmlResolver = null;
-            doc.Load(stream);
-            Parse(doc);
-            // The stream is closed here only after a successful load; if Load throws, the caller
-            // still owns it.
-            stream.Close();
-        }
-
-        /// <summary>
-        /// Each value comes from an element under LiveTicket; Port and Thread fall back to zero
-        /// when the helper gives its default.
-        /// </summary>
-        private void Parse(XmlDocument objXML) {
-            liveId = Utility.SelectString(objXML, "LiveTicket/LiveId");
-            communityId = Utility.SelectString(objXML, "LiveTicket/CommunityId");
-            room = Utility.SelectString(objXML, "LiveTicket/RoomLabel");
-
-            server = Utility.SelectString(objXML, "LiveTicket/Address");
-            port = Utility.SelectInt(objXML, "LiveTicket/Port", 0);
-            thread = Utility.SelectInt(objXML, "LiveTicket/Thread", 0);
-            liveName = Utility.SelectString(objXML, "LiveTicket/LiveName");
-            communityName = Utility.SelectString(objXML, "LiveTicket/CommunityName");
-            caster = Utility.SelectString(objXML, "LiveTicket/Caster");
-        }
-
-        /// <summary>
-        /// Lists show the live title; this is null until a ticket is parsed or LiveName is set.
-        /// </summary>
-        public override string ToString() {
-            return liveName;
-        }
-
-        public string Caster {
-            get { return caster; }
-            set { caster = value; }
-        }
-
-
-        public long Comment {
-            get { return comment; }
-            set { comment = value; }
-        }
-
-
-        public string CommunityId {
-            get { return communityId; }
-            set { communityId = value; }
-        }
-
-
-        public string CommunityName {
-            get { return communityName; }
-            set { communityName = value; }
-        }
-
-
-        public DateTime Date {
-            get { return date; }
-            set { date = value; }
-        }
-
-
-        public string LiveId {
-            get { return liveId; }
-            set { liveId = value; }
-        }
-
-
-        public string LiveName {
-            get { return liveName; }
-            set { liveName = value; }
-        }
-
-
-        public long User {
-            get { return user; }
-            set { user = value; }
-        }
-
-        /// <summary>
-        /// Lower-case wrapper over the Thread field, which shares its name with the type
-        /// System.Threading.Thread.
-        /// </summary>
-        public int thread {
-            get { return Thread; }
-            set { Thread = value; }
-        }
-
-        public string room {
-            get {
-                return Room;
-            }
-            set { this.Room = value; }
-        }
-    }
-
     public class broadcast:valrodexPlugin2.IPlayerstatus,valrodexPlugin2.ICommunityInfo,valrodexPlugin2.ICastInfo,IDisposable {
         private string _liveid;
         private string _standing;
@@ -871,9 +166,9 @@ namespace GartaRex {
         /// Switches the posting account without rebuilding the session; other account-bound fields
         /// stay as they are.
         /// </summary>
-        public void changeAccount(int userid, int IsPremium) {
+        public void changeAccount(int userid, int isPremium) {
             _user_id = userid;
-            _is_premium = IsPremium;
+            _is_premium = isPremium;
         }
         
 
@@ -899,8 +194,8 @@ namespace GartaRex {
             _ms_thread = thread;
         }
 
-        public broadcast( string host, int port, int thread, string roomname, int userid, int premium, string domain, string Language) {
-            Parse(host, port, thread, roomname, userid, premium, domain, Language);
+        public broadcast( string host, int port, int thread, string roomname, int userid, int premium, string domain, string language) {
+            Parse(host, port, thread, roomname, userid, premium, domain, language);
         }
 
         /// <summary>
@@ -937,18 +232,18 @@ namespace GartaRex {
         /// Builds a broadcast from room status data. A null started_at marks the room closed and
         /// changes how the thread number is derived from the broadcast key.
         /// </summary>
-        public broadcast( APIRoomStatus s,
+        public broadcast( APIRoomStatus roomStatus,
             APICsrfToken token,
-            APILiveGiftGroups gift_Groups,
-            APILiveCurrentUser current_User,string owner) {
+            APILiveGiftGroups giftGroups,
+            APILiveCurrentUser currentUser,string owner) {
 
             _status = "ok";
             _owner_id = owner;
-            this._liveid = s.live_id.ToString();
-            if (s.started_at == null) {
+            this._liveid = roomStatus.live_id.ToString();
+            if (roomStatus.started_at == null) {
                 _status = "closed";
             }
-            this._title = s.room_name;
+            this._title = roomStatus.room_name;
 
             // The CSRF token is kept as the key used when posting comments.
             this._PressPostKey = token.csrf_token;
@@ -960,21 +255,21 @@ namespace GartaRex {
 
             // With no start time, open_time stays zero and _start_time keeps its default, so a
             // closed room exports a ticket with the Unix epoch as StartTime.
-            if (s.started_at == null) {
+            if (roomStatus.started_at == null) {
                 this._open_time = 0;
             } else {
                 // The started_at seconds are converted to a DateTime, shifted from JST to local
                 // time, then back to Unix seconds, so open_time and start_time hold the locally
                 // adjusted value.
-                DateTime starttime = Utility.UnixTimeToDateTime(s.started_at.Value);
-                this._open_time = Utility.DateTimeToUnixTime(Utility.JSTtoLocal(starttime));
+                DateTime startTime = Utility.UnixTimeToDateTime(roomStatus.started_at.Value);
+                this._open_time = Utility.DateTimeToUnixTime(Utility.JSTtoLocal(startTime));
                 this._start_time = this._open_time;
 
             }
-            this._ms_addr = s.broadcast_host;
-            this._ms_port = s.broadcast_port;
-            this.broadcast_key = s.broadcast_key;
-            if (s.started_at == null) {
+            this._ms_addr = roomStatus.broadcast_host;
+            this._ms_port = roomStatus.broadcast_port;
+            this.broadcast_key = roomStatus.broadcast_key;
+            if (roomStatus.started_at == null) {
                 // With no start time the key is read as a fixed eight-character hex prefix; a key
                 // shorter than eight characters throws here.
                 this._ms_thread = Convert.ToInt32(this.broadcast_key.Substring(0, 8), 16);
@@ -985,9 +280,9 @@ namespace GartaRex {
                 // throws.
                 this._ms_thread = Convert.ToInt32(this.broadcast_key.Split(':')[0], 16);
             }
-            this._IconUrl = s.image_s;
-            this._is_join = s.is_fav ? "1" : "0";
-            this._default_community = s.room_id.ToString();
+            this._IconUrl = roomStatus.image_s;
+            this._is_join = roomStatus.is_fav ? "1" : "0";
+            this._default_community = roomStatus.room_id.ToString();
             // Marks this session as a room-based broadcast rather than a community one, together
             // with streamType below.
             this._provider_type = Const.provider_type_showroom;
@@ -997,22 +292,22 @@ namespace GartaRex {
             giftinfo_list = new List<giftinfo>();
             // Only free, visible gifts whose names start with "種" or "星" are kept, so this list is
             // a subset of the room's gifts.
-            foreach (var gg in gift_Groups.gift_groups) {
-                foreach (var g in gg.gift_list) {
-                    if (g.free && !g.is_hidden) {
-                        if (g.gift_name.StartsWith("種") || g.gift_name.StartsWith("星")) {
+            foreach (var group in giftGroups.gift_groups) {
+                foreach (var gift in group.gift_list) {
+                    if (gift.free && !gift.is_hidden) {
+                        if (gift.gift_name.StartsWith("種") || gift.gift_name.StartsWith("星")) {
                             //スピン、星系のみ
-                            giftinfo_list.Add(new giftinfo(g));
+                            giftinfo_list.Add(new giftinfo(gift));
                         }
                     }
                 }
             }
             // Free counts come from the current user's list; a gift absent there keeps free_num at
             // zero, and with duplicate ids the last match wins.
-            foreach (var g in giftinfo_list) {
-                foreach (var gitem in current_User.gift_list.normal) {
-                    if (g.gift_id == gitem.gift_id) {
-                        g.free_num = gitem.free_num;
+            foreach (var gift in giftinfo_list) {
+                foreach (var userGift in currentUser.gift_list.normal) {
+                    if (gift.gift_id == userGift.gift_id) {
+                        gift.free_num = userGift.free_num;
                     }
                 }
             }
@@ -1043,7 +338,7 @@ namespace GartaRex {
         /// Resets the identity fields to empty or zero and takes the server and account values
         /// given, so the instance is consistent before room details arrive through update.
         /// </summary>
-        private void Parse( string host,int port,int thread,string roomname,int userid,int premium,string domain,string Language) {
+        private void Parse( string host,int port,int thread,string roomname,int userid,int premium,string domain,string language) {
             CountPerMin = new List<DateTime>();
             _status = "ok";
             // 公式と一般放送でプロバイダー種判定
@@ -1072,7 +367,7 @@ namespace GartaRex {
             this._room_seetno = "";
             this._is_premium = premium;
             this._userDomain = domain;
-            this._userLanguage = Language;
+            this._userLanguage = language;
             this._user_id = userid;
             this._is_join = "0";
             // Set true for every broadcast built through this path, community or official.
@@ -1103,7 +398,7 @@ namespace GartaRex {
             this._room_seetno = src.room_seetno;
             // The owner is replaced whenever src has one.
             if (src.owner != null) {
-                owner = src.owner; ;
+                owner = src.owner;
             }
             _CanPostComment = src.CanPostComment;
             this.contents_list_contents = src.contents_list_contents;
@@ -1327,44 +622,4 @@ namespace GartaRex {
 
         }
     }
-
-    public class giftinfo {
-        public int icon { get; set; }
-        public bool is_hidden { get; set; }
-        public int order_no { get; set; }
-        public int gift_type { get; set; }
-        public string image { get; set; }
-        public int gift_id { get; set; }
-        public string image2 { get; set; }
-        public bool free { get; set; }
-        public int point { get; set; }
-        public bool is_delete_from_stage { get; set; }
-        public string gift_name { get; set; }
-        public int scale { get; set; }
-        public int label { get; set; }
-        public int dialog_id { get; set; }
-        public int free_num
-        {
-            get; set;
-        }
-
-        public giftinfo(GartaRex.Gift_List giftitem) {
-            this.icon = giftitem.icon;
-            this.is_hidden = giftitem.is_hidden;
-            this.order_no = giftitem.order_no;
-            this.gift_type = giftitem.gift_type;
-            this.image = giftitem.image;
-            this.gift_id = giftitem.gift_id;
-            this.image2 = giftitem.image2;
-            this.free = giftitem.free;
-            this.point = giftitem.point;
-            this.is_delete_from_stage = giftitem.is_delete_from_stage;
-            this.gift_name = giftitem.gift_name;
-            this.scale = giftitem.scale;
-            this.label = giftitem.label;
-            this.dialog_id = giftitem.dialog_id;
-
-        }
-    }
-
 }

@@ -4,26 +4,6 @@ using System.ComponentModel;
 namespace GartaRex
 {
     /// <summary>
-    /// Carries a display name for one property, read back through PropertyDisplayName.
-    /// </summary>
-    [AttributeUsage (AttributeTargets.Property)]
-    public class PropertyDisplayNameAttribute:Attribute
-    {
-
-        string myPropertyDisplayName;
-
-        public PropertyDisplayNameAttribute (string name)
-        {
-            myPropertyDisplayName = name;
-        }
-
-        public string PropertyDisplayName {
-            get { return myPropertyDisplayName; }
-        }
-    }
-
-
-    /// <summary>
     /// アノテーションで指定された表示名をプロパティに使う
     /// </summary>
     public class PropertyDisplayConverter : TypeConverter
@@ -40,15 +20,15 @@ namespace GartaRex
         public override PropertyDescriptorCollection GetProperties (ITypeDescriptorContext context, object instance, Attribute[] filters)
         {
 
-            PropertyDescriptorCollection pdc = new PropertyDescriptorCollection (null);
-            PropertyDescriptorCollection orgpdc = TypeDescriptor.GetProperties (instance, filters, true);
+            PropertyDescriptorCollection properties = new PropertyDescriptorCollection (null);
+            PropertyDescriptorCollection original = TypeDescriptor.GetProperties (instance, filters, true);
 
-            foreach (PropertyDescriptor pd in orgpdc) {
+            foreach (PropertyDescriptor property in original) {
 
-                pdc.Add (new PropertyDisplayPropertyDescriptor (pd));
+                properties.Add (new PropertyDisplayPropertyDescriptor (property));
             }
 
-            return pdc;
+            return properties;
         }
 
         /// <summary>

@@ -1,181 +1,12 @@
-using Microsoft.CSharp.RuntimeBinder;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Collections.Specialized;
 using System.Net;
-using System.Web;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Runtime.Serialization;
-using System.Timers;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Xml.Linq;
-using System.Xml.XPath;
-using System.ComponentModel;
-using System.Linq;
-using System.Data.SQLite;
-using System.Data;
-
-namespace nicoView2
-{
-    #region settingMessage
-    public class MessageSetting
-    {
-        [Description("ギフト"), DefaultValue("×{0}がプレゼントされました")]
-        public string message_gift
-        {
-            get { return _message_gift; }
-            set { _message_gift = value; }
-        }
-        string _message_gift = null;
-
-        [Description("起動メッセージ"), DefaultValue("しょころ（仮）を起動しました")]
-        public string message_start
-        {
-            get { return _message_start; }
-            set { _message_start = value; }
-        }
-        string _message_start = null;
-
-        #region messages
-        public MessageSetting def
-        {
-            get { return new MessageSetting(); }
-        }
-
-        [Browsable(false)]
-        public MessageSetting()
-        {
-            // Every property with a DefaultValue starts at that default, so a new instance never
-            // holds the null field initialisers for those properties.
-            LoadXElement(null);
-        }
-        #endregion
-
-        /// <summary>
-        /// リフレクションをしようしてname＝Description　value=プロパティ値を格納したnamevalueCollectionを取得する
-        /// </summary>
-        public NameValueCollection getNameValues()
-        {
-            var items = new NameValueCollection();
-            var type = typeof(MessageSetting);
-            var members = type.GetMembers(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
-            foreach (var m in members)
-            {
-                // GetMembers also returns the get_/set_ accessor methods, so only properties pass
-                // here. The private backing fields are never returned.
-                if (m.MemberType.ToString() == "Property")
-                {
-
-                    //プロパティ情報を取得
-                    var info = type.GetProperty(m.Name);
-                    //プロパティに付けられたDescriptionAttributeの情報を取得
-                    var javaMethodInfoAttributes
-                      = Attribute.GetCustomAttribute(info,typeof(DescriptionAttribute));
-                    // def carries neither attribute, so all three loops skip it. Giving it
-                    // DefaultValue would make LoadXElement call SetValue on a getter-only
-                    // property.
-                    if (javaMethodInfoAttributes != null)
-                    {
-                        var key = (javaMethodInfoAttributes as DescriptionAttribute).Description;
-                        var value = info.GetValue(this, null);
-                        // Entries are keyed by property name, not by Description.
-                        items.Add(m.Name, value.ToString());
-                    }
-                }
-            }
-            return items;
-        }
-        /// <summary>
-        /// リフレクションをしようしてloadする
-        /// </summary>
-        public void LoadXElement(XElement xml)
-        {
-            var items = new NameValueCollection();
-            var type = typeof(MessageSetting);
-            var members = type.GetMembers(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
-            foreach (var m in members)
-            {
-                if (m.MemberType.ToString() == "Property")
-                {
-                    var defv = "";
-                    var v = "";
-                    //プロパティ情報を取得
-                    var info = type.GetProperty(m.Name);
-                    //プロパティに付けられたDefaultValueAttributeの情報を取得
-                    var javaMethodInfoAttributes
-                      = Attribute.GetCustomAttribute(info, typeof(DefaultValueAttribute));
-                    if (javaMethodInfoAttributes != null)
-                    {
-                        defv = (javaMethodInfoAttributes as DefaultValueAttribute).Value.ToString();
-                        if (xml != null)
-                        {
-                            // xml.Element returns null when the element is absent, and defv goes
-                            // along with it as the fallback.
-                            v = GartaRex.Utility.getLinqStr(xml.Element(m.Name), defv);
-                        }
-                        else
-                        {
-                            v = defv;
-                        }
-                           
-                        info.SetValue(this,v, null);
-                    }
-                }
-            }
-            return;
-        }
-
-        public void SaveRows(DataGridViewRowCollection rows, string fname)
-        {
-            var xml = new XElement("message");
-            for (var cnt=0;cnt< rows.Count;cnt++)
-            {
-                // Tag holds the property name that LoadRows stored, and Cells[1] is the value
-                // column, so the rows must come from LoadRows. The element name is a property
-                // name, which is always a valid XML name.
-                xml.Add(new XElement(rows[cnt].Tag.ToString(), rows[cnt].Cells[1].Value));
-            }
-            // This instance is reloaded from the grid before the file is written. Any property
-            // with no matching row falls back to its default.
-            LoadXElement(xml);
-            xml.Save(fname);
-        }
-
-        public void LoadRows(DataGridViewRowCollection rows)
-        {
-            var type = typeof(MessageSetting);
-            var members = type.GetMembers(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
-            // The grid is cleared first so that repeated loads do not duplicate rows.
-            rows.Clear();
-            foreach (var m in members)
-            {
-                if (m.MemberType.ToString() == "Property")
-                {
-                    var key = "";
-                    //プロパティ情報を取得
-                    var info = type.GetProperty(m.Name);
-                    //プロパティに付けられたDescriptionAttributeの情報を取得
-                    var javaMethodInfoAttributes
-                      = Attribute.GetCustomAttribute(info, typeof(DescriptionAttribute));
-                    if (javaMethodInfoAttributes != null)
-                    {
-                        key = (javaMethodInfoAttributes as DescriptionAttribute).Description;
-                        var value = info.GetValue(this, null);
-                        // Column order (description, value) must match the Cells[1] read in
-                        // SaveRows.
-                        int idx=rows.Add(new object[] {key,value});
-                        rows[idx].Tag=m.Name;
-                    }
-                }
-            }
-        }
-
-    }
-    #endregion
-}
 
 #region accountManage
 namespace GartaRex
@@ -317,12 +148,12 @@ namespace GartaRex
         /// <summary>
         /// アカウントの選択メニューを表示
         /// </summary>
-        public void SelectAccount(Form forms,string liveid, Action<string,AccountList_user> action)
+        public void SelectAccount(Form form,string liveid, Action<string,AccountList_user> action)
         {
-            AccountList_user rc = null;
+            AccountList_user selected = null;
             if (accountList.users.Count == 0)
             {
-                MessageBox.Show(forms, "アカウントが１つも設定されていません。[接続]-[ログイン]で最低１つ設定してください", "エラー");
+                MessageBox.Show(form, "アカウントが１つも設定されていません。[接続]-[ログイン]で最低１つ設定してください", "エラー");
                 return ;
             }
             var menu = new ContextMenu();
@@ -331,23 +162,23 @@ namespace GartaRex
 
             foreach (var user in accountList.users)
             {
-                var a = new MenuItem(String.Format("{0}({1})", user.name, user.userid));
+                var item = new MenuItem(String.Format("{0}({1})", user.name, user.userid));
                 #region List
-                a.Tag = user;
+                item.Tag = user;
                 // Each item carries its own user in Tag. The action runs only when a user item is
                 // clicked, never when the menu is dismissed.
-                a.Click += (sender, e) =>
+                item.Click += (sender, e) =>
                 {
-                    var art = (MenuItem)sender;
-                    rc = (AccountList_user)art.Tag;
-                    action.Invoke(liveid, rc);
+                    var clicked = (MenuItem)sender;
+                    selected = (AccountList_user)clicked.Tag;
+                    action.Invoke(liveid, selected);
                     return;    //ここでshow入れるとバグる
                 };
-                menu.MenuItems.Add(a);
+                menu.MenuItems.Add(item);
                 #endregion
             }
             // new Point() places the menu at the form's client origin (0,0).
-            menu.Show(forms, new Point());
+            menu.Show(form, new Point());
         }
 
         /// <summary>
@@ -356,12 +187,12 @@ namespace GartaRex
         public AccountList_user GetAccount(string userid = "")
         {
             // A null or empty userid means the default user. A whitespace-only id such as "  " is
-            // kept as sid and then returns null below.
-            string sid = string.IsNullOrEmpty(userid) ? accountList.default_user : userid;
-            if (string.IsNullOrWhiteSpace(sid)) return null;
+            // kept as id and then returns null below.
+            string id = string.IsNullOrEmpty(userid) ? accountList.default_user : userid;
+            if (string.IsNullOrWhiteSpace(id)) return null;
             foreach (var user in accountList.users)
             {
-                if (user.userid == sid)
+                if (user.userid == id)
                 {
                     return user;
                 }
@@ -434,10 +265,10 @@ namespace GartaRex
                 // Encoding.UTF8 makes StreamWriter write a BOM. The StreamReader in LoadSetting
                 // detects and drops it, so the parser never sees it. The whole file is replaced
                 // each time.
-                using (StreamWriter sr = new StreamWriter(settingpath, false, Encoding.UTF8))
+                using (StreamWriter writer = new StreamWriter(settingpath, false, Encoding.UTF8))
                 {
-                    var a = ms.ToArray();
-                    sr.WriteLine(Encoding.UTF8.GetString(a, 0, a.Length));
+                    var bytes = ms.ToArray();
+                    writer.WriteLine(Encoding.UTF8.GetString(bytes, 0, bytes.Length));
                 }
             }
         }
