@@ -8,29 +8,29 @@ namespace valrodexBouyomiChan
     /// </summary>
     public class PropertyDisplayPropertyDescriptor : PropertyDescriptor
     {
-        private PropertyDescriptor oneProperty;
+        private PropertyDescriptor original;
 
         public PropertyDisplayPropertyDescriptor(PropertyDescriptor desc) : base(desc)
         {
-            oneProperty = desc;
+            original = desc;
         }
 
         public override string DisplayName
         {
             get
             {
-                PropertyDisplayNameAttribute attrib = (PropertyDisplayNameAttribute)oneProperty.Attributes[typeof(PropertyDisplayNameAttribute)];
-                return attrib != null ? attrib.PropertyDisplayName : oneProperty.DisplayName;
+                PropertyDisplayNameAttribute attrib = (PropertyDisplayNameAttribute)original.Attributes[typeof(PropertyDisplayNameAttribute)];
+                return attrib != null ? attrib.PropertyDisplayName : original.DisplayName;
             }
         }
 
-        public override Type ComponentType { get { return oneProperty.ComponentType; } }
-        public override bool IsReadOnly { get { return oneProperty.IsReadOnly; } }
-        public override Type PropertyType { get { return oneProperty.PropertyType; } }
-        public override bool CanResetValue(object component) { return oneProperty.CanResetValue(component); }
-        public override object GetValue(object component) { return oneProperty.GetValue(component); }
-        public override void ResetValue(object component) { oneProperty.ResetValue(component); }
-        public override void SetValue(object component, object value) { oneProperty.SetValue(component, value); }
-        public override bool ShouldSerializeValue(object component) { return oneProperty.ShouldSerializeValue(component); }
+        public override Type ComponentType { get { return original.ComponentType; } }
+        public override bool IsReadOnly { get { return original.IsReadOnly; } }
+        public override Type PropertyType { get { return original.PropertyType; } }
+        public override bool CanResetValue(object component) { return original.CanResetValue(component); }
+        public override object GetValue(object component) { return original.GetValue(component); }
+        public override void ResetValue(object component) { original.ResetValue(component); }
+        public override void SetValue(object component, object value) { original.SetValue(component, value); }
+        public override bool ShouldSerializeValue(object component) { return original.ShouldSerializeValue(component); }
     }
 }

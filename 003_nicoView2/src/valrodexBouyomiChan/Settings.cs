@@ -9,16 +9,16 @@ namespace valrodexBouyomiChan
     [AttributeUsage(AttributeTargets.Property)]
     class PropertyDisplayNameAttribute : Attribute
     {
-        string myPropertyDisplayName;
+        string displayName;
         public PropertyDisplayNameAttribute(string name)
         {
-            myPropertyDisplayName = name;
+            displayName = name;
         }
         public string PropertyDisplayName
         {
             get
             {
-                return myPropertyDisplayName;
+                return displayName;
             }
         }
     }
@@ -36,12 +36,12 @@ namespace valrodexBouyomiChan
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object instance, Attribute[] filters)
         {
             // A null array gives an empty collection that is not read-only, so Add below works.
-            PropertyDescriptorCollection myPropertyDescriptorCollection = new PropertyDescriptorCollection(null);
-            foreach (PropertyDescriptor propertyDescriptor in TypeDescriptor.GetProperties(instance, filters, true))
+            PropertyDescriptorCollection properties = new PropertyDescriptorCollection(null);
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(instance, filters, true))
             {
-                myPropertyDescriptorCollection.Add(new PropertyDisplayPropertyDescriptor(propertyDescriptor));
+                properties.Add(new PropertyDisplayPropertyDescriptor(property));
             }
-            return myPropertyDescriptorCollection;
+            return properties;
         }
 
         /// <summary>

@@ -9,13 +9,13 @@ namespace bravaFen
     [AttributeUsage(AttributeTargets.Property)]
     class PropertyDisplayNameAttribute : Attribute
     {
-        string myPropertyDisplayName;
+        string displayName;
 
         public PropertyDisplayNameAttribute(string name) : base()
-        { myPropertyDisplayName = name; }
+        { displayName = name; }
 
         public string PropertyDisplayName
-        { get { return myPropertyDisplayName; } }
+        { get { return displayName; } }
     }
 
     public class PropertyDisplayConverter : TypeConverter
@@ -30,14 +30,14 @@ namespace bravaFen
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object instance, Attribute[] filters)
         {
 
-            PropertyDescriptorCollection pdc = new PropertyDescriptorCollection((PropertyDescriptor[])null);
-            PropertyDescriptorCollection oc =
+            PropertyDescriptorCollection properties = new PropertyDescriptorCollection((PropertyDescriptor[])null);
+            PropertyDescriptorCollection original =
                 TypeDescriptor.GetProperties(instance, filters, true);
 
-            foreach (PropertyDescriptor p in oc)
-            { pdc.Add(new PropertyDisplayPropertyDescriptor(p)); }
+            foreach (PropertyDescriptor property in original)
+            { properties.Add(new PropertyDisplayPropertyDescriptor(property)); }
 
-            return pdc;
+            return properties;
         }
 
         /// <summary>
